@@ -1,0 +1,13 @@
+namespace RenroNo
+{
+    public partial class SubjectDiscrepancy
+    {
+        protected global::System.Web.UI.WebControls.DropDownList ddlCourse;
+
+        protected global::System.Web.UI.WebControls.Button btnreprint;
+
+        protected global::System.Web.UI.WebControls.Button btnBack;
+
+        protected global::System.Web.UI.WebControls.GridView grdDiscrepancy;
+    }
+}

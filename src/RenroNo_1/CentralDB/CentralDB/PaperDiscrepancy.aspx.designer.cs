@@ -1,0 +1,15 @@
+namespace RenroNo
+{
+    public partial class PaperDiscrepancy
+    {
+        protected global::System.Web.UI.WebControls.DropDownList ddlCourse;
+
+        protected global::System.Web.UI.WebControls.DropDownList ddlCourseType;
+
+        protected global::System.Web.UI.WebControls.Button btnreprint;
+
+        protected global::System.Web.UI.WebControls.Button btnBack;
+
+        protected global::System.Web.UI.WebControls.GridView grdDiscrepancy;
+    }
+}

@@ -1,0 +1,6 @@
+namespace TordeNor {
+    
+    
+    public partial class Examination_Registration_Senior {
+    }
+}

@@ -1,0 +1,44 @@
+using System;
+using System.Web;
+using System.Web.UI;
+using System.Web.UI.WebControls;
+
+using System.Data;
+using System.Data.SqlClient;
+
+
+
+using System.IO.Compression;
+using DL_RENRONO;
+
+namespace RenroNo.AdmitCard
+{
+    public partial class SEM_ADMIT_CARD : System.Web.UI.Page
+    {
+        private DataSet dsAdCrd = new DataSet();
+
+        protected void Page_Load(object sender, EventArgs e)
+        {
+        }
+
+        protected void btnSave_Click(object sender, EventArgs e)
+        {
+            try
+            {
+                if (txtfromNo.Text != "")
+                {
+                    DL_RENRONO.Cls_Brararel ObjCls = new DL_RENRONO.Cls_Brararel();
+                        dsAdCrd = ObjCls.BALLB_Admitcard_Brararel("SEM_Admitcard_Brararel", txtfromNo.Text);
+                        if (dsAdCrd.Tables[0].Rows.Count > 0)
+                        {
+                            Session["dsAdCrd"] = dsAdCrd;
+                            Response.Redirect("Print_Admit_Card.aspx");
+                        }                  
+                }
+            }
+            catch (Exception)
+            {
+            }
+        }
+    }
+}
