@@ -1,0 +1,6 @@
+namespace DL_RENRONO
+{
+    public class cls_payment_icici
+    {
+    }
+}

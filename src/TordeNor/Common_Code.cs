@@ -1,0 +1,38 @@
+using System;
+using System.IO;
+using System.Text;
+using System.Web;
+
+namespace TordeNor
+{
+    public class Common_Code
+    {
+        public string EncodeTo64(string toEncode)
+        {
+            return Convert.ToBase64String(Encoding.UTF8.GetBytes(toEncode));
+        }
+
+        public string DecodeFrom64(string encodedData)
+        {
+            return Encoding.UTF8.GetString(Convert.FromBase64String(encodedData));
+        }
+
+        public string Get_IP()
+        {
+            HttpRequest request = HttpContext.Current.Request;
+            string forwarded = request.ServerVariables["HTTP_X_FORWARDED_FOR"];
+            return string.IsNullOrEmpty(forwarded) ? request.UserHostAddress : forwarded.Split(',')[0].Trim();
+        }
+
+        public string GetUniqueFileName(string fileName)
+        {
+            return Guid.NewGuid().ToString("N") + Path.GetExtension(fileName).ToLower();
+        }
+
+        // dd/MM/yyyy as typed on the page, into the yyyy-MM-dd the database takes.
+        public string getdateddMMYYYY(string date)
+        {
+            return DateTime.ParseExact(date, "dd/MM/yyyy", System.Globalization.CultureInfo.InvariantCulture).ToString("yyyy-MM-dd");
+        }
+    }
+}
