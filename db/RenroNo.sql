@@ -10,7 +10,13 @@ CREATE TABLE IF NOT EXISTS tbl_Course (
   Course_Code VARCHAR(20) NOT NULL,
   Course_Name VARCHAR(100) NOT NULL,
   Year_Part VARCHAR(100) NOT NULL,
-  Year_Part_No INT NOT NULL
+  Year_Part_No INT NOT NULL,
+  EXAM_FEE DECIMAL(10,2) NOT NULL DEFAULT 0,
+  PRAC_FEE DECIMAL(10,2) NOT NULL DEFAULT 0,
+  ENROLL_FEE DECIMAL(10,2) NOT NULL DEFAULT 0,
+  ELIG_FEE DECIMAL(10,2) NOT NULL DEFAULT 0,
+  SPORT_FEE DECIMAL(10,2) NOT NULL DEFAULT 0,
+  DEVP_FEE DECIMAL(10,2) NOT NULL DEFAULT 0
 );
 
 CREATE TABLE IF NOT EXISTS tbl_College (
@@ -129,6 +135,54 @@ CREATE TABLE IF NOT EXISTS tbl_Provisional (
   FK_Registration_ID INT NOT NULL UNIQUE
 );
 
+-- ============================== Registration masters ==============================
+
+-- Forms open on the portal entry: each names the page that takes it and the courses it opens.
+CREATE TABLE IF NOT EXISTS tbl_Open_Form (
+  PK_Open_Form_ID INT AUTO_INCREMENT PRIMARY KEY,
+  Page_Name VARCHAR(100) NOT NULL,
+  OPEN_COURSE VARCHAR(200) NOT NULL,
+  Course_Type VARCHAR(20) NOT NULL,
+  Course_Code VARCHAR(20) NOT NULL,
+  Form_Remark VARCHAR(200) NULL,
+  Open_Date DATE NOT NULL,
+  Late_Fee_Date DATE NOT NULL,
+  End_Date DATE NOT NULL,
+  Late_Fee DECIMAL(10,2) NOT NULL DEFAULT 0
+);
+
+CREATE TABLE IF NOT EXISTS tbl_Student_Type (
+  Course_Code VARCHAR(20) NOT NULL,
+  Student_Type VARCHAR(30) NOT NULL,
+  PRIMARY KEY (Course_Code, Student_Type)
+);
+
+-- Which college teaches which course year part.
+CREATE TABLE IF NOT EXISTS tbl_College_Course (
+  College_Code VARCHAR(20) NOT NULL,
+  FK_Course_ID INT NOT NULL,
+  PRIMARY KEY (College_Code, FK_Course_ID)
+);
+
+-- Subjects of a course year part; Subject_Code_Deny lists the codes it can't be taken with, as [CODE][CODE].
+CREATE TABLE IF NOT EXISTS tbl_Subject (
+  FK_Course_ID INT NOT NULL,
+  Subject_Code VARCHAR(20) NOT NULL,
+  Subject VARCHAR(100) NOT NULL,
+  Sub_Group VARCHAR(50) NOT NULL,
+  Subject_Code_Deny VARCHAR(200) NOT NULL DEFAULT '',
+  PRIMARY KEY (FK_Course_ID, Subject_Code)
+);
+
+CREATE TABLE IF NOT EXISTS tbl_State (State_Name VARCHAR(100) PRIMARY KEY);
+CREATE TABLE IF NOT EXISTS tbl_District (
+  District_ID INT PRIMARY KEY,
+  District_Name VARCHAR(100) NOT NULL,
+  State_Name VARCHAR(100) NOT NULL
+);
+CREATE TABLE IF NOT EXISTS tbl_Tehsil (Tehsil_Code VARCHAR(20) PRIMARY KEY, Tehsil VARCHAR(100) NOT NULL);
+CREATE TABLE IF NOT EXISTS tbl_Board (Board_Name VARCHAR(200) PRIMARY KEY);
+
 -- ============================== Provisional certificates ==============================
 DELIMITER //
 
@@ -163,6 +217,166 @@ BEGIN
   FROM tbl_Registration r JOIN tbl_Provisional p ON p.FK_Registration_ID = r.PK_Registration_ID
   JOIN tbl_Course c ON c.PK_Course_ID = r.FK_Course_ID
   ORDER BY p.ProvisionalSrNo;
+END //
+
+-- ============================== Registration ==============================
+
+-- Every Action of the registration pages' masters (Cls.Action is the branch).
+CREATE OR REPLACE PROCEDURE Get_Master_Tbl_Details(IN p_Action VARCHAR(50), IN p_Page_Name VARCHAR(100),
+  IN p_Course_Type VARCHAR(20), IN p_Course_ID VARCHAR(20), IN p_Course_Code VARCHAR(20), IN p_Student_Type VARCHAR(30),
+  IN p_Gender VARCHAR(20), IN p_Commerce_Student VARCHAR(20), IN p_College_Code VARCHAR(20), IN p_Subject_Code VARCHAR(500),
+  IN p_State_Name VARCHAR(100), IN p_District_ID VARCHAR(20), IN p_Roll_No VARCHAR(20))
+BEGIN
+  IF p_Action = 'get_open_form_details' THEN
+    SELECT Page_Name, OPEN_COURSE, Form_Remark, DATE_FORMAT(Open_Date, '%d/%m/%Y') AS Open_Date,
+           DATE_FORMAT(Late_Fee_Date, '%d/%m/%Y') AS Late_Fee_Date, Late_Fee, DATE_FORMAT(End_Date, '%d/%m/%Y') AS End_Date,
+           DATEDIFF(CURDATE(), Open_Date) AS Open_Date_Diff
+    FROM tbl_Open_Form WHERE CURDATE() BETWEEN Open_Date AND End_Date ORDER BY PK_Open_Form_ID;
+  ELSEIF p_Action = 'get_course_type' THEN
+    SELECT DISTINCT Course_Type FROM tbl_Open_Form
+    WHERE Page_Name = p_Page_Name AND CURDATE() BETWEEN Open_Date AND End_Date ORDER BY Course_Type;
+  ELSEIF p_Action = 'get_course_name' THEN
+    SELECT MIN(c.PK_Course_ID) AS Course_ID, c.Course_Code, c.Course_Name
+    FROM tbl_Course c JOIN tbl_Open_Form o ON o.Course_Code = c.Course_Code AND o.Course_Type = c.Course_Type
+    WHERE c.Course_Type = p_Course_Type AND (IFNULL(p_Page_Name, '') = '' OR o.Page_Name = p_Page_Name)
+      AND CURDATE() BETWEEN o.Open_Date AND o.End_Date
+    GROUP BY c.Course_Code, c.Course_Name ORDER BY c.Course_Name;
+  ELSEIF p_Action = 'get_student_type' THEN
+    SELECT st.Student_Type FROM tbl_Student_Type st JOIN tbl_Course c ON c.Course_Code = st.Course_Code
+    WHERE c.PK_Course_ID = p_Course_ID ORDER BY st.Student_Type;
+  ELSEIF p_Action = 'get_year_part' THEN
+    SELECT PK_Course_ID AS Course_ID, Course_Name, Year_Part, Year_Part_No, EXAM_FEE, PRAC_FEE, ENROLL_FEE, ELIG_FEE, SPORT_FEE, DEVP_FEE
+    FROM tbl_Course WHERE Course_Code = p_Course_Code AND Course_Type = p_Course_Type ORDER BY Year_Part_No;
+  ELSEIF p_Action = 'get_course_college' THEN
+    SELECT cl.College_Code, cl.College_Name FROM tbl_College cl JOIN tbl_College_Course cc ON cc.College_Code = cl.College_Code
+    WHERE cc.FK_Course_ID = p_Course_ID AND (IFNULL(p_District_ID, '') = '' OR cl.District_ID = p_District_ID)
+      AND (IFNULL(p_Gender, '') = '' OR cl.Gender <> p_Gender)
+    ORDER BY cl.College_Name;
+  ELSEIF p_Action = 'get_subject_group' THEN
+    SELECT s.Sub_Group, s.Subject, s.Subject_Code, s.FK_Course_ID AS Course_ID, cc.College_Code, s.Subject_Code_Deny
+    FROM tbl_Subject s JOIN tbl_College_Course cc ON cc.FK_Course_ID = s.FK_Course_ID
+    WHERE s.FK_Course_ID = p_Course_ID AND cc.College_Code = p_College_Code ORDER BY s.Sub_Group, s.Subject;
+  ELSEIF p_Action = 'get_subject_papers' THEN
+    SELECT PK_Paper_ID AS Paper_ID, Paper_Code, Paper_Name, Subject, Paper_Type, IF(Paper_Type = 'COMPULSORY', 'C', 'M') AS P_Type
+    FROM tbl_Paper WHERE FK_Course_ID = p_Course_ID
+      AND (Paper_Type = 'COMPULSORY' OR FIND_IN_SET(Subject_Code, REPLACE(p_Subject_Code, '#', ',')))
+    ORDER BY Paper_Type, Subject, Paper_Code;
+  ELSEIF p_Action = 'get_due_subject_paper' THEN
+    -- subjects of the year part before this one, whose papers a student may still owe
+    SELECT s.Sub_Group, s.Subject, s.Subject_Code, s.FK_Course_ID AS Course_ID, '' AS College_Code, s.Subject_Code_Deny
+    FROM tbl_Subject s JOIN tbl_Course d ON d.PK_Course_ID = s.FK_Course_ID JOIN tbl_Course c ON c.Course_Code = d.Course_Code
+    WHERE c.PK_Course_ID = p_Course_ID AND d.Year_Part_No = c.Year_Part_No - 1 ORDER BY s.Subject;
+  ELSEIF p_Action = 'get_due_papers' THEN
+    SELECT p.PK_Paper_ID AS Paper_ID, p.Paper_Code, p.Paper_Name, p.Subject, p.Paper_Type, 'D' AS P_Type
+    FROM tbl_Paper p JOIN tbl_Course d ON d.PK_Course_ID = p.FK_Course_ID JOIN tbl_Course c ON c.Course_Code = d.Course_Code
+    WHERE c.PK_Course_ID = p_Course_ID AND d.Year_Part_No = c.Year_Part_No - 1
+      AND FIND_IN_SET(p.Subject_Code, REPLACE(p_Subject_Code, '#', ',')) ORDER BY p.Subject, p.Paper_Code;
+  ELSEIF p_Action = 'get_state' THEN
+    SELECT State_Name FROM tbl_State ORDER BY State_Name;
+  ELSEIF p_Action = 'get_state_district' THEN
+    SELECT District_ID, District_Name FROM tbl_District WHERE State_Name = p_State_Name ORDER BY District_Name;
+  ELSEIF p_Action = 'get_tehsil' THEN
+    SELECT Tehsil_Code, Tehsil FROM tbl_Tehsil ORDER BY Tehsil;
+  ELSEIF p_Action = 'get_boards' THEN
+    SELECT Board_Name FROM tbl_Board ORDER BY Board_Name;
+  ELSEIF p_Action = 'get_old_student' THEN
+    SELECT Roll_No, Enrollment_No, Student_Name_English, Student_Name_Hindi, Father_Name_English, Father_Name_Hindi,
+           Mother_Name_English, Mother_Name_Hindi, DATE_FORMAT(DOB, '%d/%m/%Y') AS DOB, Gender, Category, Sub_Category,
+           Mobile_No, Email_ID, Medium, Religion, House_No, Street_Village, Post_Office, District_City, State, PinCode,
+           Aadhar_No, College_Code, College_Name, Year_Part
+    FROM tbl_Registration WHERE Roll_No = p_Roll_No ORDER BY PK_Registration_ID DESC LIMIT 1;
+  END IF;
+END //
+
+-- student_registration: stores the student row, its papers and prior qualifications (JSON of the TT_* tables),
+-- gives it a form number and form reference number; returns msg ('' on success) and PK_Registration_ID.
+CREATE OR REPLACE PROCEDURE Get_Set_Student_Details(IN p_Action VARCHAR(50), IN p_Student_Details LONGTEXT,
+  IN p_Subject_Paper_Details LONGTEXT, IN p_PreQualification_Details LONGTEXT, IN p_Ordnance_Type VARCHAR(20),
+  IN p_Exam_Type VARCHAR(20), IN p_Last_RollNo VARCHAR(20), IN p_Comp_Mark_1 VARCHAR(10), IN p_Comp_Mark_2 VARCHAR(10),
+  IN p_Comp_Mark_3 VARCHAR(10), IN p_marksheet1 LONGTEXT, IN p_marksheet2 LONGTEXT, IN p_marksheet3 LONGTEXT,
+  IN p_marksheet4 LONGTEXT)
+BEGIN
+  DECLARE v_id INT;
+  DECLARE v_course INT;
+  DECLARE v_name, v_mobile VARCHAR(100);
+  DECLARE v_dob DATE;
+  SET v_course = JSON_VALUE(p_Student_Details, '$[0].FK_Course_ID');
+  SET v_name = JSON_VALUE(p_Student_Details, '$[0].Student_Name_English');
+  SET v_mobile = JSON_VALUE(p_Student_Details, '$[0].Mobile_No');
+  SET v_dob = STR_TO_DATE(JSON_VALUE(p_Student_Details, '$[0].DOB'), '%d/%m/%Y');
+  IF v_course IS NULL OR NOT EXISTS (SELECT 1 FROM tbl_Course WHERE PK_Course_ID = v_course) THEN
+    SELECT 'Course / Year Part is not proper selected!' AS msg, '' AS PK_Registration_ID;
+  ELSEIF v_dob IS NULL THEN
+    SELECT 'Date of birth is not valid!' AS msg, '' AS PK_Registration_ID;
+  ELSEIF EXISTS (SELECT 1 FROM tbl_Registration WHERE FK_Course_ID = v_course AND Student_Name_English = v_name
+                 AND Mobile_No = v_mobile AND DOB = v_dob) THEN
+    SELECT CONCAT('Form already submitted, Form No. ', (SELECT MAX(Form_No) FROM tbl_Registration WHERE FK_Course_ID = v_course
+                  AND Student_Name_English = v_name AND Mobile_No = v_mobile AND DOB = v_dob)) AS msg, '' AS PK_Registration_ID;
+  ELSE
+    INSERT INTO tbl_Registration (Enrollment_No, Course_Type, FK_Course_ID, Course_Code, Course_Name, Year_Part, Student_Type,
+      Student_Name_English, Student_Name_Hindi, Father_Name_English, Father_Name_Hindi, Mother_Name_English, Mother_Name_Hindi,
+      College_Code, College_Name, DOB, Gender, Category, Sub_Category, Mobile_No, Email_ID, Medium, House_No, Street_Village,
+      Post_Office, District_City, State, PinCode, Student_Photo, Student_Signature, Practical_Carry, Religion, Aadhar_No,
+      Tehsil_Code, Tehsil, PH, Phy_HandiPerc, PhCertificate, Created_IP_Details, Payment_Mode,
+      EXAM_FEE, P_DUE_FEE, PRAC_FEE, P_PRAC_TR_FEE, ENROLL_FEE, ELIG_FEE, SPORT_FEE, DEVP_FEE, Late_Fee,
+      Ordnance_Type, Exam_Type, Last_RollNo, Comp_Mark_1, Comp_Mark_2, Comp_Mark_3, marksheet1, marksheet2, marksheet3, marksheet4)
+    SELECT t.Enrollment_No, t.Course_Type, v_course, t.Course_Code, t.Course_Name, t.Year_Part, t.Student_Type,
+      t.Student_Name_English, t.Student_Name_Hindi, t.Father_Name_English, t.Father_Name_Hindi, t.Mother_Name_English, t.Mother_Name_Hindi,
+      t.College_Code, t.College_Name, v_dob, t.Gender, t.Category, t.Sub_Category, t.Mobile_No, t.Email_ID, t.Medium, t.House_No,
+      t.Street_Village, t.Post_Office, t.District_City, t.State, t.PinCode, t.Student_Photo, t.Student_Signature, t.Practical_Carry,
+      t.Religion, t.Aadhar_No, t.Tehsil_Code, t.Tehsil, t.PH, t.Phy_HandiPerc, t.PhCertificate, t.Created_IP_Details, t.payment_mode,
+      IFNULL(t.EXAM_FEE, 0), IFNULL(t.P_DUE_FEE, 0), IFNULL(t.PRAC_FEE, 0), IFNULL(t.P_PRAC_TR_FEE, 0), IFNULL(t.ENROLL_FEE, 0),
+      IFNULL(t.ELIG_FEE, 0), IFNULL(t.SPORT_FEE, 0), IFNULL(t.DEVP_FEE, 0),
+      IFNULL((SELECT MAX(o.Late_Fee) FROM tbl_Open_Form o JOIN tbl_Course c ON c.Course_Code = o.Course_Code
+              WHERE c.PK_Course_ID = v_course AND CURDATE() > o.Late_Fee_Date AND CURDATE() <= o.End_Date), 0),
+      p_Ordnance_Type, p_Exam_Type, p_Last_RollNo, p_Comp_Mark_1, p_Comp_Mark_2, p_Comp_Mark_3, p_marksheet1, p_marksheet2,
+      p_marksheet3, p_marksheet4
+    FROM JSON_TABLE(p_Student_Details, '$[0]' COLUMNS (
+      Enrollment_No VARCHAR(30) PATH '$.Enrollment_No', Course_Type VARCHAR(20) PATH '$.Course_Type',
+      Course_Code VARCHAR(20) PATH '$.Course_Code', Course_Name VARCHAR(100) PATH '$.Course_Name',
+      Year_Part VARCHAR(100) PATH '$.Year_Part', Student_Type VARCHAR(30) PATH '$.Student_Type',
+      Student_Name_English VARCHAR(100) PATH '$.Student_Name_English', Student_Name_Hindi VARCHAR(100) PATH '$.Student_Name_Hindi',
+      Father_Name_English VARCHAR(100) PATH '$.Father_Name_English', Father_Name_Hindi VARCHAR(100) PATH '$.Father_Name_Hindi',
+      Mother_Name_English VARCHAR(100) PATH '$.Mother_Name_English', Mother_Name_Hindi VARCHAR(100) PATH '$.Mother_Name_Hindi',
+      College_Code VARCHAR(20) PATH '$.College_Code', College_Name VARCHAR(200) PATH '$.College_Name',
+      Gender VARCHAR(20) PATH '$.Gender', Category VARCHAR(20) PATH '$.Category', Sub_Category VARCHAR(50) PATH '$.Sub_Category',
+      Mobile_No VARCHAR(15) PATH '$.Mobile_No', Email_ID VARCHAR(100) PATH '$.Email_ID', Medium VARCHAR(20) PATH '$.Medium',
+      House_No VARCHAR(100) PATH '$.House_No', Street_Village VARCHAR(100) PATH '$.Street_Village',
+      Post_Office VARCHAR(100) PATH '$.Post_Office', District_City VARCHAR(100) PATH '$.District_City',
+      State VARCHAR(100) PATH '$.State', PinCode VARCHAR(10) PATH '$.PinCode',
+      Student_Photo MEDIUMTEXT PATH '$.Student_Photo', Student_Signature MEDIUMTEXT PATH '$.Student_Signature',
+      Practical_Carry VARCHAR(20) PATH '$.Practical_Carry', Religion VARCHAR(30) PATH '$.Religion',
+      Aadhar_No VARCHAR(20) PATH '$.Aadhar_No', Tehsil_Code VARCHAR(20) PATH '$.Tehsil_Code', Tehsil VARCHAR(100) PATH '$.Tehsil',
+      PH VARCHAR(10) PATH '$.PH', Phy_HandiPerc VARCHAR(10) PATH '$.Phy_HandiPerc', PhCertificate MEDIUMTEXT PATH '$.PhCertificate',
+      Created_IP_Details VARCHAR(60) PATH '$.Created_IP_Details', payment_mode VARCHAR(20) PATH '$.payment_mode',
+      EXAM_FEE DECIMAL(10,2) PATH '$.EXAM_FEE' NULL ON ERROR, P_DUE_FEE DECIMAL(10,2) PATH '$.P_DUE_FEE' NULL ON ERROR,
+      PRAC_FEE DECIMAL(10,2) PATH '$.PRAC_FEE' NULL ON ERROR, P_PRAC_TR_FEE DECIMAL(10,2) PATH '$.P_PRAC_TR_FEE' NULL ON ERROR,
+      ENROLL_FEE DECIMAL(10,2) PATH '$.ENROLL_FEE' NULL ON ERROR, ELIG_FEE DECIMAL(10,2) PATH '$.ELIG_FEE' NULL ON ERROR,
+      SPORT_FEE DECIMAL(10,2) PATH '$.SPORT_FEE' NULL ON ERROR, DEVP_FEE DECIMAL(10,2) PATH '$.DEVP_FEE' NULL ON ERROR)) t;
+    SET v_id = LAST_INSERT_ID();
+    UPDATE tbl_Registration SET Form_No = CAST(1000000 + v_id AS CHAR),
+      Form_Reference_No = CONCAT('RN', YEAR(CURDATE()), LPAD(v_id, 6, '0')) WHERE PK_Registration_ID = v_id;
+    INSERT INTO tbl_Registration_Paper (FK_Registration_ID, FK_Paper_ID, P_Type, Created_IP_Details)
+    SELECT v_id, j.FK_Paper_ID, j.P_Type, j.Created_IP_Details FROM JSON_TABLE(p_Subject_Paper_Details, '$[*]' COLUMNS (
+      FK_Paper_ID INT PATH '$.FK_Paper_ID', P_Type VARCHAR(20) PATH '$.P_Type', Created_IP_Details VARCHAR(60) PATH '$.Created_IP_Details')) j;
+    INSERT INTO tbl_PreQualification (FK_Registration_ID, Exam_Name, Board_Name, PassingYear, Subject, ObtMarks, MaxMarks, Rollno,
+      SubjectName, Result_Status)
+    SELECT v_id, j.Exam_Name, j.Board_Name, j.PassingYear, j.Subject, j.ObtMarks, j.MaxMarks, j.Rollno, j.SubjectName, j.Result_Status
+    FROM JSON_TABLE(p_PreQualification_Details, '$[*]' COLUMNS (
+      Exam_Name VARCHAR(100) PATH '$.Exam_Name', Board_Name VARCHAR(200) PATH '$.Board_Name', PassingYear VARCHAR(10) PATH '$.PassingYear',
+      Subject VARCHAR(200) PATH '$.Subject', ObtMarks VARCHAR(10) PATH '$.ObtMarks', MaxMarks VARCHAR(10) PATH '$.MaxMarks',
+      Rollno VARCHAR(30) PATH '$.Rollno', SubjectName VARCHAR(200) PATH '$.SubjectName', Result_Status VARCHAR(30) PATH '$.Result_Status')) j
+    WHERE IFNULL(j.Exam_Name, '') <> '';
+    SELECT '' AS msg, CAST(v_id AS CHAR) AS PK_Registration_ID, Form_No, Form_Reference_No
+    FROM tbl_Registration WHERE PK_Registration_ID = v_id;
+  END IF;
+END //
+
+-- A supplementary candidate by roll number: the latest registration holding it.
+CREATE OR REPLACE PROCEDURE GetSuppRollNo(IN p_Roll_No VARCHAR(20))
+BEGIN
+  SELECT PK_Registration_ID, Roll_No, Enrollment_No, Student_Name_English, Father_Name_English, FK_Course_ID, Year_Part, College_Name
+  FROM tbl_Registration WHERE Roll_No = p_Roll_No AND IFNULL(p_Roll_No, '') <> '' ORDER BY PK_Registration_ID DESC LIMIT 1;
 END //
 
 DELIMITER ;

@@ -68,6 +68,24 @@ public class Portal
         return JsonDocument.Parse(body).RootElement.GetProperty("d").GetString();
     }
 
+    // The rows of the first table ("Table") of the DataSet JSON a page method returns.
+    public async Task<JsonElement[]> Rows(string page, string method, object args)
+    {
+        var ds = JsonDocument.Parse(await Call(page, method, args)).RootElement;
+        return ds.TryGetProperty("Table", out var t) ? t.EnumerateArray().ToArray() : Array.Empty<JsonElement>();
+    }
+
+    // Reads the database the site writes: tab-separated rows of a query.
+    public static string[][] Query(string sql)
+    {
+        var psi = new System.Diagnostics.ProcessStartInfo("mariadb", new[] { "-N", "-B", "renrono", "-e", sql })
+        { RedirectStandardOutput = true };
+        using var proc = System.Diagnostics.Process.Start(psi);
+        string output = proc.StandardOutput.ReadToEnd();
+        proc.WaitForExit();
+        return output.Split('\n', StringSplitOptions.RemoveEmptyEntries).Select(l => l.Split('\t')).ToArray();
+    }
+
     public static string Redirect(HttpResponseMessage r) =>
         (int)r.StatusCode is >= 300 and < 400 ? r.Headers.Location.ToString() : null;
 

@@ -29,7 +29,7 @@ namespace TordeNor
 
         protected void Page_Load(object sender, EventArgs e)
         {
-            if (Session["PaymentMode"].ToString() == "Emitra") { payment_mode = Session["PaymentMode"].ToString(); } else if (Session["PaymentMode"].ToString() == "Paymentgateway") { payment_mode = Session["PaymentMode"].ToString(); } else { Response.Redirect("http://exam-portal.example/"); }
+            if (Convert.ToString(Session["PaymentMode"]) == "Emitra") { payment_mode = Session["PaymentMode"].ToString(); } else if (Convert.ToString(Session["PaymentMode"]) == "Paymentgateway") { payment_mode = Session["PaymentMode"].ToString(); } else { Response.Redirect("http://exam-portal.example/"); }
         }
 
         #region ================================================== Get_Course_Type ==================================================

@@ -70,11 +70,11 @@ namespace TordeNor
 
         protected void Page_Load(object sender, EventArgs e)
         {
-            if (Session["PaymentMode"].ToString() == "Emitra")
+            if (Convert.ToString(Session["PaymentMode"]) == "Emitra")
             {
                 payment_mode = Session["PaymentMode"].ToString();
             }
-            else if (Session["PaymentMode"].ToString() == "Paymentgateway")
+            else if (Convert.ToString(Session["PaymentMode"]) == "Paymentgateway")
             {
                 payment_mode = Session["PaymentMode"].ToString();
             }
