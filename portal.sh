@@ -72,9 +72,10 @@ CONF
 }
 
 gateway() {
-  [ -d "$ROOT/stubs/Gateway" ] || return 0
   dotnet build -v q -nologo "$ROOT/stubs/Gateway" >/dev/null
-  (exec dotnet "$ROOT/stubs/Gateway/bin/Debug/net10.0/Gateway.dll" > "$RUN/gateway.log" 2>&1) & echo $! > "$RUN/gateway.pid"
+  (exec dotnet "$ROOT/stubs/Gateway/bin/Debug/net10.0/Gateway.dll" http://127.0.0.1:8080/ > "$RUN/gateway.log" 2>&1) &
+  echo $! > "$RUN/gateway.pid"
+  for i in $(seq 1 30); do curl -s -o /dev/null http://127.0.0.1:8081/ && return 0; sleep 1; done
 }
 
 install

@@ -16,7 +16,8 @@ CREATE TABLE IF NOT EXISTS tbl_Course (
   ENROLL_FEE DECIMAL(10,2) NOT NULL DEFAULT 0,
   ELIG_FEE DECIMAL(10,2) NOT NULL DEFAULT 0,
   SPORT_FEE DECIMAL(10,2) NOT NULL DEFAULT 0,
-  DEVP_FEE DECIMAL(10,2) NOT NULL DEFAULT 0
+  DEVP_FEE DECIMAL(10,2) NOT NULL DEFAULT 0,
+  RPAGE VARCHAR(50) NOT NULL DEFAULT 'Print_Form_UG.aspx'
 );
 
 CREATE TABLE IF NOT EXISTS tbl_College (
@@ -182,6 +183,20 @@ CREATE TABLE IF NOT EXISTS tbl_District (
 );
 CREATE TABLE IF NOT EXISTS tbl_Tehsil (Tehsil_Code VARCHAR(20) PRIMARY KEY, Tehsil VARCHAR(100) NOT NULL);
 CREATE TABLE IF NOT EXISTS tbl_Board (Board_Name VARCHAR(200) PRIMARY KEY);
+
+-- Every payment answer the portal stores: gateway returns and status verifications.
+CREATE TABLE IF NOT EXISTS tbl_Transaction (
+  PK_Transaction_ID INT AUTO_INCREMENT PRIMARY KEY,
+  Action VARCHAR(60) NOT NULL,
+  Bank_Ref_No VARCHAR(100) NULL,
+  Form_No VARCHAR(100) NULL,
+  TransactionID VARCHAR(100) NULL,
+  Amount VARCHAR(100) NULL,
+  Status VARCHAR(100) NULL,
+  Response_Message VARCHAR(200) NULL,
+  Details LONGTEXT NULL,
+  Created_Date DATETIME NOT NULL DEFAULT CURRENT_TIMESTAMP
+);
 
 -- ============================== Provisional certificates ==============================
 DELIMITER //
@@ -377,6 +392,119 @@ CREATE OR REPLACE PROCEDURE GetSuppRollNo(IN p_Roll_No VARCHAR(20))
 BEGIN
   SELECT PK_Registration_ID, Roll_No, Enrollment_No, Student_Name_English, Father_Name_English, FK_Course_ID, Year_Part, College_Name
   FROM tbl_Registration WHERE Roll_No = p_Roll_No AND IFNULL(p_Roll_No, '') <> '' ORDER BY PK_Registration_ID DESC LIMIT 1;
+END //
+
+-- ============================== Payment ==============================
+
+CREATE OR REPLACE PROCEDURE Get_Student_Data_ID(IN p_Registration_ID INT)
+BEGIN
+  SELECT PK_Registration_ID, Form_No, Form_Reference_No, Year_Part, Student_Name_English, Father_Name_English, Student_Type,
+         Student_Type AS Student_Types, Mobile_No, Email_ID, Sub_Category, EXAM_FEE, P_DUE_FEE, PRAC_FEE, P_PRAC_TR_FEE, ENROLL_FEE,
+         ELIG_FEE, SPORT_FEE, DEVP_FEE, Late_Fee,
+         EXAM_FEE + P_DUE_FEE + PRAC_FEE + P_PRAC_TR_FEE + ENROLL_FEE + ELIG_FEE + SPORT_FEE + DEVP_FEE + Late_Fee AS Total_Fee,
+         IFNULL(Bank_Ref_No, '') AS BankReferenceNo, DATE_FORMAT(CURDATE(), '%d-%m-%Y') AS date
+  FROM tbl_Registration WHERE PK_Registration_ID = p_Registration_ID;
+END //
+
+-- The registration's bank reference number for the payment mode chosen (one per mode), until it is paid.
+CREATE OR REPLACE PROCEDURE UpdateBankRefNo(IN p_Form_No VARCHAR(100), IN p_BankReferenceNo VARCHAR(100), IN p_Payment_Mode VARCHAR(100))
+BEGIN
+  UPDATE tbl_Registration
+  SET Bank_Ref_No = CONCAT(CASE p_Payment_Mode WHEN 'Emitra' THEN 'EM' WHEN 'Payment Gateway RPP' THEN 'RP' ELSE 'IC' END, Form_No),
+      Payment_Mode = p_Payment_Mode
+  WHERE Form_No = p_Form_No AND IFNULL(TransactionID, '') = '';
+  SELECT Bank_Ref_No AS BankReferenceNo FROM tbl_Registration WHERE Form_No = p_Form_No;
+END //
+
+-- Marks the registration holding a bank reference paid, then returns its form number and print page.
+CREATE OR REPLACE PROCEDURE Mark_Paid(IN p_Action VARCHAR(100), IN p_Bank_Ref_No VARCHAR(100), IN p_TransactionID VARCHAR(100),
+  IN p_Amount VARCHAR(100), IN p_Status VARCHAR(100), IN p_Message VARCHAR(200), IN p_Paid BOOLEAN, IN p_Details LONGTEXT)
+BEGIN
+  INSERT INTO tbl_Transaction (Action, Bank_Ref_No, Form_No, TransactionID, Amount, Status, Response_Message, Details)
+  VALUES (p_Action, p_Bank_Ref_No, (SELECT MAX(Form_No) FROM tbl_Registration WHERE Bank_Ref_No = p_Bank_Ref_No),
+          p_TransactionID, p_Amount, p_Status, p_Message, p_Details);
+  IF p_Paid THEN
+    UPDATE tbl_Registration SET TransactionID = p_TransactionID, Payment_Status = p_Status, TransactionDate = NOW()
+    WHERE Bank_Ref_No = p_Bank_Ref_No AND IFNULL(TransactionID, '') = '';
+  END IF;
+  SELECT IF(p_Paid, '1', '0') AS Result, Form_No FROM tbl_Registration WHERE Bank_Ref_No = p_Bank_Ref_No;
+  SELECT c.RPAGE FROM tbl_Registration r JOIN tbl_Course c ON c.PK_Course_ID = r.FK_Course_ID WHERE r.Bank_Ref_No = p_Bank_Ref_No;
+END //
+
+-- e-Mitra back-to-back answer (and its verification): the reference is REQUESTID.
+CREATE OR REPLACE PROCEDURE insert_Transaction(IN p_TRANSACTIONID VARCHAR(100), IN p_TRANSAMT VARCHAR(100), IN p_REQUESTID VARCHAR(100),
+  IN p_TRANSACTIONSTATUSCODE VARCHAR(100), IN p_RECEIPTNO VARCHAR(100), IN p_REMAININGWALLET VARCHAR(100), IN p_PAIDAMOUNT VARCHAR(100),
+  IN p_EMITRATIMESTAMP VARCHAR(100), IN p_TRANSACTIONSTATUS VARCHAR(100), IN p_MSG VARCHAR(200), IN p_SSOTOKEN VARCHAR(100),
+  IN p_CHECKSUM VARCHAR(100), IN p_IP VARCHAR(100), IN p_Request LONGTEXT, IN p_Response LONGTEXT, IN p_Raw LONGTEXT)
+BEGIN
+  CALL Mark_Paid('insert_Transaction', p_REQUESTID, p_TRANSACTIONID, p_TRANSAMT, p_TRANSACTIONSTATUS, p_MSG,
+    p_TRANSACTIONSTATUS = 'SUCCESS' AND IFNULL(p_TRANSACTIONID, '0') NOT IN ('', '0'),
+    JSON_OBJECT('TRANSACTIONSTATUSCODE', p_TRANSACTIONSTATUSCODE, 'RECEIPTNO', p_RECEIPTNO, 'REMAININGWALLET', p_REMAININGWALLET,
+      'PAIDAMOUNT', p_PAIDAMOUNT, 'EMITRATIMESTAMP', p_EMITRATIMESTAMP, 'SSOTOKEN', p_SSOTOKEN, 'CHECKSUM', p_CHECKSUM, 'IP', p_IP,
+      'Request', p_Request, 'Response', p_Response, 'Raw', p_Raw));
+END //
+
+-- e-Mitra RPP answer (and its verification): the reference is PRN.
+CREATE OR REPLACE PROCEDURE insert_Transaction_Paymentgatway(IN p_ENCDATA LONGTEXT, IN p_Response LONGTEXT, IN p_Blank VARCHAR(10),
+  IN p_MERCHANTCODE VARCHAR(100), IN p_REQTIMESTAMP VARCHAR(100), IN p_PRN VARCHAR(100), IN p_AMOUNT VARCHAR(100), IN p_PAIDAMOUNT VARCHAR(100),
+  IN p_SERVICEID VARCHAR(100), IN p_TRANSACTIONID VARCHAR(100), IN p_RECEIPTNO VARCHAR(100), IN p_EMITRATIMESTAMP VARCHAR(100),
+  IN p_STATUS VARCHAR(100), IN p_PAYMENTMODE VARCHAR(100), IN p_PAYMENTMODEBID VARCHAR(100), IN p_PAYMENTMODETIMESTAMP VARCHAR(100),
+  IN p_RESPONSECODE VARCHAR(100), IN p_RESPONSEMESSAGE VARCHAR(200), IN p_UDF1 VARCHAR(100), IN p_UDF2 VARCHAR(100), IN p_CHECKSUM VARCHAR(100))
+BEGIN
+  CALL Mark_Paid('insert_Transaction_Paymentgatway', p_PRN, p_TRANSACTIONID, p_PAIDAMOUNT, p_STATUS, p_RESPONSEMESSAGE,
+    p_STATUS = 'SUCCESS' AND IFNULL(p_TRANSACTIONID, '0') NOT IN ('', '0'),
+    JSON_OBJECT('ENCDATA', p_ENCDATA, 'Response', p_Response, 'MERCHANTCODE', p_MERCHANTCODE, 'REQTIMESTAMP', p_REQTIMESTAMP,
+      'AMOUNT', p_AMOUNT, 'SERVICEID', p_SERVICEID, 'RECEIPTNO', p_RECEIPTNO, 'EMITRATIMESTAMP', p_EMITRATIMESTAMP,
+      'PAYMENTMODE', p_PAYMENTMODE, 'PAYMENTMODEBID', p_PAYMENTMODEBID, 'PAYMENTMODETIMESTAMP', p_PAYMENTMODETIMESTAMP,
+      'RESPONSECODE', p_RESPONSECODE, 'UDF1', p_UDF1, 'UDF2', p_UDF2, 'CHECKSUM', p_CHECKSUM));
+END //
+
+-- Eazypay's answer for an exam form (Action Insert_Transaction_ICICI) or its verification (Verification_Transaction_ICICI).
+CREATE OR REPLACE PROCEDURE Insert_Transaction_ICICI(IN p_Action VARCHAR(100), IN p_ResponseCode VARCHAR(100), IN p_UniqueRefNumber VARCHAR(100),
+  IN p_TransactionAmount VARCHAR(100), IN p_TotalAmount VARCHAR(100), IN p_TransactionDate VARCHAR(100), IN p_PaymentMode VARCHAR(100),
+  IN p_ReferenceNo VARCHAR(100), IN p_Details LONGTEXT)
+BEGIN
+  CALL Mark_Paid(p_Action, p_ReferenceNo, p_UniqueRefNumber, p_TotalAmount, p_ResponseCode, p_PaymentMode,
+    p_ResponseCode = 'E000' AND IFNULL(p_UniqueRefNumber, '') <> '', p_Details);
+END //
+
+-- Eazypay's answer for the other fees (re-evaluation, special practical, supplementary): the form is the optional fields' last.
+CREATE OR REPLACE PROCEDURE Insert_Transaction_ICICI_EVAL(IN p_Action VARCHAR(100), IN p_ResponseCode VARCHAR(100), IN p_UniqueRefNumber VARCHAR(100),
+  IN p_TransactionAmount VARCHAR(100), IN p_TotalAmount VARCHAR(100), IN p_TransactionDate VARCHAR(100), IN p_PaymentMode VARCHAR(100),
+  IN p_ReferenceNo VARCHAR(100), IN p_Details LONGTEXT)
+BEGIN
+  INSERT INTO tbl_Transaction (Action, Bank_Ref_No, Form_No, TransactionID, Amount, Status, Response_Message, Details)
+  VALUES (p_Action, p_ReferenceNo, SUBSTRING_INDEX(JSON_VALUE(p_Details, '$.optionalfields'), '|', -1), p_UniqueRefNumber,
+          p_TotalAmount, p_ResponseCode, p_PaymentMode, p_Details);
+  SELECT Form_No AS FormNo, TransactionID AS TransactionId FROM tbl_Transaction WHERE PK_Transaction_ID = LAST_INSERT_ID();
+END //
+
+CREATE OR REPLACE PROCEDURE Insert_Transaction_ICICI_RECOVERY(IN p_Action VARCHAR(100), IN p_ResponseCode VARCHAR(100), IN p_UniqueRefNumber VARCHAR(100),
+  IN p_TransactionAmount VARCHAR(100), IN p_TotalAmount VARCHAR(100), IN p_TransactionDate VARCHAR(100), IN p_PaymentMode VARCHAR(100),
+  IN p_ReferenceNo VARCHAR(100), IN p_Details LONGTEXT)
+BEGIN
+  INSERT INTO tbl_Transaction (Action, Bank_Ref_No, Form_No, TransactionID, Amount, Status, Response_Message, Details)
+  VALUES (p_Action, p_ReferenceNo, SUBSTRING_INDEX(JSON_VALUE(p_Details, '$.optionalfields'), '|', -1), p_UniqueRefNumber,
+          p_TotalAmount, p_ResponseCode, p_PaymentMode, p_Details);
+  SELECT Form_No, TransactionID AS TransactionId FROM tbl_Transaction WHERE PK_Transaction_ID = LAST_INSERT_ID();
+END //
+
+-- A registration by form number (and date of birth): its payment and print page.
+CREATE OR REPLACE PROCEDURE CheckPaymentStatus(IN p_Form_No VARCHAR(100))
+BEGIN
+  SELECT r.Form_No, IFNULL(r.Bank_Ref_No, '') AS BankReferenceNo, IFNULL(r.TransactionID, '') AS TransactionID,
+         IFNULL(r.Payment_Mode, '') AS Payment_Mode, r.Course_Code, r.FK_Course_ID, r.Student_Type, c.RPAGE
+  FROM tbl_Registration r JOIN tbl_Course c ON c.PK_Course_ID = r.FK_Course_ID WHERE r.Form_No = p_Form_No;
+END //
+
+CREATE OR REPLACE PROCEDURE Reprint_Form(IN p_Form_No VARCHAR(100), IN p_DOB VARCHAR(100))
+BEGIN
+  CALL CheckPaymentStatus((SELECT Form_No FROM tbl_Registration WHERE Form_No = p_Form_No AND DOB = STR_TO_DATE(p_DOB, '%d/%m/%Y')));
+END //
+
+CREATE OR REPLACE PROCEDURE Reprint_Form2020(IN p_Form_No VARCHAR(100), IN p_DOB VARCHAR(100))
+BEGIN
+  CALL Reprint_Form(p_Form_No, p_DOB);
 END //
 
 DELIMITER ;

@@ -33,6 +33,98 @@ namespace DL_RENRONO
             return DB.Run("GetSuppRollNo", "p_Roll_No", Roll_No);
         }
 
+        public DataSet Get_Student_Data_ID(string PK_Registration_ID)
+        {
+            return DB.Run("Get_Student_Data_ID", "p_Registration_ID", PK_Registration_ID);
+        }
+
+        public DataSet UpdateBankRefNo(string Form_No, string BankReferenceNo, string Payment_Mode)
+        {
+            return DB.Run("UpdateBankRefNo", "p_Form_No", Form_No, "p_BankReferenceNo", BankReferenceNo, "p_Payment_Mode", Payment_Mode);
+        }
+
+        public DataSet insert_Transaction_Emitra(string Action, string TRANSACTIONID, string TRANSAMT, string REQUESTID, string TRANSACTIONSTATUSCODE,
+            string RECEIPTNO, string REMAININGWALLET, string PAIDAMOUNT, string EMITRATIMESTAMP, string TRANSACTIONSTATUS, string MSG,
+            string SSOTOKEN, string CHECKSUM, string IP, string Request, string Response, string Raw)
+        {
+            return DB.Run(Action, "p_TRANSACTIONID", TRANSACTIONID, "p_TRANSAMT", TRANSAMT, "p_REQUESTID", REQUESTID,
+                "p_TRANSACTIONSTATUSCODE", TRANSACTIONSTATUSCODE, "p_RECEIPTNO", RECEIPTNO, "p_REMAININGWALLET", REMAININGWALLET,
+                "p_PAIDAMOUNT", PAIDAMOUNT, "p_EMITRATIMESTAMP", EMITRATIMESTAMP, "p_TRANSACTIONSTATUS", TRANSACTIONSTATUS, "p_MSG", MSG,
+                "p_SSOTOKEN", SSOTOKEN, "p_CHECKSUM", CHECKSUM, "p_IP", IP, "p_Request", Request, "p_Response", Response, "p_Raw", Raw);
+        }
+
+        public DataSet insert_Transaction_Emitra2020(string Action, string TRANSACTIONID, string TRANSAMT, string REQUESTID, string TRANSACTIONSTATUSCODE,
+            string RECEIPTNO, string REMAININGWALLET, string PAIDAMOUNT, string EMITRATIMESTAMP, string TRANSACTIONSTATUS, string MSG,
+            string SSOTOKEN, string CHECKSUM, string IP, string Request, string Response, string Raw)
+        {
+            return insert_Transaction_Emitra(Action, TRANSACTIONID, TRANSAMT, REQUESTID, TRANSACTIONSTATUSCODE, RECEIPTNO, REMAININGWALLET,
+                PAIDAMOUNT, EMITRATIMESTAMP, TRANSACTIONSTATUS, MSG, SSOTOKEN, CHECKSUM, IP, Request, Response, Raw);
+        }
+
+        public DataSet insert_Transaction_paymentgate(string Action, string ENCDATA, string Response, string Blank, string MERCHANTCODE,
+            string REQTIMESTAMP, string PRN, string AMOUNT, string PAIDAMOUNT, string SERVICEID, string TRANSACTIONID, string RECEIPTNO,
+            string EMITRATIMESTAMP, string STATUS, string PAYMENTMODE, string PAYMENTMODEBID, string PAYMENTMODETIMESTAMP,
+            string RESPONSECODE, string RESPONSEMESSAGE, string UDF1, string UDF2, string CHECKSUM)
+        {
+            return DB.Run(Action, "p_ENCDATA", ENCDATA, "p_Response", Response, "p_Blank", Blank, "p_MERCHANTCODE", MERCHANTCODE,
+                "p_REQTIMESTAMP", REQTIMESTAMP, "p_PRN", PRN, "p_AMOUNT", AMOUNT, "p_PAIDAMOUNT", PAIDAMOUNT, "p_SERVICEID", SERVICEID,
+                "p_TRANSACTIONID", TRANSACTIONID, "p_RECEIPTNO", RECEIPTNO, "p_EMITRATIMESTAMP", EMITRATIMESTAMP, "p_STATUS", STATUS,
+                "p_PAYMENTMODE", PAYMENTMODE, "p_PAYMENTMODEBID", PAYMENTMODEBID, "p_PAYMENTMODETIMESTAMP", PAYMENTMODETIMESTAMP,
+                "p_RESPONSECODE", RESPONSECODE, "p_RESPONSEMESSAGE", RESPONSEMESSAGE, "p_UDF1", UDF1, "p_UDF2", UDF2, "p_CHECKSUM", CHECKSUM);
+        }
+
+        public DataSet insert_Transaction_paymentgate2020(string Action, string ENCDATA, string Response, string Blank, string MERCHANTCODE,
+            string REQTIMESTAMP, string PRN, string AMOUNT, string PAIDAMOUNT, string SERVICEID, string TRANSACTIONID, string RECEIPTNO,
+            string EMITRATIMESTAMP, string STATUS, string PAYMENTMODE, string PAYMENTMODEBID, string PAYMENTMODETIMESTAMP,
+            string RESPONSECODE, string RESPONSEMESSAGE, string UDF1, string UDF2, string CHECKSUM)
+        {
+            return insert_Transaction_paymentgate(Action, ENCDATA, Response, Blank, MERCHANTCODE, REQTIMESTAMP, PRN, AMOUNT, PAIDAMOUNT,
+                SERVICEID, TRANSACTIONID, RECEIPTNO, EMITRATIMESTAMP, STATUS, PAYMENTMODE, PAYMENTMODEBID, PAYMENTMODETIMESTAMP,
+                RESPONSECODE, RESPONSEMESSAGE, UDF1, UDF2, CHECKSUM);
+        }
+
+        public DataSet Insert_Transaction_ICICI(cls_payment_icici obj)
+        {
+            return Icici("Insert_Transaction_ICICI", obj);
+        }
+
+        public DataSet Insert_Transaction_ICICI2020(cls_payment_icici obj)
+        {
+            return Icici("Insert_Transaction_ICICI", obj);
+        }
+
+        public DataSet Insert_Transaction_ICICI_EVAL(cls_payment_icici obj)
+        {
+            return Icici("Insert_Transaction_ICICI_EVAL", obj);
+        }
+
+        public DataSet Insert_Transaction_ICICI_RECOVERY(cls_payment_icici obj)
+        {
+            return Icici("Insert_Transaction_ICICI_RECOVERY", obj);
+        }
+
+        private DataSet Icici(string procedure, cls_payment_icici obj)
+        {
+            return DB.Run(procedure, "p_Action", obj.Action, "p_ResponseCode", obj.ResponseCode, "p_UniqueRefNumber", obj.UniqueRefNumber,
+                "p_TransactionAmount", obj.TransactionAmount, "p_TotalAmount", obj.TotalAmount, "p_TransactionDate", obj.TransactionDate,
+                "p_PaymentMode", obj.PaymentMode, "p_ReferenceNo", obj.ReferenceNo, "p_Details", JsonConvert.SerializeObject(obj));
+        }
+
+        public DataSet Reprint_Form(string Form_No, string DOB)
+        {
+            return DB.Run("Reprint_Form", "p_Form_No", Form_No, "p_DOB", DOB);
+        }
+
+        public DataSet Reprint_Form2020(string Form_No, string DOB)
+        {
+            return DB.Run("Reprint_Form2020", "p_Form_No", Form_No, "p_DOB", DOB);
+        }
+
+        public DataSet CheckPaymentStatus(string Form_No)
+        {
+            return DB.Run("CheckPaymentStatus", "p_Form_No", Form_No);
+        }
+
         public DataSet getprovisionaldata(string Form_No)
         {
             return DB.Run("getprovisionaldata", "p_Form_No", Form_No);

@@ -39,7 +39,7 @@ namespace RenroNo
 
         private string GetTxnStatus_UIN(string form)
         {
-            string url = "https://emitraapp.rajasthan.gov.in/webServicesRepository/newCommonTransVerify?";
+            string url = System.Configuration.ConfigurationManager.AppSettings["EmitraUrl"] + "webServicesRepository/newCommonTransVerify?";
             string merchantcode = "MERCHANT_CODE";
             string serviceid = "SERVICE_ID";
             string regno = form.ToString().Trim();
@@ -75,7 +75,7 @@ namespace RenroNo
 
         private string GetTxnStatus_Emitra(string form)
         {
-            string url = "https://emitraapp.rajasthan.gov.in/webServicesRepository/newCommonTransVerify?";
+            string url = System.Configuration.ConfigurationManager.AppSettings["EmitraUrl"] + "webServicesRepository/newCommonTransVerify?";
             string merchantcode = "MERCHANT_CODE";
             string serviceid = "SERVICE_ID";
             string regno = form.ToString().Trim();
@@ -276,7 +276,7 @@ namespace RenroNo
 
         private string GetTxnStatus_ICICI(string form)
         {
-            string url = "https://eazypay.icicibank.com/EazyPGVerify?";
+            string url = System.Configuration.ConfigurationManager.AppSettings["EazypayUrl"] + "EazyPGVerify?";
             string regno = form.ToString().Trim();
             string parameters = "ezpaytranid=&amount=&paymentmode=&merchantid=MERCHANT_ID&pgreferenceno=" + regno.ToString();
 

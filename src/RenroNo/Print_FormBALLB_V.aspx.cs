@@ -6,7 +6,6 @@ using System.Data;
 using System.Data.SqlClient;
 using TordeNor;
 using DL_RENRONO;
-using EncryptDecrypt3DES;
 using iTextSharp.text;
 using iTextSharp.text.pdf;
 

@@ -49,9 +49,12 @@ public class Portal
             if (opt.Success) form[m.Groups[1].Value] = WebUtility.HtmlDecode(opt.Groups[1].Value);
         }
         foreach (var f in fields ?? new()) form[Name(f.Key)] = f.Value;
-        string b = Name(button);
-        var input = Regex.Match(Html, "<input[^>]*name=\"" + Regex.Escape(b) + "\"[^>]*>");
-        form[b] = WebUtility.HtmlDecode(Attr(input.Value, "value") ?? "");
+        if (button != null)
+        {
+            string b = Name(button);
+            var input = Regex.Match(Html, "<input[^>]*name=\"" + Regex.Escape(b) + "\"[^>]*>");
+            form[b] = WebUtility.HtmlDecode(Attr(input.Value, "value") ?? "");
+        }
         string action = WebUtility.HtmlDecode(Attr(Regex.Match(Html, "<form[^>]*>").Value, "action") ?? Path);
         var r = await http.PostAsync(action.StartsWith("/") || action.StartsWith("http") ? action : Dir(Path) + action, new FormUrlEncodedContent(form));
         Html = await r.Content.ReadAsStringAsync();
@@ -100,7 +103,7 @@ public class Portal
 
     static string Attr(string tag, string name)
     {
-        var m = Regex.Match(tag, "\\s" + name + "=\"([^\"]*)\"");
-        return m.Success ? m.Groups[1].Value : null;
+        var m = Regex.Match(tag, "\\s" + name + "=([\"'])(.*?)\\1");
+        return m.Success ? m.Groups[2].Value : null;
     }
 }

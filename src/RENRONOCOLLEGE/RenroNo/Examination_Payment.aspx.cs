@@ -202,11 +202,11 @@ namespace RenroNo
             URLpath += "&transaction amount=" + ftxamt2;
             URLpath += "&paymode=9";
 
-            link += "https://eazypay.icicibank.com/EazyPG?";
+            link += System.Configuration.ConfigurationManager.AppSettings["EazypayUrl"] + "EazyPG?";
             link += "merchantid=ICICI_MERCHANT_ID";
             link += "&mandatory fields=" + encryptFile(utr + "|" + futr + "|" + ftxamt2 + "|" + fsname, icionic);
             link += "&optional fields=" + encryptFile(fstype + "|" + fformno + "|" + this.ViewState["date"].ToString() + "|9|ICICI" + "|" + fexamt + "|" + fform_refno, icionic);
-            link += "&returnurl=" + encryptFile("http://exam-portal.example/ResponseHandlingICICI.aspx", icionic);
+            link += "&returnurl=" + encryptFile(System.Configuration.ConfigurationManager.AppSettings["PortalUrl"] + "ResponseHandlingICICI.aspx", icionic);
             link += "&Reference No=" + encryptFile(utr, icionic);
             link += "&submerchantid=" + encryptFile(futr, icionic);
             link += "&transaction amount=" + encryptFile(ftxamt2, icionic);
@@ -235,7 +235,7 @@ namespace RenroNo
             frmCollection.Add("SERVICEID", "4469");
             frmCollection.Add("ENCDATA", htmlresp);
 
-            string paymenturl = "https://emitraapp.rajasthan.gov.in/emitraApps/emitraAggregatorR";
+            string paymenturl = System.Configuration.ConfigurationManager.AppSettings["EmitraUrl"] + "emitraApps/emitraAggregatorR";
             string strForm = "<html><head>";
             strForm += "</head><body onload='document.forms[0].submit()'>";
             strForm = strForm + string.Format("<form name='PostForm' method='POST' action='{0}'>", paymenturl);
@@ -263,8 +263,8 @@ namespace RenroNo
             string checkSum = utr.ToString() + '|' + lbltotalfee.Text + '|' + "CHECKSUM_KEY_PLACEHOLDER";
             string MerchantCode = "EMITRA_MERCHANT_CODE";
             string ReqTimestamp = System.DateTime.Now.ToString("yyyyMMddHHmmssffff");
-            string SucessUrl = "http://exam-portal.example/ResponseHandling.aspx";
-            string FailureUrl = "http://exam-portal.example/ResponseHandling.aspx";
+            string SucessUrl = System.Configuration.ConfigurationManager.AppSettings["PortalUrl"] + "ResponseHandling.aspx";
+            string FailureUrl = System.Configuration.ConfigurationManager.AppSettings["PortalUrl"] + "ResponseHandling.aspx";
 
             string _checkSum = CreateMD5(checkSum.ToString());
 
@@ -442,7 +442,7 @@ namespace RenroNo
                             else
                             {
                                 hndTid.Value = "Not";
-                                Response.Redirect("http://exam-portal.example/Failed.aspx");
+                                Response.Redirect(System.Configuration.ConfigurationManager.AppSettings["PortalUrl"] + "Failed.aspx");
                             }
                         }
                     }
@@ -492,7 +492,7 @@ namespace RenroNo
                 Label3.Text = data.ToString();
                 string EncDataString = EncodingDecoding.Encrypt(data, "EMITRA_KEY_PLACEHOLDER");
 
-                string gatewayUrl = "http://emitraapp.rajasthan.gov.in/webServicesRepository/backtobackTransactionWithEncryptionA";
+                string gatewayUrl = System.Configuration.ConfigurationManager.AppSettings["EmitraUrl"] + "webServicesRepository/backtobackTransactionWithEncryptionA";
 
                 //request post
                 StringBuilder postData = new StringBuilder();

@@ -39,7 +39,7 @@ namespace RenroNo
         private string GetTxnStatus_UIN(string form)
         {
             // Create a request for the URL.        
-            string WebReq = "https://emitraapp.rajasthan.gov.in/webServicesRepository/newCommonTransVerify?";
+            string WebReq = System.Configuration.ConfigurationManager.AppSettings["EmitraUrl"] + "webServicesRepository/newCommonTransVerify?";
 
             string MID = "MERCHANT_CODE_PLACEHOLDER";
             string ServiceId = "SERVICE_ID_PLACEHOLDER";
@@ -72,7 +72,7 @@ namespace RenroNo
         private string GetTxnStatus_Emitra(string form)
         {
             // Create a request for the URL.        
-            string WebReq = "https://emitraapp.rajasthan.gov.in/webServicesRepository/newCommonTransVerify?";
+            string WebReq = System.Configuration.ConfigurationManager.AppSettings["EmitraUrl"] + "webServicesRepository/newCommonTransVerify?";
 
             string MID = "MERCHANT_CODE_PLACEHOLDER";
             string ServiceId = "SERVICE_ID_PLACEHOLDER";
@@ -333,7 +333,7 @@ namespace RenroNo
         private string GetTxnStatus_ICICI(string form)
         {
             // Create a request for the URL.        
-            string WebReq = "https://eazypay.icicibank.com/EazyPGVerify?";
+            string WebReq = System.Configuration.ConfigurationManager.AppSettings["EazypayUrl"] + "EazyPGVerify?";
             string prn = form.ToString().Trim();
             string PostData = "ezpaytranid=&amount=&paymentmode=&merchantid=MERCHANT_ID_PLACEHOLDER&pgreferenceno=" + prn.ToString();
 

@@ -77,7 +77,7 @@ namespace RenroNo
             }
             else
             {
-                Response.Redirect("http://exam.portal.example/Failed.aspx");
+                Response.Redirect(System.Configuration.ConfigurationManager.AppSettings["PortalUrl"] + "Failed.aspx");
             }
         }
         private void ShowMessageBox_UG(string Message, string Vaule)

@@ -62,7 +62,7 @@ namespace RenroNo
                 }
                 else
                 {
-                    Response.Redirect("https://eazypay.icicibank.com/EazyPGVerify?ezpaytranid=&amount=&paymentmode=&merchantid=YOUR_MERCHANT_ID&pgreferenceno=" + ViewState["BankReferenceNo"].ToString());
+                    Response.Redirect(System.Configuration.ConfigurationManager.AppSettings["EazypayUrl"] + "EazyPGVerify?ezpaytranid=&amount=&paymentmode=&merchantid=YOUR_MERCHANT_ID&pgreferenceno=" + ViewState["BankReferenceNo"].ToString());
                 }
             }
 
@@ -70,7 +70,7 @@ namespace RenroNo
         }
         private string GetTxnStatus_UIN(string form)
         {
-            string URI = "https://emitraapp.rajasthan.gov.in/webServicesRepository/newCommonTransVerify?";
+            string URI = System.Configuration.ConfigurationManager.AppSettings["EmitraUrl"] + "webServicesRepository/newCommonTransVerify?";
             string myMerchantCode = "YOUR_MERCHANT_CODE";
             string myServiceId = "YOUR_SERVICE_ID";
             string myPrn = form.ToString().Trim();

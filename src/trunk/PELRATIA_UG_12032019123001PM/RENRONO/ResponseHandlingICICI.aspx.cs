@@ -352,7 +352,7 @@ namespace RenroNo
                         }
                         else
                         {
-                            Response.Redirect("http://payments.campus.example/Failed.aspx");
+                            Response.Redirect(System.Configuration.ConfigurationManager.AppSettings["PortalUrl"] + "Failed.aspx");
 
                         }
 
@@ -360,7 +360,7 @@ namespace RenroNo
                     }
                     else
                     {
-                        Response.Redirect("http://payments.campus.example/Failed.aspx");
+                        Response.Redirect(System.Configuration.ConfigurationManager.AppSettings["PortalUrl"] + "Failed.aspx");
 
                     }
 
