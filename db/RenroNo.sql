@@ -507,4 +507,73 @@ BEGIN
   CALL Reprint_Form(p_Form_No, p_DOB);
 END //
 
+-- ============================== Printed forms ==============================
+
+-- The student row every print page reads.
+CREATE OR REPLACE PROCEDURE Print_Student(IN p_Form_No VARCHAR(20))
+BEGIN
+  SELECT r.PK_Registration_ID, r.Form_No, r.FK_Course_ID, r.Student_Type, c.Year_Part, r.College_Code, r.College_Name,
+         IFNULL(r.Roll_No, '') AS Roll_No, r.Student_Name_English, r.Student_Name_Hindi, r.Father_Name_English, r.Father_Name_Hindi,
+         r.Mother_Name_English, r.Mother_Name_Hindi, r.Category AS Categorys, r.Sub_Category, r.Religion, r.Gender,
+         DATE_FORMAT(r.DOB, '%d/%m/%Y') AS DOBS, r.Medium, r.Student_Photo, r.Student_Signature, r.Mobile_No, r.Email_ID, r.Aadhar_No,
+         r.House_No, r.Street_Village, r.Post_Office, r.District_City, r.State, r.PinCode,
+         IF(IFNULL(r.Enrollment_No, '') = '', 'NO', 'YES') AS Enrollment_Nos, IFNULL(r.Enrollment_No, '') AS Enrollment_No,
+         IFNULL(r.Exam_Type, '') AS Paper_Modes, r.Payment_Mode, IFNULL(r.TransactionID, '') AS TransactionID,
+         IFNULL(DATE_FORMAT(r.TransactionDate, '%d/%m/%Y'), '') AS TransactionDates, DATE_FORMAT(NOW(), '%d/%m/%Y') AS PrintDate,
+         r.EXAM_FEE, r.Late_Fee, r.ENROLL_FEE, r.ELIG_FEE, r.DEVP_FEE, r.SPORT_FEE, r.P_DUE_FEE, r.PRAC_FEE, r.P_PRAC_TR_FEE,
+         r.EXAM_FEE + r.P_DUE_FEE + r.PRAC_FEE + r.P_PRAC_TR_FEE + r.ENROLL_FEE + r.ELIG_FEE + r.SPORT_FEE + r.DEVP_FEE + r.Late_Fee AS TOTAL_FEE,
+         IFNULL(r.Comp_Mark_1, '') AS Paper_Compile_I, IFNULL(r.Comp_Mark_2, '') AS Paper_Compile_II, IFNULL(r.Comp_Mark_3, '') AS Paper_Compile_III
+  FROM tbl_Registration r JOIN tbl_Course c ON c.PK_Course_ID = r.FK_Course_ID WHERE r.Form_No = p_Form_No;
+  SELECT q.Exam_Name, q.Board_Name, q.PassingYear, q.Rollno, q.Subject, q.ObtMarks, q.MaxMarks, q.Result_Status
+  FROM tbl_PreQualification q JOIN tbl_Registration r ON r.PK_Registration_ID = q.FK_Registration_ID
+  WHERE r.Form_No = p_Form_No ORDER BY q.PK_PreQualification_ID;
+END //
+
+-- The papers stored at registration, by the grid they print in: 2 compulsory, 3 main, 4 due, 5 practical, 6 other.
+CREATE OR REPLACE PROCEDURE Print_Papers(IN p_Form_No VARCHAR(20), IN p_Group INT)
+BEGIN
+  SELECT pp.Subject, pp.Paper_Code, pp.Paper_Name
+  FROM tbl_Registration r JOIN tbl_Registration_Paper rp ON rp.FK_Registration_ID = r.PK_Registration_ID
+  JOIN tbl_Paper pp ON pp.PK_Paper_ID = rp.FK_Paper_ID
+  WHERE r.Form_No = p_Form_No AND p_Group = CASE WHEN pp.Paper_Type = 'COMPULSORY' THEN 2 WHEN rp.P_Type = 'D' THEN 4
+    WHEN pp.Paper_Type = 'PRACTICAL' THEN 5 WHEN rp.P_Type = 'M' THEN 3 ELSE 6 END
+  ORDER BY pp.Subject, pp.Paper_Code;
+END //
+
+CREATE OR REPLACE PROCEDURE Get_Student_Data_APPID_UG(IN p_Form_No VARCHAR(20))
+BEGIN
+  CALL Print_Student(p_Form_No);
+  CALL Print_Papers(p_Form_No, 2);
+  CALL Print_Papers(p_Form_No, 3);
+  CALL Print_Papers(p_Form_No, 4);
+  CALL Print_Papers(p_Form_No, 5);
+  CALL Print_Papers(p_Form_No, 6);
+  SELECT c.Year_Part_No FROM tbl_Registration r JOIN tbl_Course c ON c.PK_Course_ID = r.FK_Course_ID WHERE r.Form_No = p_Form_No;
+  -- practical papers, charged to non-collegiate students
+  SELECT COUNT(*) AS count FROM tbl_Registration r JOIN tbl_Registration_Paper rp ON rp.FK_Registration_ID = r.PK_Registration_ID
+  JOIN tbl_Paper pp ON pp.PK_Paper_ID = rp.FK_Paper_ID WHERE r.Form_No = p_Form_No AND pp.Paper_Type = 'PRACTICAL';
+END //
+
+CREATE OR REPLACE PROCEDURE Get_Student_Data_APPID_UG_2020(IN p_Form_No VARCHAR(20))
+BEGIN
+  CALL Get_Student_Data_APPID_UG(p_Form_No);
+END //
+
+CREATE OR REPLACE PROCEDURE GetDetail(IN p_Form_No VARCHAR(20))
+BEGIN
+  CALL Get_Student_Data_APPID_UG(p_Form_No);
+END //
+
+-- PG: the year's papers, then the due papers of the year before.
+CREATE OR REPLACE PROCEDURE Get_Student_Data_APPID_PG(IN p_Form_No VARCHAR(20))
+BEGIN
+  CALL Print_Student(p_Form_No);
+  SELECT pp.Subject, pp.Paper_Code, pp.Paper_Name
+  FROM tbl_Registration r JOIN tbl_Registration_Paper rp ON rp.FK_Registration_ID = r.PK_Registration_ID
+  JOIN tbl_Paper pp ON pp.PK_Paper_ID = rp.FK_Paper_ID WHERE r.Form_No = p_Form_No AND IFNULL(rp.P_Type, '') <> 'D'
+  ORDER BY pp.Subject, pp.Paper_Code;
+  CALL Print_Papers(p_Form_No, 4);
+  SELECT c.Year_Part_No FROM tbl_Registration r JOIN tbl_Course c ON c.PK_Course_ID = r.FK_Course_ID WHERE r.Form_No = p_Form_No;
+END //
+
 DELIMITER ;

@@ -125,6 +125,26 @@ namespace DL_RENRONO
             return DB.Run("CheckPaymentStatus", "p_Form_No", Form_No);
         }
 
+        public DataSet Get_Student_Data_APPID_UG(string Form_No)
+        {
+            return DB.Run("Get_Student_Data_APPID_UG", "p_Form_No", Form_No);
+        }
+
+        public DataSet Get_Student_Data_APPID_UG_2020(string Form_No)
+        {
+            return DB.Run("Get_Student_Data_APPID_UG_2020", "p_Form_No", Form_No);
+        }
+
+        public DataSet Get_Student_Data_APPID_PG(string Form_No)
+        {
+            return DB.Run("Get_Student_Data_APPID_PG", "p_Form_No", Form_No);
+        }
+
+        public DataSet GetDetail(string Form_No)
+        {
+            return DB.Run("GetDetail", "p_Form_No", Form_No);
+        }
+
         public DataSet getprovisionaldata(string Form_No)
         {
             return DB.Run("getprovisionaldata", "p_Form_No", Form_No);

@@ -125,7 +125,7 @@ public class RegistrationTests
         var papers = await p.Rows(page, "Get_Subject_Papers", new { College_Code = "C001", Course_ID = "7", Subject_List = list, Commerce_Student = "NO", Student_Type = "REGULAR" });
         var result = await Register(p, page, Student("FORM STUDENT", year, "UG", "BSC", "REGULAR", "C001", "FEMALE", Papers(papers)),
             new() { ["marksheet1"] = "", ["marksheet2"] = "", ["marksheet3"] = "" });
-        AssertStored(result, "FORM STUDENT", 2);
+        AssertStored(result, "FORM STUDENT", papers.Length);
         // the form's late fee date has passed: the late fee is charged
         Assert.Equal("250.00", Portal.Query("SELECT Late_Fee FROM tbl_Registration WHERE Student_Name_English = 'FORM STUDENT'")[0][0]);
     }
