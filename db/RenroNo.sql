@@ -24,7 +24,8 @@ CREATE TABLE IF NOT EXISTS tbl_College (
   College_Code VARCHAR(20) PRIMARY KEY,
   College_Name VARCHAR(200) NOT NULL,
   District_ID INT NULL,
-  Gender VARCHAR(20) NOT NULL DEFAULT 'CO-ED'
+  Gender VARCHAR(20) NOT NULL DEFAULT 'CO-ED',
+  Exam_Centre VARCHAR(200) NULL
 );
 
 CREATE TABLE IF NOT EXISTS tbl_Paper (
@@ -105,6 +106,8 @@ CREATE TABLE IF NOT EXISTS tbl_Registration (
   Payment_Status VARCHAR(20) NULL,
   TransactionDate DATETIME NULL,
   Created_IP_Details VARCHAR(60) NULL,
+  College_Verify_Status VARCHAR(20) NULL,
+  Vcode VARCHAR(20) NULL,
   Created_Date DATETIME NOT NULL DEFAULT CURRENT_TIMESTAMP
 );
 
@@ -574,6 +577,51 @@ BEGIN
   ORDER BY pp.Subject, pp.Paper_Code;
   CALL Print_Papers(p_Form_No, 4);
   SELECT c.Year_Part_No FROM tbl_Registration r JOIN tbl_Course c ON c.PK_Course_ID = r.FK_Course_ID WHERE r.Form_No = p_Form_No;
+END //
+
+-- ============================== Admit cards ==============================
+
+-- The admit card of a registration: the student, course, roll number, centre and verification; then its papers.
+CREATE OR REPLACE PROCEDURE Admit_Card(IN p_Form_No VARCHAR(20))
+BEGIN
+  SELECT r.Form_No, IFNULL(r.Roll_No, '') AS Roll_No, IFNULL(r.Enrollment_No, '') AS Enrollment_No, r.Student_Name_English,
+         r.Father_Name_English, r.Mother_Name_English, c.Year_Part, r.Student_Type, r.College_Name,
+         IFNULL(cl.Exam_Centre, cl.College_Name) AS Exam_Centre, r.Vcode, IFNULL(r.College_Verify_Status, 'NOT VERIFIED') AS col_ver_status,
+         r.College_Verify_Status, r.FK_Course_ID, r.PK_Registration_ID
+  FROM tbl_Registration r JOIN tbl_Course c ON c.PK_Course_ID = r.FK_Course_ID LEFT JOIN tbl_College cl ON cl.College_Code = r.College_Code
+  WHERE r.Form_No = p_Form_No;
+  SELECT pp.Subject, pp.Paper_Code, pp.Paper_Name FROM tbl_Registration r
+  JOIN tbl_Registration_Paper rp ON rp.FK_Registration_ID = r.PK_Registration_ID JOIN tbl_Paper pp ON pp.PK_Paper_ID = rp.FK_Paper_ID
+  WHERE r.Form_No = p_Form_No ORDER BY pp.Paper_Type, pp.Subject, pp.Paper_Code;
+END //
+
+CREATE OR REPLACE PROCEDURE BALLB_Admitcard_Brararel(IN p_Form_No VARCHAR(20)) BEGIN CALL Admit_Card(p_Form_No); END //
+CREATE OR REPLACE PROCEDURE LLMLLB_Admitcard_Brararel(IN p_Form_No VARCHAR(20)) BEGIN CALL Admit_Card(p_Form_No); END //
+CREATE OR REPLACE PROCEDURE SEM_Admitcard_Brararel(IN p_Form_No VARCHAR(20)) BEGIN CALL Admit_Card(p_Form_No); END //
+CREATE OR REPLACE PROCEDURE UG_Admitcard(IN p_Form_No VARCHAR(20)) BEGIN CALL Admit_Card(p_Form_No); END //
+CREATE OR REPLACE PROCEDURE UG_Admitcard_SUPP(IN p_Form_No VARCHAR(20)) BEGIN CALL Admit_Card(p_Form_No); END //
+CREATE OR REPLACE PROCEDURE GetDetail_Part_I(IN p_Form_No VARCHAR(20)) BEGIN CALL Admit_Card(p_Form_No); END //
+
+-- Part I admit card papers: compulsory, then the subjects'.
+CREATE OR REPLACE PROCEDURE GetPaper_Detail_Part_I(IN p_Registration_ID INT)
+BEGIN
+  SELECT pp.Paper_Code, pp.Paper_Name FROM tbl_Registration_Paper rp JOIN tbl_Paper pp ON pp.PK_Paper_ID = rp.FK_Paper_ID
+  WHERE rp.FK_Registration_ID = p_Registration_ID AND pp.Paper_Type = 'COMPULSORY' ORDER BY pp.Paper_Code;
+  SELECT pp.Subject, pp.Paper_Code, pp.Paper_Name FROM tbl_Registration_Paper rp JOIN tbl_Paper pp ON pp.PK_Paper_ID = rp.FK_Paper_ID
+  WHERE rp.FK_Registration_ID = p_Registration_ID AND pp.Paper_Type <> 'COMPULSORY' ORDER BY pp.Subject, pp.Paper_Code;
+END //
+
+-- Registrations of a course (its year part name): in all, by student type, by college, and the regular count by college.
+CREATE OR REPLACE PROCEDURE GetRegularCount(IN p_Course VARCHAR(100))
+BEGIN
+  SELECT COUNT(*) AS Total FROM tbl_Registration r JOIN tbl_Course c ON c.PK_Course_ID = r.FK_Course_ID WHERE c.Year_Part = p_Course;
+  SELECT r.Student_Type, COUNT(*) AS Total FROM tbl_Registration r JOIN tbl_Course c ON c.PK_Course_ID = r.FK_Course_ID
+  WHERE c.Year_Part = p_Course GROUP BY r.Student_Type ORDER BY r.Student_Type;
+  SELECT r.College_Code, r.College_Name, COUNT(*) AS Total FROM tbl_Registration r JOIN tbl_Course c ON c.PK_Course_ID = r.FK_Course_ID
+  WHERE c.Year_Part = p_Course GROUP BY r.College_Code, r.College_Name ORDER BY r.College_Code;
+  SELECT r.College_Code, r.College_Name, SUM(r.Student_Type = 'REGULAR') AS Regular, COUNT(*) AS Total
+  FROM tbl_Registration r JOIN tbl_Course c ON c.PK_Course_ID = r.FK_Course_ID
+  WHERE c.Year_Part = p_Course GROUP BY r.College_Code, r.College_Name ORDER BY r.College_Code;
 END //
 
 DELIMITER ;

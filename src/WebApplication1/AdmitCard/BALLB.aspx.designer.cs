@@ -1,0 +1,7 @@
+namespace RenroNo.AdmitCard
+{
+    public partial class BALLB
+    {
+        protected global::System.Web.UI.WebControls.TextBox txtfromNo;
+    }
+}
