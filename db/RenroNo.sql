@@ -201,6 +201,15 @@ CREATE TABLE IF NOT EXISTS tbl_Transaction (
   Created_Date DATETIME NOT NULL DEFAULT CURRENT_TIMESTAMP
 );
 
+-- One-time passwords the portal has sent.
+CREATE TABLE IF NOT EXISTS tbl_OTP (
+  PK_OTP_ID INT AUTO_INCREMENT PRIMARY KEY,
+  Mobile_No VARCHAR(15) NOT NULL,
+  OTP VARCHAR(10) NOT NULL,
+  Purpose VARCHAR(100) NULL,
+  Sent_Date DATETIME NOT NULL DEFAULT CURRENT_TIMESTAMP
+);
+
 -- ============================== Provisional certificates ==============================
 DELIMITER //
 
@@ -622,6 +631,41 @@ BEGIN
   SELECT r.College_Code, r.College_Name, SUM(r.Student_Type = 'REGULAR') AS Regular, COUNT(*) AS Total
   FROM tbl_Registration r JOIN tbl_Course c ON c.PK_Course_ID = r.FK_Course_ID
   WHERE c.Year_Part = p_Course GROUP BY r.College_Code, r.College_Name ORDER BY r.College_Code;
+END //
+
+-- ============================== Search and reprint ==============================
+
+-- Registrations matching the student's name, father's name, mobile number and date of birth (dd/mm/yyyy).
+CREATE OR REPLACE PROCEDURE Search_Ref_Number(IN p_Name VARCHAR(100), IN p_Father_Name VARCHAR(100), IN p_Mobile_No VARCHAR(15),
+  IN p_DOB VARCHAR(20))
+BEGIN
+  SELECT r.Form_No, r.Form_Reference_No, r.Student_Name_English, r.Father_Name_English, c.Year_Part
+  FROM tbl_Registration r JOIN tbl_Course c ON c.PK_Course_ID = r.FK_Course_ID
+  WHERE r.Student_Name_English = p_Name AND r.Father_Name_English = p_Father_Name AND r.Mobile_No = p_Mobile_No
+    AND r.DOB = STR_TO_DATE(p_DOB, '%d/%m/%Y')
+  ORDER BY r.PK_Registration_ID;
+END //
+
+CREATE OR REPLACE PROCEDURE Search_Ref_Number2020(IN p_Name VARCHAR(100), IN p_Father_Name VARCHAR(100), IN p_Mobile_No VARCHAR(15),
+  IN p_DOB VARCHAR(20))
+BEGIN
+  CALL Search_Ref_Number(p_Name, p_Father_Name, p_Mobile_No, p_DOB);
+END //
+
+-- A form number's print page.
+CREATE OR REPLACE PROCEDURE searchbyform(IN p_Form_No VARCHAR(20))
+BEGIN
+  SELECT r.Form_No, c.RPAGE FROM tbl_Registration r JOIN tbl_Course c ON c.PK_Course_ID = r.FK_Course_ID WHERE r.Form_No = p_Form_No;
+END //
+
+CREATE OR REPLACE PROCEDURE searchbyform2020(IN p_Form_No VARCHAR(20))
+BEGIN
+  CALL searchbyform(p_Form_No);
+END //
+
+CREATE OR REPLACE PROCEDURE getotp2020()
+BEGIN
+  SELECT Mobile_No, OTP, Purpose, DATE_FORMAT(Sent_Date, '%d/%m/%Y %H:%i') AS Sent_Date FROM tbl_OTP ORDER BY Sent_Date DESC, PK_OTP_ID DESC;
 END //
 
 DELIMITER ;

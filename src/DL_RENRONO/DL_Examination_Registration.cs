@@ -145,6 +145,31 @@ namespace DL_RENRONO
             return DB.Run("GetDetail", "p_Form_No", Form_No);
         }
 
+        public DataSet Search_Ref_Number(string Name, string Father_Name, string Mobile_No, string DOB)
+        {
+            return DB.Run("Search_Ref_Number", "p_Name", Name, "p_Father_Name", Father_Name, "p_Mobile_No", Mobile_No, "p_DOB", DOB);
+        }
+
+        public DataSet Search_Ref_Number2020(string Name, string Father_Name, string Mobile_No, string DOB)
+        {
+            return DB.Run("Search_Ref_Number2020", "p_Name", Name, "p_Father_Name", Father_Name, "p_Mobile_No", Mobile_No, "p_DOB", DOB);
+        }
+
+        public DataSet searchbyform(string Form_No)
+        {
+            return DB.Run("searchbyform", "p_Form_No", Form_No);
+        }
+
+        public DataSet searchbyform2020(string Form_No)
+        {
+            return DB.Run("searchbyform2020", "p_Form_No", Form_No);
+        }
+
+        public DataSet getotp2020()
+        {
+            return DB.Run("getotp2020");
+        }
+
         public DataSet getprovisionaldata(string Form_No)
         {
             return DB.Run("getprovisionaldata", "p_Form_No", Form_No);
