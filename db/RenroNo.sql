@@ -3,7 +3,8 @@
 
 -- ============================== Core tables ==============================
 
--- One row per course year part; its id is the FK_Course_ID the pages branch on.
+-- One row per course year part; its id is the FK_Course_ID the pages branch on. Subject_Count and
+-- Main_Paper_Count are what a student of the year part must register: subjects, and their main papers.
 CREATE TABLE IF NOT EXISTS tbl_Course (
   PK_Course_ID INT PRIMARY KEY,
   Course_Type VARCHAR(20) NOT NULL,
@@ -17,7 +18,9 @@ CREATE TABLE IF NOT EXISTS tbl_Course (
   ELIG_FEE DECIMAL(10,2) NOT NULL DEFAULT 0,
   SPORT_FEE DECIMAL(10,2) NOT NULL DEFAULT 0,
   DEVP_FEE DECIMAL(10,2) NOT NULL DEFAULT 0,
-  RPAGE VARCHAR(50) NOT NULL DEFAULT 'Print_Form_UG.aspx'
+  RPAGE VARCHAR(50) NOT NULL DEFAULT 'Print_Form_UG.aspx',
+  Subject_Count INT NOT NULL DEFAULT 0,
+  Main_Paper_Count INT NOT NULL DEFAULT 0
 );
 
 CREATE TABLE IF NOT EXISTS tbl_College (
@@ -666,6 +669,106 @@ END //
 CREATE OR REPLACE PROCEDURE getotp2020()
 BEGIN
   SELECT Mobile_No, OTP, Purpose, DATE_FORMAT(Sent_Date, '%d/%m/%Y %H:%i') AS Sent_Date FROM tbl_OTP ORDER BY Sent_Date DESC, PK_OTP_ID DESC;
+END //
+
+-- ============================== Discrepancy reports ==============================
+
+CREATE OR REPLACE PROCEDURE bindYearPart()
+BEGIN
+  SELECT PK_Course_ID AS Fk_Course_Id, Year_Part FROM tbl_Course ORDER BY Course_Type DESC, Course_Code, Year_Part_No;
+END //
+
+-- Year parts that have compulsory papers.
+CREATE OR REPLACE PROCEDURE bindComYearPart()
+BEGIN
+  SELECT c.PK_Course_ID AS Fk_Course_Id, c.Year_Part FROM tbl_Course c
+  WHERE EXISTS (SELECT 1 FROM tbl_Paper p WHERE p.FK_Course_ID = c.PK_Course_ID AND p.Paper_Type = 'COMPULSORY')
+  ORDER BY c.Course_Type DESC, c.Course_Code, c.Year_Part_No;
+END //
+
+-- The first year parts, which fresh forms are for.
+CREATE OR REPLACE PROCEDURE bindYearPartForFreshForm()
+BEGIN
+  SELECT PK_Course_ID AS Fk_Course_Id, Year_Part FROM tbl_Course WHERE Year_Part_No = 1 ORDER BY Course_Type DESC, Course_Code;
+END //
+
+-- Students of a year part whose number of subjects differs from the year part's Subject_Count.
+CREATE OR REPLACE PROCEDURE Subject_Discrepancy(IN p_Year_Part VARCHAR(100))
+BEGIN
+  SELECT r.Form_No, IFNULL(r.Roll_No, '') AS Roll_No, r.Student_Name_English, r.Father_Name_English, r.Student_Type, r.College_Name,
+         COUNT(DISTINCT pp.Subject_Code) AS Subjects, c.Subject_Count AS Required_Subjects
+  FROM tbl_Registration r JOIN tbl_Course c ON c.PK_Course_ID = r.FK_Course_ID
+  LEFT JOIN tbl_Registration_Paper rp ON rp.FK_Registration_ID = r.PK_Registration_ID AND IFNULL(rp.P_Type, '') <> 'D'
+  LEFT JOIN tbl_Paper pp ON pp.PK_Paper_ID = rp.FK_Paper_ID AND pp.FK_Course_ID = r.FK_Course_ID AND pp.Paper_Type <> 'COMPULSORY'
+  WHERE c.Year_Part = p_Year_Part
+  GROUP BY r.PK_Registration_ID HAVING Subjects <> Required_Subjects ORDER BY r.Form_No;
+END //
+
+CREATE OR REPLACE PROCEDURE BindCourseForDescripancy(IN p_Year_Part VARCHAR(100)) BEGIN CALL Subject_Discrepancy(p_Year_Part); END //
+CREATE OR REPLACE PROCEDURE BindCourseDescr_BA_III(IN p_Year_Part VARCHAR(100)) BEGIN CALL Subject_Discrepancy(p_Year_Part); END //
+CREATE OR REPLACE PROCEDURE Bind_BSC_BED(IN p_Year_Part VARCHAR(100)) BEGIN CALL Subject_Discrepancy(p_Year_Part); END //
+CREATE OR REPLACE PROCEDURE Bind_BSC_BED_II(IN p_Year_Part VARCHAR(100)) BEGIN CALL Subject_Discrepancy(p_Year_Part); END //
+CREATE OR REPLACE PROCEDURE Bind_BSC_BED_III(IN p_Year_Part VARCHAR(100)) BEGIN CALL Subject_Discrepancy(p_Year_Part); END //
+CREATE OR REPLACE PROCEDURE Bind_MSC_PREVIOUS_ZOOLOGY(IN p_Year_Part VARCHAR(100)) BEGIN CALL Subject_Discrepancy(p_Year_Part); END //
+CREATE OR REPLACE PROCEDURE BA_HONS_POL_SCIENCE_PART_I(IN p_Year_Part VARCHAR(100)) BEGIN CALL Subject_Discrepancy(p_Year_Part); END //
+
+-- Students of a year part (its id) whose main papers, due papers aside, number other than its Main_Paper_Count.
+CREATE OR REPLACE PROCEDURE MainPaper_Discrepancy(IN p_Course_ID INT)
+BEGIN
+  SELECT r.Form_No, IFNULL(r.Roll_No, '') AS Roll_No, r.Student_Name_English, r.Father_Name_English, r.Student_Type, r.College_Name,
+         COUNT(pp.PK_Paper_ID) AS Main_Papers, c.Main_Paper_Count AS Required_Papers
+  FROM tbl_Registration r JOIN tbl_Course c ON c.PK_Course_ID = r.FK_Course_ID
+  LEFT JOIN tbl_Registration_Paper rp ON rp.FK_Registration_ID = r.PK_Registration_ID AND IFNULL(rp.P_Type, '') <> 'D'
+  LEFT JOIN tbl_Paper pp ON pp.PK_Paper_ID = rp.FK_Paper_ID AND pp.FK_Course_ID = r.FK_Course_ID AND pp.Paper_Type <> 'COMPULSORY'
+  WHERE r.FK_Course_ID = p_Course_ID
+  GROUP BY r.PK_Registration_ID HAVING Main_Papers <> Required_Papers ORDER BY r.Form_No;
+END //
+
+-- Students of a type and year part missing a compulsory paper of it, with the papers missing.
+CREATE OR REPLACE PROCEDURE Compulsory_Discrepancy(IN p_Course_ID INT, IN p_Student_Type VARCHAR(30))
+BEGIN
+  SELECT r.Form_No, IFNULL(r.Roll_No, '') AS Roll_No, r.Student_Name_English, r.Father_Name_English, r.College_Name,
+         GROUP_CONCAT(p.Paper_Code ORDER BY p.Paper_Code) AS Missing_Papers
+  FROM tbl_Registration r JOIN tbl_Paper p ON p.FK_Course_ID = r.FK_Course_ID AND p.Paper_Type = 'COMPULSORY'
+  WHERE r.FK_Course_ID = p_Course_ID AND r.Student_Type = p_Student_Type
+    AND NOT EXISTS (SELECT 1 FROM tbl_Registration_Paper rp WHERE rp.FK_Registration_ID = r.PK_Registration_ID AND rp.FK_Paper_ID = p.PK_Paper_ID)
+  GROUP BY r.PK_Registration_ID ORDER BY r.Form_No;
+END //
+
+CREATE OR REPLACE PROCEDURE ComPaper_Discrepancy(IN p_Course_ID INT) BEGIN CALL Compulsory_Discrepancy(p_Course_ID, 'REGULAR'); END //
+CREATE OR REPLACE PROCEDURE NC_ComPaper_Discrepancy(IN p_Course_ID INT) BEGIN CALL Compulsory_Discrepancy(p_Course_ID, 'NON-COLLEGIATE'); END //
+
+-- The papers a student of the year part registers: its compulsory papers and its main papers.
+CREATE OR REPLACE PROCEDURE bindPaperCount(IN p_Year_Part VARCHAR(100))
+BEGIN
+  SELECT IFNULL(MAX(c.Main_Paper_Count + (SELECT COUNT(*) FROM tbl_Paper p WHERE p.FK_Course_ID = c.PK_Course_ID AND p.Paper_Type = 'COMPULSORY')), 0)
+         AS PaperCount
+  FROM tbl_Course c WHERE c.Year_Part = p_Year_Part;
+END //
+
+-- Students of a year part whose papers, due papers aside, number other than the year part's paper count.
+CREATE OR REPLACE PROCEDURE Paper_Discrepancy(IN p_Year_Part VARCHAR(100), IN p_Course_Type VARCHAR(20))
+BEGIN
+  SELECT r.Form_No, IFNULL(r.Roll_No, '') AS Roll_No, r.Student_Name_English, r.Father_Name_English, r.Student_Type, r.College_Name,
+         COUNT(pp.PK_Paper_ID) AS Papers,
+         c.Main_Paper_Count + (SELECT COUNT(*) FROM tbl_Paper p WHERE p.FK_Course_ID = c.PK_Course_ID AND p.Paper_Type = 'COMPULSORY') AS Required_Papers
+  FROM tbl_Registration r JOIN tbl_Course c ON c.PK_Course_ID = r.FK_Course_ID
+  LEFT JOIN tbl_Registration_Paper rp ON rp.FK_Registration_ID = r.PK_Registration_ID AND IFNULL(rp.P_Type, '') <> 'D'
+  LEFT JOIN tbl_Paper pp ON pp.PK_Paper_ID = rp.FK_Paper_ID AND pp.FK_Course_ID = r.FK_Course_ID
+  WHERE c.Year_Part = p_Year_Part AND c.Course_Type = p_Course_Type
+  GROUP BY r.PK_Registration_ID HAVING Papers <> Required_Papers ORDER BY r.Form_No;
+END //
+
+CREATE OR REPLACE PROCEDURE Bind_Ug_Paper(IN p_Year_Part VARCHAR(100)) BEGIN CALL Paper_Discrepancy(p_Year_Part, 'UG'); END //
+CREATE OR REPLACE PROCEDURE Bind_MSc_Previous_Zoology_Paper(IN p_Year_Part VARCHAR(100)) BEGIN CALL Paper_Discrepancy(p_Year_Part, 'PG'); END //
+
+-- Fresh forms (registered through the fresh page) of a year part and student type.
+CREATE OR REPLACE PROCEDURE bindfreshfordetail(IN p_Year_Part VARCHAR(100), IN p_Student_Type VARCHAR(30))
+BEGIN
+  SELECT r.Form_No, r.Form_Reference_No, r.Student_Name_English, r.Father_Name_English, r.College_Name, r.Mobile_No,
+         IF(IFNULL(r.TransactionID, '') = '', 'UNPAID', 'PAID') AS Fee_Status
+  FROM tbl_Registration r JOIN tbl_Course c ON c.PK_Course_ID = r.FK_Course_ID
+  WHERE c.Year_Part = p_Year_Part AND r.Student_Type = p_Student_Type AND r.Ordnance_Type = 'FRESH' ORDER BY r.Form_No;
 END //
 
 DELIMITER ;

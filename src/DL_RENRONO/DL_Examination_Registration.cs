@@ -170,6 +170,91 @@ namespace DL_RENRONO
             return DB.Run("getotp2020");
         }
 
+        public DataSet bindYearPart()
+        {
+            return DB.Run("bindYearPart");
+        }
+
+        public DataSet bindComYearPart()
+        {
+            return DB.Run("bindComYearPart");
+        }
+
+        public DataSet bindYearPartForFreshForm()
+        {
+            return DB.Run("bindYearPartForFreshForm");
+        }
+
+        public DataSet BindCourseForDescripancy(string Year_Part)
+        {
+            return DB.Run("BindCourseForDescripancy", "p_Year_Part", Year_Part);
+        }
+
+        public DataSet BindCourseDescr_BA_III(string Year_Part)
+        {
+            return DB.Run("BindCourseDescr_BA_III", "p_Year_Part", Year_Part);
+        }
+
+        public DataSet Bind_BSC_BED(string Year_Part)
+        {
+            return DB.Run("Bind_BSC_BED", "p_Year_Part", Year_Part);
+        }
+
+        public DataSet Bind_BSC_BED_II(string Year_Part)
+        {
+            return DB.Run("Bind_BSC_BED_II", "p_Year_Part", Year_Part);
+        }
+
+        public DataSet Bind_BSC_BED_III(string Year_Part)
+        {
+            return DB.Run("Bind_BSC_BED_III", "p_Year_Part", Year_Part);
+        }
+
+        public DataSet Bind_MSC_PREVIOUS_ZOOLOGY(string Year_Part)
+        {
+            return DB.Run("Bind_MSC_PREVIOUS_ZOOLOGY", "p_Year_Part", Year_Part);
+        }
+
+        public DataSet BA_HONS_POL_SCIENCE_PART_I(string Year_Part)
+        {
+            return DB.Run("BA_HONS_POL_SCIENCE_PART_I", "p_Year_Part", Year_Part);
+        }
+
+        public DataSet bindPaperCount(string Year_Part)
+        {
+            return DB.Run("bindPaperCount", "p_Year_Part", Year_Part);
+        }
+
+        public DataSet Bind_Ug_Paper(string Year_Part)
+        {
+            return DB.Run("Bind_Ug_Paper", "p_Year_Part", Year_Part);
+        }
+
+        public DataSet Bind_MSc_Previous_Zoology_Paper(string Year_Part)
+        {
+            return DB.Run("Bind_MSc_Previous_Zoology_Paper", "p_Year_Part", Year_Part);
+        }
+
+        public DataSet MainPaper_Discrepancy(string Fk_Course_Id)
+        {
+            return DB.Run("MainPaper_Discrepancy", "p_Course_ID", Fk_Course_Id);
+        }
+
+        public DataSet ComPaper_Discrepancy(string Fk_Course_Id)
+        {
+            return DB.Run("ComPaper_Discrepancy", "p_Course_ID", Fk_Course_Id);
+        }
+
+        public DataSet NC_ComPaper_Discrepancy(string Fk_Course_Id)
+        {
+            return DB.Run("NC_ComPaper_Discrepancy", "p_Course_ID", Fk_Course_Id);
+        }
+
+        public DataSet bindfreshfordetail(string Year_Part, string Student_Type)
+        {
+            return DB.Run("bindfreshfordetail", "p_Year_Part", Year_Part, "p_Student_Type", Student_Type);
+        }
+
         public DataSet getprovisionaldata(string Form_No)
         {
             return DB.Run("getprovisionaldata", "p_Form_No", Form_No);

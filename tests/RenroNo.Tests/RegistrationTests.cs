@@ -25,7 +25,7 @@ public class RegistrationTests
             Assert.Contains((await p.Rows(page, "Get_Course_Type", new { })), r => S(r, "Course_Type") == courseType);
         var course = (await p.Rows(page, "Get_Course_Name", new { Course_Type = courseType })).Single(r => S(r, "Course_Code") == courseCode);
         Assert.Contains(await p.Rows(page, "Get_Student_Type", new { Course_ID = S(course, "Course_ID") }), r => S(r, "Student_Type") == studentType);
-        return (await p.Rows(page, "Get_Year_Part", new { Course_Code = courseCode, Course_Type = courseType })).Single(r => S(r, "Year_Part") == yearPart);
+        return (await p.Rows(page, "Get_Year_Part", new { Course_Code = courseCode, Course_Type = courseType })).Single(r => S(r, "Year_Part").Trim() == yearPart);
     }
 
     static async Task<string> SubjectList(Portal p, string page, string courseId, string college, string studentType, string gender, params string[] subjects)

@@ -178,6 +178,7 @@ namespace RenroNo
 
         {
 
+            bindPaperCount();
             bindData();
 
         }

@@ -1,0 +1,8 @@
+<%@ Page Language="C#" MasterPageFile="~/Master_Registration.Master" AutoEventWireup="true" CodeBehind="Presentation/TordeNor/SubjectDiscrepancy.aspx.cs" Inherits="RenroNo.SubjectDiscrepancy" %>
+<asp:Content ID="Content2" ContentPlaceHolderID="ContentPlaceHolder1" runat="server">
+    <h2>Subject Discrepancy</h2>
+    Year / Part <asp:DropDownList ID="ddlCourse" runat="server"></asp:DropDownList>
+    <asp:Button ID="btnreprint" runat="server" Text="Show" OnClick="btnSubmit_Click" />
+    <asp:Button ID="btnBack" runat="server" Text="Back" OnClick="btnBack_Click" />
+    <asp:GridView ID="grdDiscrepancy" runat="server" />
+</asp:Content>
