@@ -771,4 +771,26 @@ BEGIN
   WHERE c.Year_Part = p_Year_Part AND r.Student_Type = p_Student_Type AND r.Ordnance_Type = 'FRESH' ORDER BY r.Form_No;
 END //
 
+-- ============================== Count reports ==============================
+
+-- Registrations counted by college (0), by student type (1), by year part (2) and by college and year part (3).
+CREATE OR REPLACE PROCEDURE CountCollegeStudentType()
+BEGIN
+  SELECT College_Code, College_Name, COUNT(*) AS Total FROM tbl_Registration GROUP BY College_Code, College_Name ORDER BY College_Code;
+  SELECT Student_Type, COUNT(*) AS Total FROM tbl_Registration GROUP BY Student_Type ORDER BY Student_Type;
+  SELECT c.Year_Part, SUM(r.Student_Type = 'REGULAR') AS Regular, SUM(r.Student_Type = 'NON-COLLEGIATE') AS Non_Collegiate,
+         SUM(r.Student_Type = 'EX-STUDENT') AS Ex_Student, COUNT(*) AS Total
+  FROM tbl_Registration r JOIN tbl_Course c ON c.PK_Course_ID = r.FK_Course_ID
+  GROUP BY c.PK_Course_ID, c.Year_Part ORDER BY c.Course_Type DESC, c.Course_Code, c.Year_Part_No;
+  SELECT r.College_Code, r.College_Name, c.Year_Part, SUM(r.Student_Type = 'REGULAR') AS Regular,
+         SUM(r.Student_Type = 'NON-COLLEGIATE') AS Non_Collegiate, SUM(r.Student_Type = 'EX-STUDENT') AS Ex_Student, COUNT(*) AS Total
+  FROM tbl_Registration r JOIN tbl_Course c ON c.PK_Course_ID = r.FK_Course_ID
+  GROUP BY r.College_Code, r.College_Name, c.PK_Course_ID, c.Year_Part ORDER BY r.College_Code, c.Course_Type DESC, c.Course_Code, c.Year_Part_No;
+END //
+
+CREATE OR REPLACE PROCEDURE CountCollegeStudentType2021()
+BEGIN
+  CALL CountCollegeStudentType();
+END //
+
 DELIMITER ;

@@ -255,6 +255,16 @@ namespace DL_RENRONO
             return DB.Run("bindfreshfordetail", "p_Year_Part", Year_Part, "p_Student_Type", Student_Type);
         }
 
+        public DataSet CountCollegeStudentType()
+        {
+            return DB.Run("CountCollegeStudentType");
+        }
+
+        public DataSet CountCollegeStudentType2021()
+        {
+            return DB.Run("CountCollegeStudentType2021");
+        }
+
         public DataSet getprovisionaldata(string Form_No)
         {
             return DB.Run("getprovisionaldata", "p_Form_No", Form_No);

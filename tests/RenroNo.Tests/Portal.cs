@@ -17,7 +17,7 @@ public class Portal
         { BaseAddress = new Uri(Base) };
     }
 
-    public string Html { get; private set; } = "";
+    public string Html { get; set; } = "";
     public string Path { get; private set; } = "";
 
     public static string B64(string s) => Convert.ToBase64String(Encoding.UTF8.GetBytes(s));

@@ -113,7 +113,7 @@ namespace RenroNo
             grddata.RenderControl(htmlWrite);
             StringReader sr = new StringReader(stringWrite.ToString());
             Document pdfDoc = new Document(iTextSharp.text.PageSize.A4, 10f, 10, 10, 0);
-            HTMLWorker htmlparser = new HTMLWorker(pdfDoc);
+            HtmlWorker htmlparser = new HtmlWorker(pdfDoc);
             PdfWriter.GetInstance(pdfDoc, Response.OutputStream);
             pdfDoc.Open();
             htmlparser.Parse(sr);

@@ -28,7 +28,7 @@ namespace RenroNo
 
 
 
-            string tottext = @"H:\fail.pdf"; 
+            string tottext = System.Configuration.ConfigurationManager.AppSettings["PdfCountFile"]; 
 
             
 

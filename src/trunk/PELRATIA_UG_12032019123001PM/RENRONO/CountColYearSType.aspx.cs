@@ -105,7 +105,7 @@ namespace RenroNo
             grddata.RenderControl(htmlWrite);
             System.IO.StringReader stringRead = new System.IO.StringReader(stringWrite.ToString());
             iTextSharp.text.Document Doc = new iTextSharp.text.Document(iTextSharp.text.PageSize.A4, 10f, 10f, 10f, 0f);
-            iTextSharp.text.html.simpleparser.HTMLWorker htmlparser = new iTextSharp.text.html.simpleparser.HTMLWorker(Doc);
+            iTextSharp.text.html.simpleparser.HtmlWorker htmlparser = new iTextSharp.text.html.simpleparser.HtmlWorker(Doc);
             iTextSharp.text.pdf.PdfWriter.GetInstance(Doc, Response.OutputStream);
             Doc.Open();
             htmlparser.Parse(stringRead);
