@@ -213,6 +213,24 @@ CREATE TABLE IF NOT EXISTS tbl_OTP (
   Sent_Date DATETIME NOT NULL DEFAULT CURRENT_TIMESTAMP
 );
 
+-- Degree holders of each exam session, and the corrections they ask for.
+CREATE TABLE IF NOT EXISTS tbl_Degree (
+  PK_Degree_ID INT AUTO_INCREMENT PRIMARY KEY,
+  Exam_Session VARCHAR(10) NOT NULL,
+  Roll_No VARCHAR(20) NOT NULL,
+  Enrollment_No VARCHAR(30) NULL,
+  Student_Name_English VARCHAR(100) NULL,
+  Student_Name_Hindi VARCHAR(100) NULL,
+  Year_Part VARCHAR(100) NULL,
+  Division VARCHAR(20) NULL,
+  Corr_Status VARCHAR(30) NULL,
+  Corr_Remark VARCHAR(500) NULL,
+  Corrected_Name_English VARCHAR(100) NULL,
+  Corrected_Name_Hindi VARCHAR(100) NULL,
+  Corr_Date DATETIME NULL,
+  UNIQUE (Exam_Session, Roll_No)
+);
+
 -- ============================== Provisional certificates ==============================
 DELIMITER //
 
@@ -791,6 +809,52 @@ END //
 CREATE OR REPLACE PROCEDURE CountCollegeStudentType2021()
 BEGIN
   CALL CountCollegeStudentType();
+END //
+
+-- ============================== Degree correction ==============================
+
+CREATE OR REPLACE PROCEDURE getdegreeCorrlogin2018_19(IN p_Roll_No VARCHAR(20))
+BEGIN
+  SELECT Roll_No AS ROLLNO FROM tbl_Degree WHERE Exam_Session = '2018-19' AND Roll_No = p_Roll_No;
+END //
+
+CREATE OR REPLACE PROCEDURE getdegreeCorrectionlogin(IN p_Roll_No VARCHAR(20))
+BEGIN
+  SELECT Roll_No FROM tbl_Degree WHERE Exam_Session = '2019-20' AND Roll_No = p_Roll_No;
+END //
+
+CREATE OR REPLACE PROCEDURE viewdegdetail_2018_19(IN p_Roll_No VARCHAR(20))
+BEGIN
+  SELECT Roll_No AS RollNo, Enrollment_No AS ENROLLNO, Year_Part, Student_Name_Hindi, Student_Name_English AS NAME, Division AS `div`
+  FROM tbl_Degree WHERE Exam_Session = '2018-19' AND Roll_No = p_Roll_No;
+END //
+
+CREATE OR REPLACE PROCEDURE viewdegreedetail(IN p_Roll_No VARCHAR(20))
+BEGIN
+  SELECT Roll_No, Enrollment_No, Year_Part, Student_Name_Hindi, Student_Name_English AS SName, Division AS ndiv
+  FROM tbl_Degree WHERE Exam_Session = '2019-20' AND Roll_No = p_Roll_No;
+END //
+
+-- Stores a graduate's correction request: status, remark and the corrected names.
+CREATE OR REPLACE PROCEDURE Degree_Correction(IN p_Session VARCHAR(10), IN p_Roll_No VARCHAR(20), IN p_Status VARCHAR(30),
+  IN p_Remark VARCHAR(500), IN p_Name_English VARCHAR(100), IN p_Name_Hindi VARCHAR(100))
+BEGIN
+  UPDATE tbl_Degree SET Corr_Status = p_Status, Corr_Remark = p_Remark, Corrected_Name_English = p_Name_English,
+    Corrected_Name_Hindi = p_Name_Hindi, Corr_Date = NOW()
+  WHERE Exam_Session = p_Session AND Roll_No = p_Roll_No;
+  SELECT ROW_COUNT() AS Updated;
+END //
+
+CREATE OR REPLACE PROCEDURE updatecorrsession2018_19(IN p_Roll_No VARCHAR(20), IN p_Status VARCHAR(30), IN p_Remark VARCHAR(500),
+  IN p_Name_English VARCHAR(100), IN p_Name_Hindi VARCHAR(100))
+BEGIN
+  CALL Degree_Correction('2018-19', p_Roll_No, p_Status, p_Remark, p_Name_English, p_Name_Hindi);
+END //
+
+CREATE OR REPLACE PROCEDURE updatecorrection(IN p_Roll_No VARCHAR(20), IN p_Status VARCHAR(30), IN p_Remark VARCHAR(500),
+  IN p_Name_English VARCHAR(100), IN p_Name_Hindi VARCHAR(100))
+BEGIN
+  CALL Degree_Correction('2019-20', p_Roll_No, p_Status, p_Remark, p_Name_English, p_Name_Hindi);
 END //
 
 DELIMITER ;

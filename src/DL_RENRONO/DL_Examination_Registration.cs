@@ -265,6 +265,38 @@ namespace DL_RENRONO
             return DB.Run("CountCollegeStudentType2021");
         }
 
+        public DataSet getdegreeCorrlogin2018_19(string Roll_No)
+        {
+            return DB.Run("getdegreeCorrlogin2018_19", "p_Roll_No", Roll_No);
+        }
+
+        public DataSet getdegreeCorrectionlogin(string Roll_No)
+        {
+            return DB.Run("getdegreeCorrectionlogin", "p_Roll_No", Roll_No);
+        }
+
+        public DataSet viewdegdetail_2018_19(string Roll_No)
+        {
+            return DB.Run("viewdegdetail_2018_19", "p_Roll_No", Roll_No);
+        }
+
+        public DataSet viewdegreedetail(string Roll_No)
+        {
+            return DB.Run("viewdegreedetail", "p_Roll_No", Roll_No);
+        }
+
+        public DataSet updatecorrsession2018_19(string Roll_No, string Status, string Remark, string Name_English, string Name_Hindi)
+        {
+            return DB.Run("updatecorrsession2018_19", "p_Roll_No", Roll_No, "p_Status", Status, "p_Remark", Remark, "p_Name_English", Name_English,
+                "p_Name_Hindi", Name_Hindi);
+        }
+
+        public DataSet updatecorrection(string Roll_No, string Status, string Remark, string Name_English, string Name_Hindi)
+        {
+            return DB.Run("updatecorrection", "p_Roll_No", Roll_No, "p_Status", Status, "p_Remark", Remark, "p_Name_English", Name_English,
+                "p_Name_Hindi", Name_Hindi);
+        }
+
         public DataSet getprovisionaldata(string Form_No)
         {
             return DB.Run("getprovisionaldata", "p_Form_No", Form_No);
