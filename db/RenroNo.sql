@@ -111,6 +111,8 @@ CREATE TABLE IF NOT EXISTS tbl_Registration (
   Created_IP_Details VARCHAR(60) NULL,
   College_Verify_Status VARCHAR(20) NULL,
   Vcode VARCHAR(20) NULL,
+  Updated_By VARCHAR(100) NULL,
+  Updated_Date DATETIME NULL,
   Created_Date DATETIME NOT NULL DEFAULT CURRENT_TIMESTAMP
 );
 
@@ -133,7 +135,10 @@ CREATE TABLE IF NOT EXISTS tbl_PreQualification (
   MaxMarks VARCHAR(10) NULL,
   Rollno VARCHAR(30) NULL,
   SubjectName VARCHAR(200) NULL,
-  Result_Status VARCHAR(30) NULL
+  Result_Status VARCHAR(30) NULL,
+  Percentage VARCHAR(10) NULL,
+  Updated_By VARCHAR(100) NULL,
+  Updated_Date DATETIME NULL
 );
 
 -- Provisional certificates issued to registrations; the id is the certificate's serial number.
@@ -229,6 +234,13 @@ CREATE TABLE IF NOT EXISTS tbl_Degree (
   Corrected_Name_Hindi VARCHAR(100) NULL,
   Corr_Date DATETIME NULL,
   UNIQUE (Exam_Session, Roll_No)
+);
+
+-- Staff who may use the edit panel; the password is kept as its SHA-256.
+CREATE TABLE IF NOT EXISTS tbl_Operator (
+  User_Name VARCHAR(50) PRIMARY KEY,
+  Password_Hash CHAR(64) NOT NULL,
+  Name VARCHAR(100) NOT NULL
 );
 
 -- ============================== Provisional certificates ==============================
@@ -855,6 +867,70 @@ CREATE OR REPLACE PROCEDURE updatecorrection(IN p_Roll_No VARCHAR(20), IN p_Stat
   IN p_Name_English VARCHAR(100), IN p_Name_Hindi VARCHAR(100))
 BEGIN
   CALL Degree_Correction('2019-20', p_Roll_No, p_Status, p_Remark, p_Name_English, p_Name_Hindi);
+END //
+
+-- ============================== Edit panel ==============================
+
+CREATE OR REPLACE PROCEDURE Operator_Login(IN p_User_Name VARCHAR(50), IN p_Password VARCHAR(100))
+BEGIN
+  SELECT User_Name, Name FROM tbl_Operator WHERE User_Name = p_User_Name AND Password_Hash = SHA2(p_Password, 256);
+END //
+
+CREATE OR REPLACE PROCEDURE Search_Ref_No(IN p_Form_No VARCHAR(20))
+BEGIN
+  SELECT Form_No, Student_Name_English, Student_Name_Hindi, Father_Name_English, Father_Name_Hindi, Mother_Name_English,
+         Mother_Name_Hindi, DATE_FORMAT(DOB, '%d/%m/%Y') AS DOBS, Gender, Category, Sub_Category, Mobile_No, Email_ID, Religion, Medium,
+         State, District_City, PinCode, House_No, Street_Village, Post_Office, IFNULL(Student_Photo, '') AS Student_Photo,
+         IFNULL(Student_Signature, '') AS Student_Signature, Enrollment_No
+  FROM tbl_Registration WHERE Form_No = p_Form_No;
+END //
+
+CREATE OR REPLACE PROCEDURE Search_Qual_Data(IN p_Form_No VARCHAR(20))
+BEGIN
+  SELECT q.PK_PreQualification_ID, q.Exam_Name, q.Board_Name, q.PassingYear, q.ObtMarks, q.MaxMarks,
+         IFNULL(q.Percentage, IF(q.MaxMarks > 0, ROUND(q.ObtMarks * 100 / q.MaxMarks, 2), '')) AS Percentage, q.Rollno, q.Result_Status
+  FROM tbl_PreQualification q JOIN tbl_Registration r ON r.PK_Registration_ID = q.FK_Registration_ID
+  WHERE r.Form_No = p_Form_No ORDER BY q.PK_PreQualification_ID;
+END //
+
+CREATE OR REPLACE PROCEDURE BindState()
+BEGIN
+  SELECT State_Name AS C_NAME FROM tbl_State ORDER BY State_Name;
+END //
+
+CREATE OR REPLACE PROCEDURE BindDistrict(IN p_State VARCHAR(100))
+BEGIN
+  SELECT District_Name AS C_Value FROM tbl_District WHERE State_Name = p_State ORDER BY District_Name;
+END //
+
+CREATE OR REPLACE PROCEDURE Udpate_Details(IN p_Form_No VARCHAR(20), IN p_Student_Name_English VARCHAR(100),
+  IN p_Student_Name_Hindi VARCHAR(100), IN p_Father_Name_English VARCHAR(100), IN p_Father_Name_Hindi VARCHAR(100),
+  IN p_Mother_Name_English VARCHAR(100), IN p_Mother_Name_Hindi VARCHAR(100), IN p_DOB VARCHAR(20), IN p_Gender VARCHAR(20),
+  IN p_Category VARCHAR(20), IN p_Sub_Category VARCHAR(50), IN p_Mobile_No VARCHAR(15), IN p_Email_ID VARCHAR(100),
+  IN p_Religion VARCHAR(30), IN p_Medium VARCHAR(20), IN p_State VARCHAR(100), IN p_District_City VARCHAR(100),
+  IN p_PinCode VARCHAR(10), IN p_Student_Signature MEDIUMTEXT, IN p_House_No VARCHAR(100), IN p_Post_Office VARCHAR(100),
+  IN p_Street_Village VARCHAR(100), IN p_Student_Photo MEDIUMTEXT, IN p_Updated_By VARCHAR(100), IN p_Enrollment_No VARCHAR(30))
+BEGIN
+  UPDATE tbl_Registration SET Student_Name_English = p_Student_Name_English, Student_Name_Hindi = p_Student_Name_Hindi,
+    Father_Name_English = p_Father_Name_English, Father_Name_Hindi = p_Father_Name_Hindi, Mother_Name_English = p_Mother_Name_English,
+    Mother_Name_Hindi = p_Mother_Name_Hindi, DOB = p_DOB, Gender = p_Gender, Category = p_Category, Sub_Category = p_Sub_Category,
+    Mobile_No = p_Mobile_No, Email_ID = p_Email_ID, Religion = p_Religion, Medium = p_Medium, State = p_State,
+    District_City = p_District_City, PinCode = p_PinCode, Student_Signature = p_Student_Signature, House_No = p_House_No,
+    Post_Office = p_Post_Office, Street_Village = p_Street_Village, Student_Photo = p_Student_Photo, Enrollment_No = p_Enrollment_No,
+    Updated_By = p_Updated_By, Updated_Date = NOW()
+  WHERE Form_No = p_Form_No;
+  SELECT ROW_COUNT() AS Updated;
+END //
+
+CREATE OR REPLACE PROCEDURE Update_Qual_Data(IN p_PK_PreQualification_ID INT, IN p_Exam_Name VARCHAR(100), IN p_Board_Name VARCHAR(200),
+  IN p_PassingYear VARCHAR(10), IN p_ObtMarks VARCHAR(10), IN p_MaxMarks VARCHAR(10), IN p_Percentage VARCHAR(10),
+  IN p_Rollno VARCHAR(30), IN p_Result_Status VARCHAR(30), IN p_Updated_By VARCHAR(100))
+BEGIN
+  UPDATE tbl_PreQualification SET Exam_Name = p_Exam_Name, Board_Name = p_Board_Name, PassingYear = p_PassingYear,
+    ObtMarks = p_ObtMarks, MaxMarks = p_MaxMarks, Percentage = p_Percentage, Rollno = p_Rollno, Result_Status = p_Result_Status,
+    Updated_By = p_Updated_By, Updated_Date = NOW()
+  WHERE PK_PreQualification_ID = p_PK_PreQualification_ID;
+  SELECT ROW_COUNT() AS Updated;
 END //
 
 DELIMITER ;

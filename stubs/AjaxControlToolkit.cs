@@ -6,13 +6,20 @@ namespace AjaxControlToolkit
 {
     public class MaskedEditExtender : Control
     {
+        public string TargetControlID { get; set; }
+        public string Mask { get; set; }
+        public string MaskType { get; set; }
     }
 
     public class CalendarExtender : Control
     {
+        public string TargetControlID { get; set; }
+        public string Format { get; set; }
     }
 
     public class FilteredTextBoxExtender : Control
     {
+        public string TargetControlID { get; set; }
+        public string FilterType { get; set; }
     }
 }

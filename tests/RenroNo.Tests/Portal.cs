@@ -31,8 +31,9 @@ public class Portal
     }
 
     // Posts the current page's form back: its inputs and selected options as the page rendered them,
-    // the given fields (by control id or full name) and the clicked button.
-    public async Task<HttpResponseMessage> PostBack(string button, Dictionary<string, string> fields = null)
+    // the given fields (by control id or full name), the clicked button and any files (as multipart).
+    public async Task<HttpResponseMessage> PostBack(string button, Dictionary<string, string> fields = null,
+        Dictionary<string, (string FileName, byte[] Data)> files = null)
     {
         var form = new Dictionary<string, string>();
         foreach (Match m in Regex.Matches(Html, "<input[^>]*>"))
@@ -56,7 +57,15 @@ public class Portal
             form[b] = WebUtility.HtmlDecode(Attr(input.Value, "value") ?? "");
         }
         string action = WebUtility.HtmlDecode(Attr(Regex.Match(Html, "<form[^>]*>").Value, "action") ?? Path);
-        var r = await http.PostAsync(action.StartsWith("/") || action.StartsWith("http") ? action : Dir(Path) + action, new FormUrlEncodedContent(form));
+        HttpContent content = new FormUrlEncodedContent(form);
+        if (files != null)
+        {
+            var multipart = new MultipartFormDataContent();
+            foreach (var f in form) multipart.Add(new StringContent(f.Value), f.Key);
+            foreach (var f in files) multipart.Add(new ByteArrayContent(f.Value.Data), Name(f.Key), f.Value.FileName);
+            content = multipart;
+        }
+        var r = await http.PostAsync(action.StartsWith("/") || action.StartsWith("http") ? action : Dir(Path) + action, content);
         Html = await r.Content.ReadAsStringAsync();
         return r;
     }

@@ -80,8 +80,8 @@ namespace RenroNo.Edit_Panel
                 ddlstate.Text = ds.Tables[0].Rows[0]["State"].ToString();
                 ddldistrict.Text = ds.Tables[0].Rows[0]["District_City"].ToString();
 
-                Image1.ImageUrl = "http://exam.university.example/" + ds.Tables[0].Rows[0]["Student_Photo"].ToString();
-                Image2.ImageUrl = "http://exam.university.example/" + ds.Tables[0].Rows[0]["Student_Signature"].ToString();
+                Image1.ImageUrl = System.Configuration.ConfigurationManager.AppSettings["PortalUrl"] + ds.Tables[0].Rows[0]["Student_Photo"].ToString();
+                Image2.ImageUrl = System.Configuration.ConfigurationManager.AppSettings["PortalUrl"] + ds.Tables[0].Rows[0]["Student_Signature"].ToString();
                 hndImage.Value = ds.Tables[0].Rows[0]["Student_Photo"].ToString();
                 hndImage1.Value = ds.Tables[0].Rows[0]["Student_Signature"].ToString();
                 txtenroll.Text = ds.Tables[0].Rows[0]["Enrollment_No"].ToString();
