@@ -513,7 +513,7 @@ BEGIN
     p_ResponseCode = 'E000' AND IFNULL(p_UniqueRefNumber, '') <> '', p_Details);
 END //
 
--- Eazypay's answer for the other fees (re-evaluation, special practical, supplementary): the form is the optional fields' last.
+-- Eazypay's answer for the other fees (re-evaluation, special practical, supplementary, recovery): the form is the optional fields' last.
 CREATE OR REPLACE PROCEDURE Insert_Transaction_ICICI_EVAL(IN p_Action VARCHAR(100), IN p_ResponseCode VARCHAR(100), IN p_UniqueRefNumber VARCHAR(100),
   IN p_TransactionAmount VARCHAR(100), IN p_TotalAmount VARCHAR(100), IN p_TransactionDate VARCHAR(100), IN p_PaymentMode VARCHAR(100),
   IN p_ReferenceNo VARCHAR(100), IN p_Details LONGTEXT)
@@ -521,17 +521,16 @@ BEGIN
   INSERT INTO tbl_Transaction (Action, Bank_Ref_No, Form_No, TransactionID, Amount, Status, Response_Message, Details)
   VALUES (p_Action, p_ReferenceNo, SUBSTRING_INDEX(JSON_VALUE(p_Details, '$.optionalfields'), '|', -1), p_UniqueRefNumber,
           p_TotalAmount, p_ResponseCode, p_PaymentMode, p_Details);
-  SELECT Form_No AS FormNo, TransactionID AS TransactionId FROM tbl_Transaction WHERE PK_Transaction_ID = LAST_INSERT_ID();
+  -- the re-evaluation pages read FormNo, the recovery page Form_No
+  SELECT Form_No AS FormNo, Form_No, TransactionID AS TransactionId FROM tbl_Transaction WHERE PK_Transaction_ID = LAST_INSERT_ID();
 END //
 
 CREATE OR REPLACE PROCEDURE Insert_Transaction_ICICI_RECOVERY(IN p_Action VARCHAR(100), IN p_ResponseCode VARCHAR(100), IN p_UniqueRefNumber VARCHAR(100),
   IN p_TransactionAmount VARCHAR(100), IN p_TotalAmount VARCHAR(100), IN p_TransactionDate VARCHAR(100), IN p_PaymentMode VARCHAR(100),
   IN p_ReferenceNo VARCHAR(100), IN p_Details LONGTEXT)
 BEGIN
-  INSERT INTO tbl_Transaction (Action, Bank_Ref_No, Form_No, TransactionID, Amount, Status, Response_Message, Details)
-  VALUES (p_Action, p_ReferenceNo, SUBSTRING_INDEX(JSON_VALUE(p_Details, '$.optionalfields'), '|', -1), p_UniqueRefNumber,
-          p_TotalAmount, p_ResponseCode, p_PaymentMode, p_Details);
-  SELECT Form_No, TransactionID AS TransactionId FROM tbl_Transaction WHERE PK_Transaction_ID = LAST_INSERT_ID();
+  CALL Insert_Transaction_ICICI_EVAL(p_Action, p_ResponseCode, p_UniqueRefNumber, p_TransactionAmount, p_TotalAmount,
+    p_TransactionDate, p_PaymentMode, p_ReferenceNo, p_Details);
 END //
 
 -- A registration by form number (and date of birth): its payment and print page.
@@ -647,10 +646,7 @@ CREATE OR REPLACE PROCEDURE GetDetail_Part_I(IN p_Form_No VARCHAR(20)) BEGIN CAL
 -- Part I admit card papers: compulsory, then the subjects'.
 CREATE OR REPLACE PROCEDURE GetPaper_Detail_Part_I(IN p_Registration_ID INT)
 BEGIN
-  SELECT pp.Paper_Code, pp.Paper_Name FROM tbl_Registration_Paper rp JOIN tbl_Paper pp ON pp.PK_Paper_ID = rp.FK_Paper_ID
-  WHERE rp.FK_Registration_ID = p_Registration_ID AND pp.Paper_Type = 'COMPULSORY' ORDER BY pp.Paper_Code;
-  SELECT pp.Subject, pp.Paper_Code, pp.Paper_Name FROM tbl_Registration_Paper rp JOIN tbl_Paper pp ON pp.PK_Paper_ID = rp.FK_Paper_ID
-  WHERE rp.FK_Registration_ID = p_Registration_ID AND pp.Paper_Type <> 'COMPULSORY' ORDER BY pp.Subject, pp.Paper_Code;
+  CALL provisionalqualification(p_Registration_ID);
 END //
 
 -- Registrations of a course (its year part name): in all, by student type, by college, and the regular count by college.

@@ -31,9 +31,12 @@ public class RegistrationTests
     static async Task<string> SubjectList(Portal p, string page, string courseId, string college, string studentType, string gender, params string[] subjects)
     {
         var groups = await p.Rows(page, "Get_Subject_Group", new { Course_ID = courseId, College_Code = college, Student_Type = studentType, Gender = gender });
-        return string.Join("$", groups.Where(g => subjects.Contains(S(g, "Subject_Code"))).Select(g => string.Join("#",
-            S(g, "Sub_Group"), S(g, "Subject"), S(g, "Subject_Code"), S(g, "Course_ID"), S(g, "College_Code"), S(g, "Subject_Code_Deny"))));
+        return Subjects(groups.Where(g => subjects.Contains(S(g, "Subject_Code"))));
     }
+
+    // The Subject_List the page methods take: each subject group row as the script joins it.
+    static string Subjects(IEnumerable<JsonElement> groups) => string.Join("$", groups.Select(g => string.Join("#",
+        S(g, "Sub_Group"), S(g, "Subject"), S(g, "Subject_Code"), S(g, "Course_ID"), S(g, "College_Code"), S(g, "Subject_Code_Deny"))));
 
     static string Papers(IEnumerable<JsonElement> rows) => string.Join(",", rows.Select(r => S(r, "Paper_ID") + "#" + S(r, "P_Type")));
 
@@ -141,7 +144,7 @@ public class RegistrationTests
         var list = await SubjectList(p, page, "41", "C001", "REGULAR", "MALE", "HIN");
         var papers = await p.Rows(page, "Get_Subject_Papers", new { College_Code = "C001", Course_ID = "41", Subject_List = list, Commerce_Student = "NO", Student_Type = "REGULAR" });
         var dueSubjects = await p.Rows(page, "Get_Due_Paper_Subject_Data", new { Course_ID = "41", Student_Type = "REGULAR", Gender = "MALE", Commerce_Student = "NO", Course_Code = "MAHIN" });
-        string dueList = string.Join("$", dueSubjects.Select(g => string.Join("#", S(g, "Sub_Group"), S(g, "Subject"), S(g, "Subject_Code"), S(g, "Course_ID"), S(g, "College_Code"), S(g, "Subject_Code_Deny"))));
+        string dueList = Subjects(dueSubjects);
         var due = await p.Rows(page, "Get_Due_Papers", new { College_Code = "C001", Course_ID = "41", Subject_List = dueList, Commerce_Student = "NO", Student_Type = "REGULAR" });
         Assert.Equal(new[] { "4001" }, due.Select(r => S(r, "Paper_Code")));
         var result = await Register(p, page, Student("PG SENIOR STUDENT", year, "PG", "MAHIN", "REGULAR", "C001", "MALE", Papers(papers.Concat(due))),
@@ -159,7 +162,7 @@ public class RegistrationTests
         var year = await ChooseCourse(p, page, "UG", "BA", "B.A. PART-II", "EX-STUDENT");
         Assert.Contains(await p.Rows(page, "Get_College_Name", new { Course_ID = "2", District_ID = "1" }), r => S(r, "College_Code") == "C001");
         var groups = await p.Rows(page, "Get_Subject_Group", new { Course_ID = "2", College_Code = "C001", Student_Type = "EX-STUDENT" });
-        string list = string.Join("$", groups.Where(g => S(g, "Subject_Code") == "HIS").Select(g => string.Join("#", S(g, "Sub_Group"), S(g, "Subject"), S(g, "Subject_Code"), S(g, "Course_ID"), S(g, "College_Code"), S(g, "Subject_Code_Deny"))));
+        string list = Subjects(groups.Where(g => S(g, "Subject_Code") == "HIS"));
         var papers = await p.Rows(page, "Get_Subject_Papers", new { College_Code = "C001", Course_ID = "2", Subject_List = list });
         var result = await Register(p, page, Student("EXAM REG STUDENT", year, "UG", "BA", "EX-STUDENT", "C001", "MALE", Papers(papers)));
         AssertStored(result, "EXAM REG STUDENT", 2);
