@@ -13,7 +13,9 @@ CREATE TABLE IF NOT EXISTS tbl_Course (
   Year_Part VARCHAR(100) NOT NULL,
   Year_Part_No INT NOT NULL,
   EXAM_FEE DECIMAL(10,2) NOT NULL DEFAULT 0,
+  P_DUE_FEE DECIMAL(10,2) NOT NULL DEFAULT 0,
   PRAC_FEE DECIMAL(10,2) NOT NULL DEFAULT 0,
+  P_PRAC_TR_FEE DECIMAL(10,2) NOT NULL DEFAULT 0,
   ENROLL_FEE DECIMAL(10,2) NOT NULL DEFAULT 0,
   ELIG_FEE DECIMAL(10,2) NOT NULL DEFAULT 0,
   SPORT_FEE DECIMAL(10,2) NOT NULL DEFAULT 0,
@@ -305,7 +307,7 @@ BEGIN
     SELECT st.Student_Type FROM tbl_Student_Type st JOIN tbl_Course c ON c.Course_Code = st.Course_Code
     WHERE c.PK_Course_ID = p_Course_ID ORDER BY st.Student_Type;
   ELSEIF p_Action = 'get_year_part' THEN
-    SELECT PK_Course_ID AS Course_ID, Course_Name, Year_Part, Year_Part_No, EXAM_FEE, PRAC_FEE, ENROLL_FEE, ELIG_FEE, SPORT_FEE, DEVP_FEE
+    SELECT PK_Course_ID AS Course_ID, Course_Name, Year_Part, Year_Part_No, EXAM_FEE, P_DUE_FEE, PRAC_FEE, P_PRAC_TR_FEE, ENROLL_FEE, ELIG_FEE, SPORT_FEE, DEVP_FEE
     FROM tbl_Course WHERE Course_Code = p_Course_Code AND Course_Type = p_Course_Type ORDER BY Year_Part_No;
   ELSEIF p_Action = 'get_course_college' THEN
     SELECT cl.College_Code, cl.College_Name FROM tbl_College cl JOIN tbl_College_Course cc ON cc.College_Code = cl.College_Code
@@ -579,8 +581,11 @@ BEGIN
   SELECT pp.Subject, pp.Paper_Code, pp.Paper_Name
   FROM tbl_Registration r JOIN tbl_Registration_Paper rp ON rp.FK_Registration_ID = r.PK_Registration_ID
   JOIN tbl_Paper pp ON pp.PK_Paper_ID = rp.FK_Paper_ID
-  WHERE r.Form_No = p_Form_No AND p_Group = CASE WHEN pp.Paper_Type = 'COMPULSORY' THEN 2 WHEN rp.P_Type = 'D' THEN 4
+  WHERE r.Form_No = p_Form_No AND (p_Group = CASE WHEN pp.Paper_Type = 'COMPULSORY' THEN 2 WHEN rp.P_Type = 'D' THEN 4
     WHEN pp.Paper_Type = 'PRACTICAL' THEN 5 WHEN rp.P_Type = 'M' THEN 3 ELSE 6 END
+    -- the UG print pages bind tables 4 and 5 only for their two course groups: for other courses table 3 holds them too
+    OR p_Group = 3 AND pp.Paper_Type <> 'COMPULSORY'
+      AND r.FK_Course_ID NOT IN (2, 3, 8, 9, 21, 22, 24, 25, 146, 147, 148, 150, 151, 152, 154, 155, 255))
   ORDER BY pp.Subject, pp.Paper_Code;
 END //
 

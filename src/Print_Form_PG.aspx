@@ -104,11 +104,11 @@
             <tr><td colspan="2">Papers<asp:GridView ID="GridView7" runat="server" /></td></tr>
             <tr><td>Year / Part</td><td><asp:Label ID="Label35" runat="server" /></td></tr>
             <tr><td id="t3" runat="server" colspan="2">Practical examination at the centre allotted</td></tr>
-            <tr><td id="t5" runat="server" colspan="2">Practical examination at the centre allotted</td></tr>
+            <tr><td id="t4" runat="server" colspan="2">Practical examination at the centre allotted</td></tr>
         </table>
         <h3>University Copy</h3>
         <table border="1">
-            <tr><td id="t4" runat="server" colspan="2">Practical examination at the centre allotted</td></tr>
+            <tr><td id="t5" runat="server" colspan="2">Practical examination at the centre allotted</td></tr>
             <tr><td>Application Date</td><td><asp:Label ID="Label36" runat="server" /></td></tr>
             <tr><td>Print Date</td><td><asp:Label ID="Label75" runat="server" /></td></tr>
             <tr><td>Course</td><td><asp:Label ID="Label37" runat="server" /></td></tr>

@@ -34,7 +34,7 @@
             <tr><td>Transaction No.</td><td><asp:Label ID="lbltranno" runat="server" /></td></tr>
             <tr><td>Transaction Date</td><td><asp:Label ID="lbltrandate" runat="server" /></td></tr>
             <tr><td>Exam Fee</td><td><asp:Label ID="lblexamfee" runat="server" /></td></tr>
-            <tr><td>""</td><td><asp:Label ID="lbllatefee" runat="server" /></td></tr>
+            <tr><td>Late Fee</td><td><asp:Label ID="lbllatefee" runat="server" /></td></tr>
             <tr><td>Enrollment Fee</td><td><asp:Label ID="lblenrolfee" runat="server" /></td></tr>
             <tr><td>Eligibility Fee</td><td><asp:Label ID="lbleligfee" runat="server" /></td></tr>
             <tr><td>Development Fee</td><td><asp:Label ID="lbldevpfee" runat="server" /></td></tr>
@@ -92,7 +92,7 @@
             <tr><td>Transaction No.</td><td><asp:Label ID="Label23" runat="server" /></td></tr>
             <tr><td>Transaction Date</td><td><asp:Label ID="Label24" runat="server" /></td></tr>
             <tr><td>Exam Fee</td><td><asp:Label ID="Label25" runat="server" /></td></tr>
-            <tr><td>""</td><td><asp:Label ID="Label26" runat="server" /></td></tr>
+            <tr><td>Late Fee</td><td><asp:Label ID="Label26" runat="server" /></td></tr>
             <tr><td>Enrollment Fee</td><td><asp:Label ID="Label27" runat="server" /></td></tr>
             <tr><td>Eligibility Fee</td><td><asp:Label ID="Label28" runat="server" /></td></tr>
             <tr><td>Development Fee</td><td><asp:Label ID="Label29" runat="server" /></td></tr>
@@ -114,11 +114,11 @@
             <tr><td colspan="2">Papers<asp:GridView ID="GridView4" runat="server" /></td></tr>
             <tr><td>Year / Part</td><td><asp:Label ID="Label35" runat="server" /></td></tr>
             <tr><td id="t3" runat="server" colspan="2">Practical examination at the centre allotted</td></tr>
-            <tr><td id="t5" runat="server" colspan="2">Practical examination at the centre allotted</td></tr>
+            <tr><td id="t4" runat="server" colspan="2">Practical examination at the centre allotted</td></tr>
         </table>
         <h3>University Copy</h3>
         <table border="1">
-            <tr><td id="t4" runat="server" colspan="2">Practical examination at the centre allotted</td></tr>
+            <tr><td id="t5" runat="server" colspan="2">Practical examination at the centre allotted</td></tr>
             <tr><td>Application Date</td><td><asp:Label ID="Label36" runat="server" /></td></tr>
             <tr><td>Print Date</td><td><asp:Label ID="Label75" runat="server" /></td></tr>
             <tr><td>Course</td><td><asp:Label ID="Label37" runat="server" /></td></tr>
@@ -151,7 +151,7 @@
             <tr><td>Transaction No.</td><td><asp:Label ID="Label58" runat="server" /></td></tr>
             <tr><td>Transaction Date</td><td><asp:Label ID="Label59" runat="server" /></td></tr>
             <tr><td>Exam Fee</td><td><asp:Label ID="Label60" runat="server" /></td></tr>
-            <tr><td>""</td><td><asp:Label ID="Label61" runat="server" /></td></tr>
+            <tr><td>Late Fee</td><td><asp:Label ID="Label61" runat="server" /></td></tr>
             <tr><td>Enrollment Fee</td><td><asp:Label ID="Label62" runat="server" /></td></tr>
             <tr><td>Eligibility Fee</td><td><asp:Label ID="Label63" runat="server" /></td></tr>
             <tr><td>Development Fee</td><td><asp:Label ID="Label64" runat="server" /></td></tr>

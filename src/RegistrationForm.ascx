@@ -24,7 +24,7 @@
     <tr><td>Post Office</td><td><input id="Post_Office" /></td><td>Pin Code</td><td><input id="PinCode" /></td></tr>
     <tr><td>State</td><td><select id="State"></select></td><td>District</td><td><select id="District_City"></select></td></tr>
     <tr><td>Tehsil</td><td><select id="Tehsil"></select></td><td>College</td><td><select id="College"></select></td></tr>
-    <tr><td>Practical carried</td><td><select id="Practical_Carry"><option value="">NO</option><option value="yes">YES</option></select></td><td></td><td></td></tr>
+    <tr><td>Practical carried</td><td><select id="Practical_Carry"><option value="">NO</option><option value="no">YES</option></select></td><td></td><td></td></tr>
     <tr><td>Photo</td><td><input type="file" id="Student_Photo" accept="image/*" /></td>
         <td>Signature</td><td><input type="file" id="Student_Signature" accept="image/*" /></td></tr>
 </table>

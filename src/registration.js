@@ -110,7 +110,7 @@
     var fields = ['Enrollment_No', 'Student_Name_English', 'Student_Name_Hindi', 'Father_Name_English', 'Father_Name_Hindi',
         'Mother_Name_English', 'Mother_Name_Hindi', 'DOB', 'Gender', 'Category', 'Sub_Category', 'Mobile_No', 'Email_ID', 'Medium',
         'House_No', 'Street_Village', 'Post_Office', 'PinCode', 'Religion', 'Aadhar_No', 'PH', 'Phy_HandiPerc', 'Practical_Carry'];
-    var fees = ['EXAM_FEE', 'PRAC_FEE', 'ENROLL_FEE', 'ELIG_FEE', 'SPORT_FEE', 'DEVP_FEE'];
+    var fees = ['EXAM_FEE', 'P_DUE_FEE', 'PRAC_FEE', 'P_PRAC_TR_FEE', 'ENROLL_FEE', 'ELIG_FEE', 'SPORT_FEE', 'DEVP_FEE'];
     var files = ['Student_Photo', 'Student_Signature', 'PhCertificate', 'marksheet1', 'marksheet2', 'marksheet3', 'marksheet4'];
 
     $('btnSubmit').onclick = function () {
@@ -119,7 +119,7 @@
             var d = {}, extra = {};
             fields.forEach(function (f) { d[f] = val(f); });
             fees.forEach(function (f) { d[f] = opt('Year_Part', f) || '0'; });
-            d.P_DUE_FEE = d.P_PRAC_TR_FEE = '0';
+            if (!$('Due_Papers') || !checked('Due_Papers', ',')) d.P_DUE_FEE = '0';
             d.Course_Type = val('Course_Type'); d.Course_Code = opt('Course', 'Course_Code'); d.Course_Name = text('Course');
             d.Course_ID = val('Year_Part'); d.Year_Part = text('Year_Part'); d.Student_Type = val('Student_Type');
             d.College_Code = val('College'); d.College_Name = text('College');

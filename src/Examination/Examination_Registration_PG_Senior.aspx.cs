@@ -21,7 +21,7 @@ namespace TordeNor
         static Common_Code cc = new Common_Code();
         static DL_Exam_Registration_PG_Senior obj_Exam_Registration = new DL_Exam_Registration_PG_Senior();
         string payment_mode = "";
-        static string Page_Name = Path.GetFileName(HttpContext.Current.Request.Url.AbsolutePath);
+        static string Page_Name = Path.GetFileName(HttpContext.Current.Request.FilePath);
         String Lastrollno = "";
         protected void Page_Load(object sender, EventArgs e)
         {

@@ -32,6 +32,8 @@ public class PrintTests
             Labels(html, "lblformno", "lbltotalfee", "lbltranno", "lblcollege", "lbldob"));
         Assert.Equal(3, Count(html, "GENERAL ENGLISH"));     // compulsory papers, each copy
         Assert.Contains("HISTORY PAPER-II", html);           // subject papers
+        Assert.Equal(3, Count(html, "<td>Late Fee</td>"));
+        Assert.Contains("CHEMISTRY PRACTICAL", await Print(page, "4003"));   // a course outside the page's groups: all its papers
     }
 
     [Fact]
@@ -56,6 +58,8 @@ public class PrintTests
         string bsc = await Print("Print_Form_UG.aspx", "4003");
         Assert.Equal(new[] { "₹ 1840", "₹ 1840", "₹ 1840" }, Labels(bsc, "pract_charge1", "pract_charge2", "pract_charge3"));
         Assert.DoesNotContain("_enroll\"", bsc);             // no enrollment number: its cells are hidden
+        // the non-collegiate notes: t3 and t4 in the college copy, t5 and t6 in the university copy
+        Assert.True(bsc.IndexOf("t4\"") < bsc.IndexOf("University Copy") && bsc.IndexOf("University Copy") < bsc.IndexOf("t5\""));
 
         string bscTwo = await Print("Print_FormBABSC.aspx", "4005");
         Assert.Equal("₹ 1390", Labels(bscTwo, "pract_charge1")[0]);

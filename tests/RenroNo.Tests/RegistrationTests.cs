@@ -106,16 +106,19 @@ public class RegistrationTests
         const string page = "Examination_Registration_Senior.aspx";
         var p = await Open(page);
         var year = await ChooseCourse(p, page, "UG", "BA", "B.A. PART-II", "REGULAR");
+        Assert.NotEqual("", await SubjectList(p, page, "3", "C001", "REGULAR", "MALE", "HIS", "GEO"));   // part III too
         var list = await SubjectList(p, page, "2", "C001", "REGULAR", "MALE", "GEO");
         var papers = await p.Rows(page, "Get_Subject_Papers", new { College_Code = "C001", Course_ID = "2", Subject_List = list, Commerce_Student = "NO", Student_Type = "REGULAR" });
-        var result = await Register(p, page, Student("SENIOR STUDENT", year, "UG", "BA", "REGULAR", "C001", "MALE", Papers(papers)), new()
+        var student = Student("SENIOR STUDENT", year, "UG", "BA", "REGULAR", "C001", "MALE", Papers(papers));
+        student["Practical_Carry"] = "no";   // the form's "YES"
+        var result = await Register(p, page, student, new()
         {
             ["Comp_Mark_1"] = "60", ["Comp_Mark_2"] = "", ["Comp_Mark_3"] = "", ["Ordnance_Type"] = "NO", ["Exam_Type"] = "MAIN",
             ["marksheet1"] = "data:image/png;base64,AAAA", ["marksheet2"] = "", ["marksheet3"] = "", ["marksheet4"] = "", ["last_RollNo"] = "100101"
         });
         AssertStored(result, "SENIOR STUDENT", 2);
-        Assert.Equal(new[] { "60", "MAIN", "100101", "data:image/png;base64,AAAA" }, Portal.Query(
-            "SELECT Comp_Mark_1, Exam_Type, Last_RollNo, marksheet1 FROM tbl_Registration WHERE Student_Name_English = 'SENIOR STUDENT'")[0]);
+        Assert.Equal(new[] { "60", "MAIN", "100101", "data:image/png;base64,AAAA", "true" }, Portal.Query(
+            "SELECT Comp_Mark_1, Exam_Type, Last_RollNo, marksheet1, Practical_Carry FROM tbl_Registration WHERE Student_Name_English = 'SENIOR STUDENT'")[0]);
     }
 
     [Fact]
@@ -147,9 +150,12 @@ public class RegistrationTests
         string dueList = Subjects(dueSubjects);
         var due = await p.Rows(page, "Get_Due_Papers", new { College_Code = "C001", Course_ID = "41", Subject_List = dueList, Commerce_Student = "NO", Student_Type = "REGULAR" });
         Assert.Equal(new[] { "4001" }, due.Select(r => S(r, "Paper_Code")));
-        var result = await Register(p, page, Student("PG SENIOR STUDENT", year, "PG", "MAHIN", "REGULAR", "C001", "MALE", Papers(papers.Concat(due))),
-            new() { ["marksheet1"] = "", ["marksheet2"] = "", ["marksheet3"] = "" });
+        var student = Student("PG SENIOR STUDENT", year, "PG", "MAHIN", "REGULAR", "C001", "MALE", Papers(papers.Concat(due)));
+        student["P_DUE_FEE"] = S(year, "P_DUE_FEE");   // as the script sends it when a due paper is picked
+        var result = await Register(p, page, student, new() { ["marksheet1"] = "", ["marksheet2"] = "", ["marksheet3"] = "" });
         AssertStored(result, "PG SENIOR STUDENT", 2);
+        await p.Get("Examination_Payment.aspx?id=" + S(result, "PK_Registration_ID"));
+        Assert.Contains("<span id=\"lblduefee\">300.00</span>", p.Html);
         Assert.Equal("400101", Portal.Query("SELECT Last_RollNo FROM tbl_Registration WHERE Student_Name_English = 'PG SENIOR STUDENT'")[0][0]);
     }
 

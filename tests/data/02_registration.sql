@@ -3,6 +3,7 @@ UPDATE tbl_Course SET EXAM_FEE = 900, PRAC_FEE = 0, ENROLL_FEE = 150, ELIG_FEE =
 UPDATE tbl_Course SET EXAM_FEE = 1200, ENROLL_FEE = 0, ELIG_FEE = 100, SPORT_FEE = 100, DEVP_FEE = 100 WHERE Course_Type = 'PG';
 REPLACE INTO tbl_Course (PK_Course_ID, Course_Type, Course_Code, Course_Name, Year_Part, Year_Part_No, EXAM_FEE, ELIG_FEE, SPORT_FEE, DEVP_FEE) VALUES
  (41, 'PG', 'MAHIN', 'M.A. HINDI', 'M.A.(FINAL)HINDI', 2, 1200, 100, 100, 100);
+UPDATE tbl_Course SET P_DUE_FEE = 300 WHERE Course_Type = 'PG';
 
 DELETE FROM tbl_Open_Form;
 INSERT INTO tbl_Open_Form (Page_Name, OPEN_COURSE, Course_Type, Course_Code, Form_Remark, Open_Date, Late_Fee_Date, End_Date, Late_Fee) VALUES
@@ -23,6 +24,7 @@ REPLACE INTO tbl_College_Course (College_Code, FK_Course_ID) VALUES
 REPLACE INTO tbl_Subject (FK_Course_ID, Subject_Code, Subject, Sub_Group, Subject_Code_Deny) VALUES
  (1, 'HIS', 'HISTORY', 'GROUP-A', ''), (1, 'GEO', 'GEOGRAPHY', 'GROUP-A', '[ECO]'), (1, 'ECO', 'ECONOMICS', 'GROUP-B', ''),
  (2, 'HIS', 'HISTORY', 'GROUP-A', ''), (2, 'GEO', 'GEOGRAPHY', 'GROUP-A', ''),
+ (3, 'HIS', 'HISTORY', 'GROUP-A', ''), (3, 'GEO', 'GEOGRAPHY', 'GROUP-A', ''),
  (7, 'PHY', 'PHYSICS', 'GROUP-A', ''), (7, 'CHE', 'CHEMISTRY', 'GROUP-A', ''),
  (40, 'HIN', 'HINDI', 'GROUP-A', ''), (41, 'HIN', 'HINDI', 'GROUP-A', '');
 

@@ -32,7 +32,7 @@ namespace RenroNo
         private static DL_RENRONO.Cls_Variable_Registration Cls = new DL_RENRONO.Cls_Variable_Registration();
         private static Common_Code cc = new Common_Code();
         private static DL_RENRONO.DL_Exam_Registration_PG_Senior_SUPP obj_Exam_Registration = new DL_RENRONO.DL_Exam_Registration_PG_Senior_SUPP();
-        private static String Page_Name = System.IO.Path.GetFileName(System.Web.HttpContext.Current.Request.Url.AbsolutePath);
+        private static String Page_Name = System.IO.Path.GetFileName(System.Web.HttpContext.Current.Request.FilePath);
 
 
         [WebMethod]

@@ -37,7 +37,7 @@ namespace TordeNor
         private static Cls_Variable_Registration Cls = new Cls_Variable_Registration();
         private static Common_Code cc = new Common_Code();
         private static DL_Examination_Registration_Form obj_Exam_Registration = new DL_Examination_Registration_Form();
-        private static string Page_Name = Path.GetFileName(HttpContext.Current.Request.Url.AbsolutePath);
+        private static string Page_Name = Path.GetFileName(HttpContext.Current.Request.FilePath);
 
         #region Get Master Table Values (Course,Category,Tehsil)
 

@@ -22,7 +22,7 @@ namespace TordeNor
         #endregion
 
         #region ==================================== Page Title ==============================
-        static string Page_Name = Path.GetFileName(HttpContext.Current.Request.Url.AbsolutePath);
+        static string Page_Name = Path.GetFileName(HttpContext.Current.Request.FilePath);
         #endregion
 
         private string payment_mode = "";

@@ -19,7 +19,7 @@ namespace TordeNor
         static DL_RENRONO.Cls_Variable_Registration Cls = new DL_RENRONO.Cls_Variable_Registration();
         static Common_Code cc = new Common_Code();
         static DL_RENRONO.DL_Examination_Registration_Senior obj_Exam_Registration = new DL_RENRONO.DL_Examination_Registration_Senior();
-        static string Page_Name = Path.GetFileName(HttpContext.Current.Request.Url.AbsolutePath);
+        static string Page_Name = Path.GetFileName(HttpContext.Current.Request.FilePath);
         protected void Page_Load(object sender, EventArgs e)
         {
             if (Convert.ToString(Session["PaymentMode"]) == "Emitra")

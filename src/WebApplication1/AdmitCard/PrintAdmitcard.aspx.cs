@@ -16,9 +16,6 @@ namespace RenroNo.AdmitCard
             DataSet dsAdCrd = Session["dsAdCrd"] as DataSet;
             if (dsAdCrd == null)
                 return;
-            foreach (string field in new[] { "Roll_No", "Form_No", "Enrollment_No", "Student_Name_English", "Father_Name_English",
-                "Mother_Name_English", "Year_Part", "Student_Type", "College_Name", "Exam_Centre" })
-                dvAdmitCard.Fields.Add(new BoundField { DataField = field, HeaderText = field.Replace('_', ' ') });
             dvAdmitCard.DataSource = dsAdCrd.Tables[0];
             dvAdmitCard.DataBind();
             grdPapers.DataSource = dsAdCrd.Tables[1];
