@@ -750,7 +750,7 @@ BEGIN
          COUNT(pp.PK_Paper_ID) AS Main_Papers, c.Main_Paper_Count AS Required_Papers
   FROM tbl_Registration r JOIN tbl_Course c ON c.PK_Course_ID = r.FK_Course_ID
   LEFT JOIN tbl_Registration_Paper rp ON rp.FK_Registration_ID = r.PK_Registration_ID AND IFNULL(rp.P_Type, '') <> 'D'
-  LEFT JOIN tbl_Paper pp ON pp.PK_Paper_ID = rp.FK_Paper_ID AND pp.FK_Course_ID = r.FK_Course_ID AND pp.Paper_Type <> 'COMPULSORY'
+  LEFT JOIN tbl_Paper pp ON pp.PK_Paper_ID = rp.FK_Paper_ID AND pp.FK_Course_ID = r.FK_Course_ID AND pp.Paper_Type = 'MAIN'
   WHERE r.FK_Course_ID = p_Course_ID
   GROUP BY r.PK_Registration_ID HAVING Main_Papers <> Required_Papers ORDER BY r.Form_No;
 END //
@@ -777,7 +777,7 @@ BEGIN
   FROM tbl_Course c WHERE c.Year_Part = p_Year_Part;
 END //
 
--- Students of a year part whose papers, due papers aside, number other than the year part's paper count.
+-- Students of a year part whose main and compulsory papers, due papers aside, number other than the year part's paper count.
 CREATE OR REPLACE PROCEDURE Paper_Discrepancy(IN p_Year_Part VARCHAR(100), IN p_Course_Type VARCHAR(20))
 BEGIN
   SELECT r.Form_No, IFNULL(r.Roll_No, '') AS Roll_No, r.Student_Name_English, r.Father_Name_English, r.Student_Type, r.College_Name,
@@ -785,7 +785,7 @@ BEGIN
          c.Main_Paper_Count + (SELECT COUNT(*) FROM tbl_Paper p WHERE p.FK_Course_ID = c.PK_Course_ID AND p.Paper_Type = 'COMPULSORY') AS Required_Papers
   FROM tbl_Registration r JOIN tbl_Course c ON c.PK_Course_ID = r.FK_Course_ID
   LEFT JOIN tbl_Registration_Paper rp ON rp.FK_Registration_ID = r.PK_Registration_ID AND IFNULL(rp.P_Type, '') <> 'D'
-  LEFT JOIN tbl_Paper pp ON pp.PK_Paper_ID = rp.FK_Paper_ID AND pp.FK_Course_ID = r.FK_Course_ID
+  LEFT JOIN tbl_Paper pp ON pp.PK_Paper_ID = rp.FK_Paper_ID AND pp.FK_Course_ID = r.FK_Course_ID AND pp.Paper_Type IN ('MAIN', 'COMPULSORY')
   WHERE c.Year_Part = p_Year_Part AND c.Course_Type = p_Course_Type
   GROUP BY r.PK_Registration_ID HAVING Papers <> Required_Papers ORDER BY r.Form_No;
 END //

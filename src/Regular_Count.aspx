@@ -9,7 +9,7 @@
         <asp:ListItem>B.SC. PART-I</asp:ListItem>
         <asp:ListItem>B.SC. PART-II</asp:ListItem>
         <asp:ListItem>M.A.(PREVIOUS)HINDI</asp:ListItem>
-        <asp:ListItem>M.A.(FINAL)HINDI</asp:ListItem>
+        <asp:ListItem>M.A.(FINAL) HINDI</asp:ListItem>
     </asp:DropDownList>
     <asp:GridView ID="GridView1" runat="server" />
 </asp:Content>

@@ -52,6 +52,6 @@ public class DegreeTests
     {
         var (p, r) = await Login(rollNo, session);
         Assert.Equal(200, (int)r.StatusCode);
-        Assert.Contains("alert('No record found please check your exam session')", p.Html);
+        Assert.Contains("alert('No record found please check your exam session');", p.Html);
     }
 }

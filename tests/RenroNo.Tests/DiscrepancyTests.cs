@@ -51,6 +51,17 @@ public class DiscrepancyTests
         if (keeps != null) await AssertBackToMenu(p, "SubjectDiscrepancy.aspx");
     }
 
+    [Theory]
+    [InlineData("SubjectDiscrepancy.aspx", "btnreprint")]
+    [InlineData("GetDiscrepancy.aspx", "btnSubmit")]
+    public async Task Choosing_the_final_year_part_replaces_the_previous_rows(string page, string button)
+    {
+        var p = await Report(page, "M.A.(PREVIOUS)HINDI", button);
+        Assert.Contains("VIKRAM SINGH", p.Html);
+        await p.PostBack(button, new() { ["ddlCourse"] = "41" });   // M.A.(FINAL) HINDI
+        Assert.DoesNotContain("VIKRAM SINGH", p.Html);
+    }
+
     [Fact]
     public async Task GetDiscrepancy_lists_subject_discrepancies()
     {
@@ -66,6 +77,10 @@ public class DiscrepancyTests
         Assert.Contains("<td>ASHA VERMA</td><td>RAMESH VERMA</td><td>REGULAR</td><td>GIRLS COLLEGE RENRONO</td><td>2</td><td>3</td>", p.Html);
         Assert.DoesNotContain("COMPLETE FRESHER", p.Html);
         await AssertBackToMenu(p, "MainPaper_Discrepancy.aspx");
+
+        p = await Report("MainPaper_Discrepancy.aspx", "B.SC. PART-I");   // practical papers are not main papers
+        Assert.Contains("<td>NON-COLLEGIATE</td><td>GOVT. COLLEGE RENRONO</td><td>1</td><td>2</td>", p.Html);
+        Assert.DoesNotContain("COMPLETE SCIENCE STUDENT", p.Html);
     }
 
     [Fact]
@@ -88,6 +103,10 @@ public class DiscrepancyTests
         Assert.Contains("Papers required: 5", p.Html);
         Assert.Contains("<td>ASHA VERMA</td><td>RAMESH VERMA</td><td>REGULAR</td><td>GIRLS COLLEGE RENRONO</td><td>4</td><td>5</td>", p.Html);
         Assert.DoesNotContain("COMPLETE FRESHER", p.Html);
+
+        p = await Report("PaperDiscrepancy.aspx", "B.SC. PART-I", more: new() { ["ddlCourseType"] = "UG" });
+        Assert.Contains("<td>NON-COLLEGIATE</td><td>GOVT. COLLEGE RENRONO</td><td>1</td><td>2</td>", p.Html);
+        Assert.DoesNotContain("COMPLETE SCIENCE STUDENT", p.Html);   // its practicals are not counted
 
         p = await Report("PaperDiscrepancy.aspx", "M.A.(PREVIOUS)HINDI", more: new() { ["ddlCourseType"] = "PG" });
         Assert.Contains("VIKRAM SINGH", p.Html);

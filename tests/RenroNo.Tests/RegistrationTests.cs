@@ -141,7 +141,7 @@ public class RegistrationTests
     {
         const string page = "Examination_Registration_PG_Senior.aspx";
         var p = await Open(page);
-        var year = await ChooseCourse(p, page, "PG", "MAHIN", "M.A.(FINAL)HINDI", "REGULAR");
+        var year = await ChooseCourse(p, page, "PG", "MAHIN", "M.A.(FINAL) HINDI", "REGULAR");
         var old = (await p.Rows(page, "Get_Old_Student", new { Course_ID = "41", Student_Type = "REGULAR", Roll_No = "400101", Chk_Only_Due = "NO" })).Single();
         Assert.Equal("VIKRAM SINGH", S(old, "Student_Name_English"));
         var list = await SubjectList(p, page, "41", "C001", "REGULAR", "MALE", "HIN");

@@ -2,7 +2,7 @@
 UPDATE tbl_Course SET EXAM_FEE = 900, PRAC_FEE = 0, ENROLL_FEE = 150, ELIG_FEE = 50, SPORT_FEE = 50, DEVP_FEE = 50 WHERE Course_Type = 'UG';
 UPDATE tbl_Course SET EXAM_FEE = 1200, ENROLL_FEE = 0, ELIG_FEE = 100, SPORT_FEE = 100, DEVP_FEE = 100 WHERE Course_Type = 'PG';
 REPLACE INTO tbl_Course (PK_Course_ID, Course_Type, Course_Code, Course_Name, Year_Part, Year_Part_No, EXAM_FEE, ELIG_FEE, SPORT_FEE, DEVP_FEE) VALUES
- (41, 'PG', 'MAHIN', 'M.A. HINDI', 'M.A.(FINAL)HINDI', 2, 1200, 100, 100, 100);
+ (41, 'PG', 'MAHIN', 'M.A. HINDI', 'M.A.(FINAL) HINDI', 2, 1200, 100, 100, 100);
 UPDATE tbl_Course SET P_DUE_FEE = 300 WHERE Course_Type = 'PG';
 
 DELETE FROM tbl_Open_Form;

@@ -45,7 +45,7 @@ namespace RenroNo
                 }
                 else
                 {
-                    ScriptManager.RegisterStartupScript(this, this.GetType(), "alert", "alert('No record found please check your exam session')", true);
+                    ScriptManager.RegisterStartupScript(this, this.GetType(), "alert", "alert('No record found please check your exam session');", true);
                 }
 
             }
@@ -60,7 +60,7 @@ namespace RenroNo
                 }
                 else
                 {
-                    ScriptManager.RegisterStartupScript(this, this.GetType(), "alert", "alert('No record found please check your exam session')", true);
+                    ScriptManager.RegisterStartupScript(this, this.GetType(), "alert", "alert('No record found please check your exam session');", true);
                 }
             }
            
