@@ -482,13 +482,13 @@ END //
 CREATE OR REPLACE PROCEDURE insert_Transaction(IN p_TRANSACTIONID VARCHAR(100), IN p_TRANSAMT VARCHAR(100), IN p_REQUESTID VARCHAR(100),
   IN p_TRANSACTIONSTATUSCODE VARCHAR(100), IN p_RECEIPTNO VARCHAR(100), IN p_REMAININGWALLET VARCHAR(100), IN p_PAIDAMOUNT VARCHAR(100),
   IN p_EMITRATIMESTAMP VARCHAR(100), IN p_TRANSACTIONSTATUS VARCHAR(100), IN p_MSG VARCHAR(200), IN p_SSOTOKEN VARCHAR(100),
-  IN p_CHECKSUM VARCHAR(100), IN p_IP VARCHAR(100), IN p_Request LONGTEXT, IN p_Response LONGTEXT, IN p_Raw LONGTEXT)
+  IN p_CHECKSUM VARCHAR(100), IN p_IP VARCHAR(100), IN p_EncryptedResponse LONGTEXT, IN p_Response LONGTEXT, IN p_Request LONGTEXT)
 BEGIN
   CALL Mark_Paid('insert_Transaction', p_REQUESTID, p_TRANSACTIONID, p_TRANSAMT, p_TRANSACTIONSTATUS, p_MSG,
     p_TRANSACTIONSTATUS = 'SUCCESS' AND IFNULL(p_TRANSACTIONID, '0') NOT IN ('', '0'),
     JSON_OBJECT('TRANSACTIONSTATUSCODE', p_TRANSACTIONSTATUSCODE, 'RECEIPTNO', p_RECEIPTNO, 'REMAININGWALLET', p_REMAININGWALLET,
       'PAIDAMOUNT', p_PAIDAMOUNT, 'EMITRATIMESTAMP', p_EMITRATIMESTAMP, 'SSOTOKEN', p_SSOTOKEN, 'CHECKSUM', p_CHECKSUM, 'IP', p_IP,
-      'Request', p_Request, 'Response', p_Response, 'Raw', p_Raw));
+      'EncryptedResponse', p_EncryptedResponse, 'Response', p_Response, 'Request', p_Request));
 END //
 
 -- e-Mitra RPP answer (and its verification): the reference is PRN.
@@ -511,7 +511,7 @@ CREATE OR REPLACE PROCEDURE Insert_Transaction_ICICI(IN p_Action VARCHAR(100), I
   IN p_TransactionAmount VARCHAR(100), IN p_TotalAmount VARCHAR(100), IN p_TransactionDate VARCHAR(100), IN p_PaymentMode VARCHAR(100),
   IN p_ReferenceNo VARCHAR(100), IN p_Details LONGTEXT)
 BEGIN
-  CALL Mark_Paid(p_Action, p_ReferenceNo, p_UniqueRefNumber, p_TotalAmount, p_ResponseCode, p_PaymentMode,
+  CALL Mark_Paid(p_Action, p_ReferenceNo, p_UniqueRefNumber, p_TotalAmount, p_ResponseCode, p_ResponseCode,
     p_ResponseCode = 'E000' AND IFNULL(p_UniqueRefNumber, '') <> '', p_Details);
 END //
 
@@ -522,7 +522,7 @@ CREATE OR REPLACE PROCEDURE Insert_Transaction_ICICI_EVAL(IN p_Action VARCHAR(10
 BEGIN
   INSERT INTO tbl_Transaction (Action, Bank_Ref_No, Form_No, TransactionID, Amount, Status, Response_Message, Details)
   VALUES (p_Action, p_ReferenceNo, SUBSTRING_INDEX(JSON_VALUE(p_Details, '$.optionalfields'), '|', -1), p_UniqueRefNumber,
-          p_TotalAmount, p_ResponseCode, p_PaymentMode, p_Details);
+          p_TotalAmount, p_ResponseCode, p_ResponseCode, p_Details);
   -- the re-evaluation pages read FormNo, the recovery page Form_No
   SELECT Form_No AS FormNo, Form_No, TransactionID AS TransactionId FROM tbl_Transaction WHERE PK_Transaction_ID = LAST_INSERT_ID();
 END //

@@ -45,20 +45,20 @@ namespace DL_RENRONO
 
         public DataSet insert_Transaction_Emitra(string Action, string TRANSACTIONID, string TRANSAMT, string REQUESTID, string TRANSACTIONSTATUSCODE,
             string RECEIPTNO, string REMAININGWALLET, string PAIDAMOUNT, string EMITRATIMESTAMP, string TRANSACTIONSTATUS, string MSG,
-            string SSOTOKEN, string CHECKSUM, string IP, string Request, string Response, string Raw)
+            string SSOTOKEN, string CHECKSUM, string IP, string EncryptedResponse, string Response, string Request)
         {
             return DB.Run(Action, "p_TRANSACTIONID", TRANSACTIONID, "p_TRANSAMT", TRANSAMT, "p_REQUESTID", REQUESTID,
                 "p_TRANSACTIONSTATUSCODE", TRANSACTIONSTATUSCODE, "p_RECEIPTNO", RECEIPTNO, "p_REMAININGWALLET", REMAININGWALLET,
                 "p_PAIDAMOUNT", PAIDAMOUNT, "p_EMITRATIMESTAMP", EMITRATIMESTAMP, "p_TRANSACTIONSTATUS", TRANSACTIONSTATUS, "p_MSG", MSG,
-                "p_SSOTOKEN", SSOTOKEN, "p_CHECKSUM", CHECKSUM, "p_IP", IP, "p_Request", Request, "p_Response", Response, "p_Raw", Raw);
+                "p_SSOTOKEN", SSOTOKEN, "p_CHECKSUM", CHECKSUM, "p_IP", IP, "p_EncryptedResponse", EncryptedResponse, "p_Response", Response, "p_Request", Request);
         }
 
         public DataSet insert_Transaction_Emitra2020(string Action, string TRANSACTIONID, string TRANSAMT, string REQUESTID, string TRANSACTIONSTATUSCODE,
             string RECEIPTNO, string REMAININGWALLET, string PAIDAMOUNT, string EMITRATIMESTAMP, string TRANSACTIONSTATUS, string MSG,
-            string SSOTOKEN, string CHECKSUM, string IP, string Request, string Response, string Raw)
+            string SSOTOKEN, string CHECKSUM, string IP, string EncryptedResponse, string Response, string Request)
         {
             return insert_Transaction_Emitra(Action, TRANSACTIONID, TRANSAMT, REQUESTID, TRANSACTIONSTATUSCODE, RECEIPTNO, REMAININGWALLET,
-                PAIDAMOUNT, EMITRATIMESTAMP, TRANSACTIONSTATUS, MSG, SSOTOKEN, CHECKSUM, IP, Request, Response, Raw);
+                PAIDAMOUNT, EMITRATIMESTAMP, TRANSACTIONSTATUS, MSG, SSOTOKEN, CHECKSUM, IP, EncryptedResponse, Response, Request);
         }
 
         public DataSet insert_Transaction_paymentgate(string Action, string ENCDATA, string Response, string Blank, string MERCHANTCODE,

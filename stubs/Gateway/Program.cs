@@ -7,7 +7,8 @@
 //   GET|POST /EazyPGVerify                                        Eazypay status: '&'-separated answer
 //   GET  /kiosk?ssoid=..                                          e-Mitra kiosk entry: to emitra_Registration.aspx with encData
 //   POST /test/paid?ref=..   POST /test/badchecksum?ref=..        a test's own marks on a reference
-// Every reference answers unpaid (failed status, no transaction) unless a test has marked it paid.
+// Every reference answers unpaid (failed status, no transaction) unless a test has marked it paid; a status check
+// answers from the payment request the stand-in stored, and "No Data Found." for a reference it never received.
 using System.Collections.Concurrent;
 using System.Net;
 using System.Security.Cryptography;
@@ -21,7 +22,8 @@ class Gateway
     const string RppRequestKey = "CHECKSUM_KEY_PLACEHOLDER", RppResponseKey = "DES_KEY_PLACEHOLDER";
     const string EmitraKey = "EMITRA_KEY_PLACEHOLDER", IciciKey = "ICICI_KEY_PLACEHOLDER";
 
-    static readonly ConcurrentDictionary<string, Dictionary<string, string>> seen = new();
+    // the payment requests received, by reference: one store per gateway
+    static readonly ConcurrentDictionary<string, Dictionary<string, string>> emitra = new(), eazypay = new();
     static readonly ConcurrentDictionary<string, bool> paid = new(), badChecksum = new();
     static int counter = 100000;
     static string portalUrl;
@@ -86,7 +88,7 @@ class Gateway
         t["MERCHANTCODE"] = form.GetValueOrDefault("MERCHANTCODE", "");
         t["SERVICEID"] = form.GetValueOrDefault("SERVICEID", "");
         t["REQTIMESTAMP"] = r.GetValueOrDefault("P_ReqTimestamp", "");
-        seen[prn] = t;
+        emitra[prn] = t;
         string url = ok ? r["P_SucessUrl"] : r["P_FailureUrl"];
         AutoPost(ctx, url, new() { ["ENCDATA"] = new EncryptDecrypt3DES(RppResponseKey).encrypt(JsonConvert.SerializeObject(t)) });
     }
@@ -117,19 +119,19 @@ class Gateway
         res.STATUS = res.TRANSACTIONSTATUS;
         res.RESPONSEMESSAGE = res.MSG;
         res.CHECKSUM = badChecksum.ContainsKey(d.REQUESTID) ? "0" + new string('f', 31) : new DResponseChecksum().GetCheckSum(d, res);
-        seen[d.REQUESTID] = JsonConvert.DeserializeObject<Dictionary<string, string>>(JsonConvert.SerializeObject(res));
+        emitra[d.REQUESTID] = JsonConvert.DeserializeObject<Dictionary<string, string>>(JsonConvert.SerializeObject(res));
         Reply(ctx, 200, "text/plain", EncodingDecoding.Encrypt(JsonConvert.SerializeObject(res), EmitraKey));
     }
 
     static void Verify(HttpListenerContext ctx, Dictionary<string, string> form)
     {
         string prn = form.GetValueOrDefault("PRN", "");
-        if (!seen.TryGetValue(prn, out var t) && !Paid(prn)) { Reply(ctx, 200, "text/plain", "No Data Found."); return; }
-        if (Paid(prn) && (t == null || t["STATUS"] != "SUCCESS"))
+        if (!emitra.TryGetValue(prn, out var t)) { Reply(ctx, 200, "text/plain", "No Data Found."); return; }
+        if (Paid(prn) && t["STATUS"] != "SUCCESS")   // paid after its request: the request's amount, one transaction from then on
         {
-            t = Transaction(prn, t?.GetValueOrDefault("AMOUNT") ?? "0", true, t?.GetValueOrDefault("UDF1"), t?.GetValueOrDefault("UDF2"));
+            t = Transaction(prn, t["AMOUNT"], true, t.GetValueOrDefault("UDF1"), t.GetValueOrDefault("UDF2"));
             t["REQUESTID"] = prn; t["TRANSAMT"] = t["AMOUNT"]; t["TRANSACTIONSTATUS"] = "SUCCESS"; t["TRANSACTIONSTATUSCODE"] = "200";
-            seen[prn] = t;
+            emitra[prn] = t;
         }
         t["MERCHANTCODE"] = form.GetValueOrDefault("MERCHANTCODE", "");
         t["SERVICEID"] = form.GetValueOrDefault("SERVICEID", "");
@@ -151,17 +153,17 @@ class Gateway
             ["ID"] = q.GetValueOrDefault("merchantid", ""), ["RS"] = "", ["TPS"] = ok ? "Y" : "N",
             ["mandatory fields"] = Field("mandatory fields"), ["optional fields"] = Field("optional fields"), ["RSV"] = "",
         };
-        seen[reference] = answer;
+        eazypay[reference] = answer;
         AutoPost(ctx, Field("returnurl"), answer);
     }
 
     static void EazyPGVerify(HttpListenerContext ctx, Dictionary<string, string> q)
     {
         string reference = q.GetValueOrDefault("pgreferenceno", "");
-        if (!seen.TryGetValue(reference, out var a) && !Paid(reference)) { Reply(ctx, 200, "text/plain", "No Data Found."); return; }
+        if (!eazypay.TryGetValue(reference, out var a)) { Reply(ctx, 200, "text/plain", "No Data Found."); return; }
         bool ok = Paid(reference);
-        string id = a != null && a["Unique Ref Number"] != "" ? a["Unique Ref Number"] : ok ? NewTransactionId() : "";
-        string amount = a?["Transaction Amount"] ?? "0";
+        if (ok && a["Unique Ref Number"] == "") a["Unique Ref Number"] = NewTransactionId();   // paid after its request
+        string id = a["Unique Ref Number"], amount = a["Transaction Amount"];
         Reply(ctx, 200, "text/plain", string.Join("&", "ResponseCode=" + (ok ? "E000" : "E00335"), "UniqueRefNumber=" + id,
             "TransactionAmount=" + amount, "TransactionDate=" + DateTime.Now.ToString("dd-MM-yyyy HH:mm:ss"), "PGReferenceNumber=" + reference,
             "CardName=", "TotalAmount=" + amount, "ProcessingFeeAmount=0", "ServiceTaxAmount=0", "PaymentMode=NET_BANKING",

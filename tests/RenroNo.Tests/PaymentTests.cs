@@ -19,6 +19,26 @@ public class PaymentTests
         return p;
     }
 
+    // Pays a registration through e-Mitra RPP as the browser does; returns where the portal sends it back.
+    static async Task<string> PayByRpp(int registrationId)
+    {
+        var p = await PaymentPage("emitra_Registration.aspx?logId=1", registrationId);
+        await p.PostBack(null, new() { ["__EVENTTARGET"] = "ddlpayment", ["ddlpayment"] = "1" });
+        await p.PostBack("btnpayfees");
+        Assert.Contains("action='" + Gateway + "emitraApps/emitraAggregatorR'", p.Html);
+        Assert.Contains("name='ENCDATA'", p.Html);
+        await p.PostBack(null);   // the browser's auto-post to the aggregator
+        Assert.Contains("action=\"http://127.0.0.1:8080/ResponseHandling.aspx\"", p.Html);
+        return Portal.Redirect(await p.PostBack(null));
+    }
+
+    // Sends an ICICI payment to Eazypay: the browser follows the portal's redirect there.
+    static async Task PayByIcici(int registrationId)
+    {
+        var p = await PaymentPage("emitra_Registration.aspx?logId=1", registrationId);
+        await p.Get(Portal.Redirect(await p.PostBack("btnpayfeeicici")));
+    }
+
     [Fact]
     public async Task ICICI_payment_fails_unpaid_and_leads_to_the_print_page_once_paid()
     {
@@ -44,20 +64,9 @@ public class PaymentTests
     [Fact]
     public async Task Emitra_RPP_payment_posts_to_the_aggregator_and_returns_by_ResponseHandling()
     {
-        async Task<string> PayByRpp()
-        {
-            var p = await PaymentPage("emitra_Registration.aspx?logId=1", 32);
-            await p.PostBack(null, new() { ["__EVENTTARGET"] = "ddlpayment", ["ddlpayment"] = "1" });
-            await p.PostBack("btnpayfees");
-            Assert.Contains("action='" + Gateway + "emitraApps/emitraAggregatorR'", p.Html);
-            Assert.Contains("name='ENCDATA'", p.Html);
-            await p.PostBack(null);   // the browser's auto-post to the aggregator
-            Assert.Contains("action=\"http://127.0.0.1:8080/ResponseHandling.aspx\"", p.Html);
-            return Portal.Redirect(await p.PostBack(null));
-        }
-        Assert.EndsWith("/Failed.aspx", await PayByRpp());
+        Assert.EndsWith("/Failed.aspx", await PayByRpp(32));
         await MarkPaid("RP3002");
-        Assert.EndsWith("/Print_Form_PG.aspx?appid=" + Portal.B64("3002"), await PayByRpp());
+        Assert.EndsWith("/Print_Form_PG.aspx?appid=" + Portal.B64("3002"), await PayByRpp(32));
         Assert.Equal("Payment Gateway RPP", Registration("3002")[2]);
         Assert.StartsWith("TXN", Registration("3002")[1]);
     }
@@ -79,6 +88,9 @@ public class PaymentTests
         await MarkPaid("EM3003");
         await p.Get("Examination_Payment.aspx?id=" + Portal.B64("33"));
         Assert.EndsWith("Print_Form_UG.aspx?appid=" + Portal.B64("3003"), Portal.Redirect(await p.PostBack("btnemitra")));
+        // the request sent, and the answer as decrypted, stored under their names
+        Assert.Equal(new[] { "1", "1" }, Portal.Query("SELECT JSON_VALUE(Details, '$.Request') LIKE '%REVENUEHEAD%', " +
+            "JSON_VALUE(Details, '$.Response') LIKE '%TRANSACTIONSTATUS%' FROM tbl_Transaction WHERE Bank_Ref_No = 'EM3003' AND Status = 'SUCCESS'")[0]);
 
         var bad = await PaymentPage(portalEntry, 34);
         await MarkPaid("EM3004");
@@ -134,20 +146,25 @@ public class PaymentTests
         Assert.Contains("Payment status is success and Transaction ID is TXN2001", p.Html);
         Assert.EndsWith("Print_Form_UG.aspx?appid=" + Portal.B64("2001"), Portal.Redirect(await p.PostBack("btnreprint")));
 
-        // RPP: the gateway has no record yet, then says SUCCESS once paid, which is stored
+        // RPP: the gateway has no record yet; paid after its request, it says SUCCESS with the request's amount, which is stored
         p = await Reprint("Reprint_Login.aspx", "3005", "01/01/2000");
         Assert.DoesNotContain("name=\"ctl00$ContentPlaceHolder1$btnreprint\"", p.Html);
         Assert.Empty(Portal.Query("SELECT 1 FROM tbl_Transaction WHERE Bank_Ref_No = 'RP3005'"));
+        Assert.EndsWith("/Failed.aspx", await PayByRpp(35));
         await MarkPaid("RP3005");
         p = await Reprint("Reprint_Login.aspx", "3005", "01/01/2000");
         Assert.Contains(">SUCCESS</span>", p.Html);
+        Assert.Equal("1050.00", Portal.Query("SELECT Amount FROM tbl_Transaction WHERE Bank_Ref_No = 'RP3005' AND Status = 'SUCCESS'")[0][0]);
         Assert.NotEqual("", Registration("3005")[1]);
 
         // e-Mitra kiosk mode
+        var kiosk = await PaymentPage(Portal.Redirect(await new Portal().Get(Gateway + "kiosk?ssoid=KIOSK7")), 37);
+        await kiosk.PostBack("btnemitra");
         await MarkPaid("EM3007");
         p = await Reprint("Reprint_Login.aspx", "3007", "01/01/2000");
         Assert.Contains(">SUCCESS</span>", p.Html);
-        Assert.Equal("insert_Transaction", Portal.Query("SELECT Action FROM tbl_Transaction WHERE Bank_Ref_No = 'EM3007'")[0][0]);
+        Assert.Equal(new[] { "insert_Transaction", "1050" },
+            Portal.Query("SELECT Action, Amount FROM tbl_Transaction WHERE Bank_Ref_No = 'EM3007' AND Status = 'SUCCESS'")[0]);
 
         p = await Reprint("Reprint_Login.aspx", "2001", "01/01/1999");
         Assert.Contains("alert('No record found')", p.Html);
@@ -158,10 +175,12 @@ public class PaymentTests
     {
         var p = await Reprint("Reprint_Login2020.aspx", "3006", "01/01/2000");
         Assert.Empty(Portal.Query("SELECT 1 FROM tbl_Transaction WHERE Bank_Ref_No = 'IC3006'"));
+        await PayByIcici(36);
         await MarkPaid("IC3006");
         p = await Reprint("Reprint_Login2020.aspx", "3006", "01/01/2000");
         Assert.Contains(">E000</span>", p.Html);
-        Assert.Equal("Verification_Transaction_ICICI", Portal.Query("SELECT Action FROM tbl_Transaction WHERE Bank_Ref_No = 'IC3006'")[0][0]);
+        Assert.Equal(new[] { "Verification_Transaction_ICICI", "1050.00", "E000" },
+            Portal.Query("SELECT Action, Amount, Response_Message FROM tbl_Transaction WHERE Bank_Ref_No = 'IC3006'")[0]);
 
         p = await Reprint("Reprint_Login2020.aspx", "3006", "01/01/2000");
         Assert.Contains("Payment status is success and Transaction ID is TXN", p.Html);
@@ -176,6 +195,7 @@ public class PaymentTests
     {
         var p = new Portal();
         await p.Get("CheckPaymentStatus.aspx");
+        Assert.EndsWith("/Failed.aspx", await PayByRpp(38));
         await MarkPaid("RP3008");
         await p.PostBack("btnstatus", new() { ["txtfrmrefno"] = "3008" });
         Assert.Contains(">SUCCESS</span>", p.Html);

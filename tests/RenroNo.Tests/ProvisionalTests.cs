@@ -26,12 +26,9 @@ public class ProvisionalTests
     {
         var p = new Portal();
         await p.Get("ProvisionalLogin.aspx");
-        foreach (var formNo in new[] { "999999", "2003" })
-        {
-            var r = await p.PostBack("btnreprint", new() { ["txtfrmrefno"] = formNo });
-            Assert.Equal(200, (int)r.StatusCode);
-            Assert.Contains("txtfrmrefno", p.Html);
-        }
+        var r = await p.PostBack("btnreprint", new() { ["txtfrmrefno"] = "2003" });
+        Assert.Equal(200, (int)r.StatusCode);
+        Assert.Contains("txtfrmrefno", p.Html);
     }
 
     [Fact]

@@ -180,7 +180,8 @@ public class RegistrationTests
         const string page = "Examination_Registration_PG_Senior_SUPP.aspx";
         var p = await Open(page);
         var year = await ChooseCourse(p, page, "PG", "MAHIN", "M.A.(PREVIOUS)HINDI", "REGULAR");
-        await p.Rows(page, "Get_Old_Student", new { Course_ID = "40", Student_Type = "REGULAR", Roll_No = "400101", Chk_Only_Due = "NO" });
+        var old = await p.Rows(page, "Get_Old_Student", new { Course_ID = "40", Student_Type = "REGULAR", Roll_No = "400101", Chk_Only_Due = "NO" });
+        Assert.Equal("VIKRAM SINGH", S(old.Single(), "Student_Name_English"));
         var list = await SubjectList(p, page, "40", "C001", "REGULAR", "MALE", "HIN");
         var papers = await p.Rows(page, "Get_Subject_Papers", new { College_Code = "C001", Course_ID = "40", Subject_List = list, Commerce_Student = "NO", Student_Type = "REGULAR" });
         var result = await Register(p, page, Student("PG SUPP STUDENT", year, "PG", "MAHIN", "REGULAR", "C001", "MALE", Papers(papers)),
@@ -265,7 +266,6 @@ public class RegistrationTests
     {
         var p = new Portal();
         await p.Get("Failed.aspx");
-        var r = await p.PostBack("btnback");
-        Assert.Equal(302, (int)r.StatusCode);
+        Assert.Equal("http://exam-portal-two.example/", Portal.Redirect(await p.PostBack("btnback")));
     }
 }

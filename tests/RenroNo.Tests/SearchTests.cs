@@ -15,7 +15,7 @@ public class SearchTests
         Assert.Contains("<td>2001</td><td>REF2001</td>", p.Html);
 
         details["txtdob"] = "15/05/2003";
-        await p.PostBack("btnstatus", details);
+        Assert.Equal(200, (int)(await p.PostBack("btnstatus", details)).StatusCode);
         Assert.DoesNotContain("_grddata", p.Html);
     }
 
