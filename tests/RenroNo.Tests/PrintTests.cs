@@ -59,7 +59,7 @@ public class PrintTests
         Assert.Equal(new[] { "₹ 1840", "₹ 1840", "₹ 1840" }, Labels(bsc, "pract_charge1", "pract_charge2", "pract_charge3"));
         Assert.DoesNotContain("_enroll\"", bsc);             // no enrollment number: its cells are hidden
         // the non-collegiate notes: t3 and t4 in the college copy, t5 and t6 in the university copy
-        Assert.True(bsc.IndexOf("t4\"") < bsc.IndexOf("University Copy") && bsc.IndexOf("University Copy") < bsc.IndexOf("t5\""));
+        Assert.True(bsc.IndexOf("_t4\"") < bsc.IndexOf("University Copy") && bsc.IndexOf("University Copy") < bsc.IndexOf("_t5\""));
 
         string bscTwo = await Print("Print_FormBABSC.aspx", "4005");
         Assert.Equal("₹ 1390", Labels(bscTwo, "pract_charge1")[0]);
