@@ -14,8 +14,8 @@
     <tr><td>Date of Birth (dd/mm/yyyy)</td><td><input id="DOB" /></td>
         <td>Gender</td><td><select id="Gender"><option value="">-- Select --</option><option>MALE</option><option>FEMALE</option><option>TRANSGENDER</option></select></td></tr>
     <tr><td>Category</td><td><select id="Category"><option>GEN</option><option>OBC</option><option>SC</option><option>ST</option><option>MBC</option><option>EWS</option></select></td>
-        <td>Sub Category</td><td><input id="Sub_Category" /></td></tr>
-    <tr><td>Religion</td><td><input id="Religion" /></td>
+        <td>Sub Category</td><td><select id="Sub_Category"><option>GENERAL</option><option>NONE</option><option>WIDOW</option><option>DIVORCEE</option><option>EX-SERVICEMAN</option></select></td></tr>
+    <tr><td>Religion</td><td><select id="Religion"><option>HINDU</option><option>MUSLIM</option><option>SIKH</option><option>CHRISTIAN</option><option>JAIN</option><option>BUDDHIST</option><option>OTHER</option></select></td>
         <td>Medium</td><td><select id="Medium"><option>HINDI</option><option>ENGLISH</option></select></td></tr>
     <tr><td>Mobile No.</td><td><input id="Mobile_No" /></td><td>Email</td><td><input id="Email_ID" /></td></tr>
     <tr><td>Physically Handicapped</td><td><select id="PH"><option>NO</option><option>YES</option></select></td>

@@ -37,6 +37,9 @@ public class EditPanelTests
     {
         var p = await LogIn();
         await p.Get("Search_Ref_No.aspx");
+        var unknown = await p.PostBack("btnSearch", new() { ["txtFormNo"] = "123456789" });
+        Assert.Equal(200, (int)unknown.StatusCode);
+        Assert.Contains("alert('No record found for this form number');", p.Html);
         string edit = Portal.Redirect(await p.PostBack("btnSearch", new() { ["txtFormNo"] = "9001" }));
         Assert.EndsWith("/Edit_Details.aspx?frmrefid=" + Portal.B64("9001"), edit);
         await p.Get(edit);
@@ -52,7 +55,7 @@ public class EditPanelTests
             Assert.Equal(new[] { 0, 0, 0, 120, 0, 0, 0, 115 }, png[16..24].Select(b => (int)b));
         }
 
-        // the details, the state's districts and the uploads are saved with the operator's name
+        // the details, the state's districts and the uploads are saved with the operator's name; fields not touched keep their values
         await p.PostBack(null, new() { ["__EVENTTARGET"] = "ctl00$ContentPlaceHolder1$ddlstate", ["ddlstate"] = "GUJARAT" });
         Assert.Contains("<option value=\"SURAT\">SURAT</option>", p.Html);
         await p.PostBack("btnupdate", new()
@@ -62,8 +65,8 @@ public class EditPanelTests
         });
         Assert.Contains("alert('Record Updated Successfully')", p.Html);
         var row = Portal.Query("SELECT Student_Name_English, Father_Name_English, DOB, Category, State, District_City, House_No, " +
-            "Student_Photo LIKE 'Image/Photo/%', Student_Signature LIKE 'Image/Sign/%', Updated_By FROM tbl_Registration WHERE Form_No = '9001'")[0];
-        Assert.Equal(new[] { "EDITED NAME", "EDITED FATHER", "2003-02-01", "OBC", "GUJARAT", "SURAT", "77", "1", "1", "EXAM OPERATOR" }, row);
+            "Sub_Category, Religion, Student_Photo LIKE 'Image/Photo/%', Student_Signature LIKE 'Image/Sign/%', Updated_By FROM tbl_Registration WHERE Form_No = '9001'")[0];
+        Assert.Equal(new[] { "EDITED NAME", "EDITED FATHER", "2003-02-01", "OBC", "GUJARAT", "SURAT", "77", "GENERAL", "BUDDHIST", "1", "1", "EXAM OPERATOR" }, row);
 
         // a qualification row: edit, then update
         await p.PostBack(null, new() { ["__EVENTTARGET"] = "ctl00$ContentPlaceHolder1$grdprevq", ["__EVENTARGUMENT"] = "Edit$0" });
@@ -75,6 +78,7 @@ public class EditPanelTests
 
         Assert.EndsWith("/Edit_Login.aspx", Portal.Redirect(await p.Get("Logout.aspx")));
         Assert.EndsWith("/Edit_Login.aspx", Portal.Redirect(await p.Get(edit)));
+        Assert.EndsWith("/Edit_Login.aspx", Portal.Redirect(await p.Get("Search_Ref_No.aspx")));
     }
 
     [Fact]
@@ -84,7 +88,7 @@ public class EditPanelTests
         await p.Get("Edit_Login.aspx");
         var r = await p.PostBack("btnLogin", new() { ["txtUserName"] = "operator1", ["txtPassword"] = "wrong" });
         Assert.Equal(200, (int)r.StatusCode);
-        Assert.Contains("Invalid user name or password", p.Html);
+        Assert.Contains("alert('Invalid user name or password');", p.Html);
         Assert.EndsWith("/Edit_Login.aspx", Portal.Redirect(await p.Get("Edit_Details.aspx?frmrefid=" + Portal.B64("9001"))));
     }
 }

@@ -4,6 +4,6 @@ REPLACE INTO tbl_Registration (PK_Registration_ID, Form_No, Form_Reference_No, C
   Student_Name_English, Student_Name_Hindi, Father_Name_English, Mother_Name_English, College_Code, College_Name, DOB, Gender, Category,
   Sub_Category, Mobile_No, Email_ID, Religion, Medium, State, District_City, PinCode, House_No, Street_Village, Post_Office, Enrollment_No) VALUES
  (91, '9001', 'REF9001', 'UG', 1, 'BA', 'B.A. PART-I', 'REGULAR', 'EDIT ME', 'एडिट', 'EDIT FATHER', 'EDIT MOTHER', 'C001', 'GOVT. COLLEGE RENRONO',
-  '2004-09-09', 'MALE', 'GEN', 'NONE', '9000009001', 'edit@example.in', 'HINDU', 'HINDI', 'RAJASTHAN', 'AJMER', '305001', '5', 'MAIN ROAD', 'AJMER', 'EN9001');
+  '2004-09-09', 'MALE', 'GEN', 'GENERAL', '9000009001', 'edit@example.in', 'BUDDHIST', 'HINDI', 'RAJASTHAN', 'AJMER', '305001', '5', 'MAIN ROAD', 'AJMER', 'EN9001');
 REPLACE INTO tbl_PreQualification (PK_PreQualification_ID, FK_Registration_ID, Exam_Name, Board_Name, PassingYear, Subject, ObtMarks, MaxMarks, Rollno, SubjectName, Result_Status) VALUES
  (91, 91, 'SECONDARY', 'BOARD OF SECONDARY EDUCATION RAJASTHAN', '2020', 'ALL', '450', '600', '1234567', 'ALL', 'PASS');

@@ -1,6 +1,7 @@
 using System;
 using System.Data;
 using System.Web;
+using System.Web.UI;
 using System.Web.UI.WebControls;
 using DL_RENRONO;
 
@@ -13,7 +14,6 @@ namespace RenroNo.Edit_Panel
         protected TextBox txtUserName;
         protected TextBox txtPassword;
         protected Button btnLogin;
-        protected Label lblMessage;
         DL_Examination_Registration_Edit_Details obj_Examination_Registration = new DL_Examination_Registration_Edit_Details();
 
         protected void btnLogin_Click(object sender, EventArgs e)
@@ -27,7 +27,7 @@ namespace RenroNo.Edit_Panel
             }
             else
             {
-                lblMessage.Text = "Invalid user name or password";
+                ScriptManager.RegisterStartupScript(this, this.GetType(), "alert", "alert('Invalid user name or password');", true);
             }
         }
     }
