@@ -66,7 +66,7 @@ CONF
      > "$RUN/mono.log" 2>&1) & echo $! > "$RUN/mono.pid"
   /usr/sbin/nginx -c "$RUN/nginx.conf" -p "$RUN"
   for i in $(seq 1 120); do
-    curl -s -o /dev/null "http://127.0.0.1:8080/TEST.aspx" && return 0; sleep 1
+    curl -s -m 5 -o /dev/null "http://127.0.0.1:8080/TEST.aspx" && return 0; sleep 1
   done
   echo "site did not start; see $RUN/mono.log" >&2; return 1
 }
@@ -75,7 +75,7 @@ gateway() {
   dotnet build -v q -nologo "$ROOT/stubs/Gateway" >/dev/null
   (exec dotnet "$ROOT/stubs/Gateway/bin/Debug/net10.0/Gateway.dll" http://127.0.0.1:8080/ > "$RUN/gateway.log" 2>&1) &
   echo $! > "$RUN/gateway.pid"
-  for i in $(seq 1 30); do curl -s -o /dev/null http://127.0.0.1:8081/ && return 0; sleep 1; done
+  for i in $(seq 1 30); do curl -s -m 5 -o /dev/null http://127.0.0.1:8081/ && return 0; sleep 1; done
 }
 
 install

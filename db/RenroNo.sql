@@ -889,7 +889,7 @@ END //
 CREATE OR REPLACE PROCEDURE Search_Qual_Data(IN p_Form_No VARCHAR(20))
 BEGIN
   SELECT q.PK_PreQualification_ID, q.Exam_Name, q.Board_Name, q.PassingYear, q.ObtMarks, q.MaxMarks,
-         IFNULL(q.Percentage, IF(q.MaxMarks > 0, ROUND(q.ObtMarks * 100 / q.MaxMarks, 2), '')) AS Percentage, q.Rollno, q.Result_Status
+         q.Percentage, q.Rollno, q.Result_Status
   FROM tbl_PreQualification q JOIN tbl_Registration r ON r.PK_Registration_ID = q.FK_Registration_ID
   WHERE r.Form_No = p_Form_No ORDER BY q.PK_PreQualification_ID;
 END //

@@ -19,9 +19,7 @@ namespace TordeNor
 
         public string Get_IP()
         {
-            HttpRequest request = HttpContext.Current.Request;
-            string forwarded = request.ServerVariables["HTTP_X_FORWARDED_FOR"];
-            return string.IsNullOrEmpty(forwarded) ? request.UserHostAddress : forwarded.Split(',')[0].Trim();
+            return HttpContext.Current.Request.UserHostAddress;
         }
 
         public string GetUniqueFileName(string fileName)
