@@ -19,7 +19,11 @@ namespace RenroNo
         protected void Page_Load(object sender, EventArgs e)
         {
             lblCurrentDate.Text = System.DateTime.Now.ToString("dd/MM/yyyy");
-            GetRegistration = clsObj.DecodeFrom64(Request.QueryString["formno"].ToString());
+            GetRegistration = clsObj.DecodeFrom64(Request.QueryString["formno"] ?? "");
+            if (!GetRegistration.Equals(Session["Form_No"]))
+            {
+                Response.Redirect("ProvisionalLogin.aspx");
+            }
             if (!IsPostBack)
             {
                 if (GetRegistration.ToString() != null)
@@ -40,7 +44,7 @@ namespace RenroNo
             string fkregistrationid = GetRegistration.ToString();
             ds = obj_Examination_Registration.ViewProvisionalDetail(fkregistrationid);
             Session["ds"] = ds;
-            if (ds.Tables.Count > 0)
+            if (ds.Tables.Count > 0 && ds.Tables[0].Rows.Count > 0)
             {
             
                 hndPK_Registration_ID.Value = ds.Tables[0].Rows[0]["PK_Registration_ID"].ToString(); 

@@ -26,7 +26,7 @@ namespace RenroNo
             dsresult = obj_Exam_Registration.getprovisionaldata(registrationid);
             if (dsresult.Tables[0].Rows.Count>0)
             {
-                registrationid = dsresult.Tables[0].Rows[0]["Form_No"].ToString();
+                Session["Form_No"] = registrationid = dsresult.Tables[0].Rows[0]["Form_No"].ToString();
                 Response.Redirect("Provisional.aspx?formno=" + cc.EncodeTo64(registrationid.ToString()));                
             }
             else

@@ -33,6 +33,7 @@ namespace RenroNo
 
         protected void btnreprint_Click(object sender, EventArgs e)
         {
+            Session["Form_No"] = ViewState["Form_No"].ToString();
             string url  = ViewState["RPAGE"].ToString() + "?appid=" + cc.EncodeTo64(ViewState["Form_No"].ToString());
             Response.Redirect(url.ToString());            
         }

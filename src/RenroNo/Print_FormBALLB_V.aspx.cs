@@ -25,7 +25,11 @@ namespace RenroNo
             grdpart6.Visible = GridView6.Visible = GridView7.Visible = GridView8.Visible = grdpart2.Visible = grdpart4.Visible = true;
             gredmd3.Visible = GridView2.Visible = GridView4.Visible = GridView5.Visible = gredmd1.Visible = gredmd2.Visible = true;
             t1.Visible = t2.Visible = t3.Visible = t4.Visible = t5.Visible = t6.Visible = t7.Visible = t8.Visible = t9.Visible = false;
-            GetRegistration = clsObj.DecodeFrom64(Request.QueryString["appid"].ToString());
+            GetRegistration = clsObj.DecodeFrom64(Request.QueryString["appid"] ?? "");
+            if (!GetRegistration.Equals(Session["Form_No"]))
+            {
+                Response.Redirect("Reprint_Login.aspx");
+            }
             if (!IsPostBack)
             {
                 if (GetRegistration.ToString() != null)
@@ -44,7 +48,7 @@ namespace RenroNo
             DataSet ds = new DataSet();
             string registration_id = GetRegistration.ToString();
             Session["ds"] = ds = obj_Examination_Registration.Get_Student_Data_APPID_UG(registration_id);
-            if (ds.Tables.Count > 0)
+            if (ds.Tables.Count > 0 && ds.Tables[0].Rows.Count > 0)
             {
                 if (ds.Tables[7].Rows[0]["Year_Part_No"].ToString() == "1" || ds.Tables[7].Rows[0]["Year_Part_No"].ToString() == "2" || ds.Tables[7].Rows[0]["Year_Part_No"].ToString() == "3")
                 {

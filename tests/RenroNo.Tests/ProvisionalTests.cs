@@ -35,8 +35,21 @@ public class ProvisionalTests
     public async Task PG_previous_year_goes_on_to_its_final_year()
     {
         var p = new Portal();
-        await p.Get("Provisional.aspx?formno=" + Portal.B64("2002"));
+        await p.Get("ProvisionalLogin.aspx");
+        await p.Get(Portal.Redirect(await p.PostBack("btnreprint", new() { ["txtfrmrefno"] = "2002" })));
         Assert.Contains("<span id=\"lblNextYear\">M.A.(FINAL)HINDI</span>", p.Html);
+    }
+
+    [Fact]
+    public async Task Only_the_form_number_given_at_login_opens_and_one_without_a_certificate_shows_empty()
+    {
+        var p = new Portal();
+        await p.Get("searchbyform.aspx");
+        await p.PostBack("btnreprint", new() { ["txtfrmrefno"] = "2003" });
+        Assert.EndsWith("/ProvisionalLogin.aspx", Portal.Redirect(await p.Get("Provisional.aspx?formno=" + Portal.B64("2001"))));
+        var r = await p.Get("Provisional.aspx?formno=" + Portal.B64("2003"));
+        Assert.Equal(200, (int)r.StatusCode);
+        Assert.Contains("<span id=\"lblStudentName\"></span>", p.Html);
     }
 
     [Fact]

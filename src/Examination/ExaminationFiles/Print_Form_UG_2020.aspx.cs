@@ -22,7 +22,11 @@ namespace RenroNo
         {
             GridView2.Visible = GridView4.Visible = GridView5.Visible = GridView6.Visible = GridView7.Visible = GridView8.Visible = grdpart2.Visible = grdpart4.Visible = grdpart6.Visible = gredmd1.Visible = gredmd2.Visible = gredmd3.Visible = true;
             t1.Visible = t2.Visible = t3.Visible = t4.Visible = t5.Visible = t6.Visible = t7.Visible = t8.Visible = t9.Visible = false;
-            GetRegistration = clsObj.DecodeFrom64(Request.QueryString["appid"].ToString());
+            GetRegistration = clsObj.DecodeFrom64(Request.QueryString["appid"] ?? "");
+            if (!GetRegistration.Equals(Session["Form_No"]))
+            {
+                Response.Redirect("Reprint_Login.aspx");
+            }
             if (!IsPostBack)
             {
 
@@ -43,7 +47,7 @@ namespace RenroNo
             string ColRegisNo = GetRegistration.ToString();
 
             Session["ds"] = ds = obj_Examination_Registration.Get_Student_Data_APPID_UG_2020(ColRegisNo);
-            if (ds.Tables.Count > 0)
+            if (ds.Tables.Count > 0 && ds.Tables[0].Rows.Count > 0)
             {
                 if (ds.Tables[7].Rows[0]["Year_Part_No"].ToString() == "1")
                 {
@@ -379,12 +383,12 @@ namespace RenroNo
                     }
                     else
                     {
-                        gredmd1.DataSource = null;
-                        gredmd1.DataBind();
-                        gredmd2.DataSource = null;
-                        gredmd2.DataBind();
-                        gredmd3.DataSource = null;
-                        gredmd3.DataBind();
+                        grdpart1.DataSource = null;
+                        grdpart1.DataBind();
+                        grdpart3.DataSource = null;
+                        grdpart3.DataBind();
+                        grdpart5.DataSource = null;
+                        grdpart5.DataBind();
                     }
                 } 
             }

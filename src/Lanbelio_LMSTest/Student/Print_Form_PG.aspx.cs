@@ -170,7 +170,11 @@ namespace RenroNo
         protected void Page_Load(object sender, System.EventArgs e)
         {
             t1.Visible = t2.Visible = t3.Visible = t4.Visible = t5.Visible = t6.Visible = t7.Visible = t8.Visible = t9.Visible = false;
-            GetRegistration = clsObj.DecodeFrom64(Request.QueryString["appid"].ToString());
+            GetRegistration = clsObj.DecodeFrom64(Request.QueryString["appid"] ?? "");
+            if (!GetRegistration.Equals(Session["Form_No"]))
+            {
+                Response.Redirect("Reprint_Login.aspx");
+            }
             if (!IsPostBack)
             {
                 if (GetRegistration.ToString() != null)
@@ -193,7 +197,7 @@ namespace RenroNo
             DataSet ds = new DataSet();
             string aplid = GetRegistration.ToString();
             Session["ds"] = ds =  obj_Examination_Registration.Get_Student_Data_APPID_PG(aplid);
-            if (ds.Tables.Count > 0)
+            if (ds.Tables.Count > 0 && ds.Tables[0].Rows.Count > 0)
             {
                 if (ds.Tables[0].Rows[0]["Year_Part"].ToString() == "M.A.(PREVIOUS) GEOGRAPHY" && ds.Tables[0].Rows[0]["Student_Type"].ToString()== "NON-COLLEGIATE")
                 {

@@ -432,7 +432,7 @@ namespace RenroNo
                             if (dsssssss.Tables[0].Rows[0][0].ToString() == "1")
                             {
                                 hndTid.Value = "done";
-                                ViewState["Form_No"] = dsssssss.Tables[0].Rows[0]["Form_No"].ToString();
+                                Session["Form_No"] = ViewState["Form_No"] = dsssssss.Tables[0].Rows[0]["Form_No"].ToString();
                                 if (dsssssss.Tables[1].Rows.Count != 0)
                                 {
                                     string fat = dsssssss.Tables[1].Rows[0]["RPAGE"].ToString() + "?appid=" + cc.EncodeTo64(dsssssss.Tables[0].Rows[0]["Form_No"].ToString());

@@ -76,7 +76,11 @@ namespace RenroNo
         
         protected void Page_Load(object sender, EventArgs e)
         {
-            hdnStuID.Value = Request.QueryString["Form_No"].ToString();
+            hdnStuID.Value = Request.QueryString["Form_No"] ?? "";
+            if (!hdnStuID.Value.Equals(Session["Form_No"]))
+            {
+                Response.Redirect("Reprint_Login.aspx");
+            }
             GetDetail();
         }
 
@@ -295,8 +299,8 @@ namespace RenroNo
                         }
                         else
                         {
-                            gredmd1.DataSource = null;
-                            gredmd1.DataBind();
+                            grdpart1.DataSource = null;
+                            grdpart1.DataBind();
                         }
 
                     }

@@ -22,7 +22,11 @@ namespace RenroNo
             GridView2.Visible = GridView4.Visible = GridView5.Visible = gredmd2.Visible = gredmd1.Visible = gredmd3.Visible = true;
 
             t1.Visible = t2.Visible = t3.Visible = t4.Visible = t5.Visible = t6.Visible = t7.Visible = t8.Visible = t9.Visible = false;
-            GetRegistration = clsObj.DecodeFrom64(Request.QueryString["appid"].ToString());
+            GetRegistration = clsObj.DecodeFrom64(Request.QueryString["appid"] ?? "");
+            if (!GetRegistration.Equals(Session["Form_No"]))
+            {
+                Response.Redirect("Reprint_Login.aspx");
+            }
             if (!IsPostBack)
             {
                 if (GetRegistration.ToString()!=null)
@@ -47,7 +51,7 @@ namespace RenroNo
             ds = obj_Examination_Registration.Get_Student_Data_APPID_UG(ApplicationID);
             Session["ds"] = ds;
 
-            if (ds.Tables.Count > 0)
+            if (ds.Tables.Count > 0 && ds.Tables[0].Rows.Count > 0)
             {
                 if (ds.Tables[7].Rows[0]["Year_Part_No"].ToString() == "1" || ds.Tables[7].Rows[0]["Year_Part_No"].ToString() == "2" || ds.Tables[7].Rows[0]["Year_Part_No"].ToString() == "3")
                 {

@@ -33,6 +33,7 @@ namespace RenroNo
         }
         protected void btnreprint_Click(object sender, EventArgs e)
         {
+            Session["Form_No"] = this.ViewState["Form_No"].ToString();
             string page = this.ViewState["RPAGE"].ToString() + "?appid=" + cc.EncodeTo64(this.ViewState["Form_No"].ToString());
             Response.Redirect(page.ToString());
         }

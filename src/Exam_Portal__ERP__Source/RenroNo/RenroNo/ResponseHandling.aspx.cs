@@ -67,7 +67,7 @@ namespace RenroNo
             if (dsinsert.Tables[0].Rows.Count != 0 && jsonload.STATUS.ToString() == "SUCCESS")
             {
 
-                this.ViewState["Form_No"] = dsinsert.Tables[0].Rows[0]["Form_No"].ToString();
+                Session["Form_No"] = this.ViewState["Form_No"] = dsinsert.Tables[0].Rows[0]["Form_No"].ToString();
 
                 if (dsinsert.Tables[1].Rows.Count != 0)
                 {

@@ -340,7 +340,7 @@ namespace RenroNo
                     {
                         if ((ds.Tables[0].Rows.Count != 0))
                         {
-                            this.ViewState["Form_No"] = ds.Tables[0].Rows[0]["Form_No"].ToString();
+                            Session["Form_No"] = this.ViewState["Form_No"] = ds.Tables[0].Rows[0]["Form_No"].ToString();
 
                             if ((ds.Tables[1].Rows.Count != 0))
                             {

@@ -35,7 +35,7 @@ namespace RenroNo
 
 
 
-                this.ViewState["Form_No"] = dsresult.Tables[0].Rows[0]["Form_No"].ToString();
+                Session["Form_No"] = this.ViewState["Form_No"] = dsresult.Tables[0].Rows[0]["Form_No"].ToString();
 
                 this.ViewState["RPAGE"] = dsresult.Tables[0].Rows[0]["RPAGE"].ToString();
 
