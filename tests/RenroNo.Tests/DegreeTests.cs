@@ -45,6 +45,20 @@ public class DegreeTests
         Assert.Equal("No Correction", Request("2019-20", "900101")[0]);
     }
 
+    [Fact]
+    public async Task Degree_pages_open_only_for_the_roll_number_logged_in()
+    {
+        var p = new Portal();
+        Assert.EndsWith("/DegreeCorrectionLogin.aspx", Portal.Redirect(await p.Get("ViewDegree2018_19.aspx?RollNo=" + Portal.B64("800101"))));
+        Assert.EndsWith("/DegreeCorrectionLogin.aspx", Portal.Redirect(await p.Get("ViewDergee.aspx?RollNo=" + Portal.B64("900101"))));
+
+        var (q, _) = await Login("800101", "SESSION 2018-19");
+        Assert.EndsWith("/DegreeCorrectionLogin.aspx", Portal.Redirect(await q.Get("ViewDergee.aspx?RollNo=" + Portal.B64("900101"))));
+        // 800101 has no 2019-20 degree: that page opens empty
+        Assert.Equal(200, (int)(await q.Get("ViewDergee.aspx?RollNo=" + Portal.B64("800101"))).StatusCode);
+        Assert.Contains("<span id=\"lblRollNo\"></span>", q.Html);
+    }
+
     [Theory]
     [InlineData("999999", "SESSION 2018-19")]
     [InlineData("800101", "SESSION 2019-20")]

@@ -13,13 +13,17 @@ namespace RenroNo
         Common_Code clsObj = new Common_Code();
         DataSet ds = new DataSet();
         DL_Examination_Registration obj_Examination_Registration = new DL_Examination_Registration();
-        public static string CorrStatus = "";
+        public string CorrStatus = "";
         public string txnid1 = string.Empty;
         private string GetRegistration = "";
         private string regno = "";
         protected void Page_Load(object sender, EventArgs e)
         {
-            GetRegistration = clsObj.DecodeFrom64(Request.QueryString["RollNo"].ToString());
+            GetRegistration = clsObj.DecodeFrom64(Request.QueryString["RollNo"] ?? "");
+            if ((Session["Degree_Roll_No"] as string) != GetRegistration)
+            {
+                Response.Redirect("DegreeCorrectionLogin.aspx");
+            }
             if (!IsPostBack)
             {
                 CheckBox1.Checked = false;

@@ -41,6 +41,7 @@ namespace RenroNo
                 if (dsresult1.Tables[0].Rows.Count > 0)
                 {
                     rollno = dsresult1.Tables[0].Rows[0]["ROLLNO"].ToString();
+                    Session["Degree_Roll_No"] = rollno;
                     Response.Redirect("ViewDegree2018_19.aspx?RollNo=" + cc.EncodeTo64(rollno));
                 }
                 else
@@ -56,6 +57,7 @@ namespace RenroNo
                 if (dsresult.Tables[0].Rows.Count > 0)
                 {
                     rollno = dsresult.Tables[0].Rows[0]["Roll_No"].ToString();
+                    Session["Degree_Roll_No"] = rollno;
                     Response.Redirect("ViewDergee.aspx?RollNo=" + cc.EncodeTo64(rollno));
                 }
                 else

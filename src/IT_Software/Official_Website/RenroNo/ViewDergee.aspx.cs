@@ -21,7 +21,7 @@ namespace RenroNo
         public string txnid1 = string.Empty;
         private string GetRegistration = "";
         private string regno = "";
-        public static string CorrStatus = "";
+        public string CorrStatus = "";
 
 
 
@@ -29,7 +29,11 @@ namespace RenroNo
 
         protected void Page_Load(object sender, EventArgs e)
         {
-            GetRegistration = clsObj.DecodeFrom64(Request.QueryString["RollNo"].ToString());
+            GetRegistration = clsObj.DecodeFrom64(Request.QueryString["RollNo"] ?? "");
+            if ((Session["Degree_Roll_No"] as string) != GetRegistration)
+            {
+                Response.Redirect("DegreeCorrectionLogin.aspx");
+            }
 
 
             if (!IsPostBack)
@@ -49,7 +53,7 @@ namespace RenroNo
 
             regno = GetRegistration.ToString();
             Session["ds"] = ds = obj_Examination_Registration.viewdegreedetail(regno);
-            if (ds.Tables.Count > 0)
+            if (ds.Tables.Count > 0 && ds.Tables[0].Rows.Count > 0)
             {
                 lblRollNo.Text = ds.Tables[0].Rows[0]["Roll_No"].ToString();
                 lblEnroll.Text = ds.Tables[0].Rows[0]["Enrollment_No"].ToString();

@@ -24,7 +24,7 @@ namespace RenroNo.Edit_Panel
 
         protected void Page_Load(object sender, EventArgs e)
         {
-            Form_No = clsObj.DecodeFrom64(Request.QueryString["frmrefid"].ToString());
+            Form_No = clsObj.DecodeFrom64(Request.QueryString["frmrefid"] ?? "");
             if (Request.Cookies["Login"] != null && Session["Name"] != null)
             {
                 if (!IsPostBack)
@@ -62,7 +62,7 @@ namespace RenroNo.Edit_Panel
         public void bindData()
         {
             Session["ds"] = ds = obj_Examination_Registration.Search_Ref_No(Form_No.ToString());
-            if (ds.Tables.Count > 0)
+            if (ds.Tables.Count > 0 && ds.Tables[0].Rows.Count > 0)
             {
                 txtsname.Text = ds.Tables[0].Rows[0]["Student_Name_English"].ToString();
                 txtshname.Text = ds.Tables[0].Rows[0]["Student_Name_Hindi"].ToString();
@@ -211,7 +211,14 @@ namespace RenroNo.Edit_Panel
 
 
             ds =obj_Examination_Registration.Udpate_Details(Form_No.ToString(),txtsname.Text, txtshname.Text, txtfname.Text, txtfhname.Text, txtmname.Text, txthmname.Text, clsObj.getdateddMMYYYY(txtdob.Text), ddl_Gender.SelectedItem.Text, ddlCategory.SelectedItem.Text, ddlSubCategory.SelectedItem.Text, txtmobile.Text, txtemail.Text, ddlreligion.SelectedItem.Text, ddlmedium.SelectedItem.Text,ddlstate.SelectedItem.Text,ddldistrict.SelectedItem.Text,txtpincode.Text,hndImage1.Value,txthno.Text,txtpostoffice.Text,txtstreet.Text,hndImage.Value, Session["Name"].ToString(),txtenroll.Text);
-            ScriptManager.RegisterClientScriptBlock(this.Page, this.Page.GetType(), "alert", "alert('Record Updated Successfully');", true);
+            if (Convert.ToInt32(ds.Tables[0].Rows[0]["Updated"]) > 0)
+            {
+                ScriptManager.RegisterClientScriptBlock(this.Page, this.Page.GetType(), "alert", "alert('Record Updated Successfully');", true);
+            }
+            else
+            {
+                ScriptManager.RegisterClientScriptBlock(this.Page, this.Page.GetType(), "alert", "alert('Record Not Updated Successfully');", true);
+            }
             bindData();
             BindState();
             BindDistrict();
