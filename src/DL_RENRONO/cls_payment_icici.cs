@@ -18,6 +18,7 @@ namespace DL_RENRONO
         public string ReferenceNo { get; set; }
         public string ID { get; set; }
         public string RS { get; set; }
+        public string TPS { get; set; }
         public string mandatoryfields { get; set; }
         public string optionalfields { get; set; }
         public string RSV { get; set; }

@@ -61,13 +61,14 @@ namespace RenroNo
 
 
             // Send the data.
-            System.IO.StreamReader reader = new System.IO.StreamReader(req.GetResponse().GetResponseStream());
             System.Net.WebResponse resp = req.GetResponse();
             System.IO.Stream dataStream1 = resp.GetResponseStream();
             System.Text.Encoding encode = System.Text.Encoding.GetEncoding("utf-8");
 
             System.IO.StreamReader readStream = new System.IO.StreamReader(dataStream1, encode);
             String s = readStream.ReadToEnd();
+            readStream.Close();
+            resp.Close();
 
 
             return s;
@@ -97,13 +98,14 @@ namespace RenroNo
 
 
             // Send the data.
-            System.IO.StreamReader reader = new System.IO.StreamReader(req.GetResponse().GetResponseStream());
             System.Net.WebResponse resp = req.GetResponse();
             System.IO.Stream dataStream1 = resp.GetResponseStream();
             System.Text.Encoding encode = System.Text.Encoding.GetEncoding("utf-8");
 
             System.IO.StreamReader readStream = new System.IO.StreamReader(dataStream1, encode);
             String s = readStream.ReadToEnd();
+            readStream.Close();
+            resp.Close();
 
 
             return s;
@@ -155,7 +157,7 @@ namespace RenroNo
                     {
                         lblstatuss.Visible = lblmsg.Visible = true;
                         string response = GetTxnStatus_UIN(ViewState["BankReferenceNo"].ToString());
-                        if (response.ToString() != "No Data Found.")
+                        if (response.ToString() != "No Data Found." && response.StartsWith("{"))
                         {
                             cls_payment payment = new System.Web.Script.Serialization.JavaScriptSerializer().Deserialize<cls_payment>(response);
                             DataSet dsres_Pay = new DataSet();
@@ -163,8 +165,8 @@ namespace RenroNo
 
                             lblmode.Visible = lblpmode.Visible = true;
                             lblpmode.Text = ViewState["Payment_Mode"].ToString();
-                            lblstatus.Text = payment.STATUS.ToString();
-                            lblrmsg.Text = payment.RESPONSEMESSAGE.ToString();
+                            lblstatus.Text = payment.STATUS;
+                            lblrmsg.Text = payment.RESPONSEMESSAGE;
                             txtdob.Text = txtfrmrefno.Text = "";
                         }
                     }
@@ -189,7 +191,7 @@ namespace RenroNo
                     {
                         lblstatuss.Visible = lblmsg.Visible = true;
                         string response = GetTxnStatus_Emitra(ViewState["BankReferenceNo"].ToString());
-                        if (response.ToString() != "No Data Found.")
+                        if (response.ToString() != "No Data Found." && response.StartsWith("{"))
                         {
                             DResponse payment = new System.Web.Script.Serialization.JavaScriptSerializer().Deserialize<DResponse>(response);
                             DataSet dsres_Pay = new DataSet();
@@ -197,8 +199,8 @@ namespace RenroNo
 
                             lblmode.Visible = lblpmode.Visible = true;
                             lblpmode.Text = ViewState["Payment_Mode"].ToString();
-                            lblstatus.Text = payment.STATUS.ToString();
-                            lblrmsg.Text = payment.RESPONSEMESSAGE.ToString();
+                            lblstatus.Text = payment.STATUS;
+                            lblrmsg.Text = payment.RESPONSEMESSAGE;
                             txtdob.Text = txtfrmrefno.Text = "";
                         }
                     }
@@ -224,7 +226,7 @@ namespace RenroNo
                         lblstatuss.Visible = lblmsg.Visible = true;
                         DataSet dsres = new DataSet();
                         string response = GetTxnStatus_ICICI(ViewState["BankReferenceNo"].ToString());
-                        if (response.ToString() != "No Data Found.")
+                        if (response.ToString() != "No Data Found." && response.Split('&').Length > 9)
                         {
 
                             string[] bankresult = response.ToString().Split('&');
@@ -282,7 +284,6 @@ namespace RenroNo
 
             System.Net.WebRequest req = System.Net.WebRequest.Create(url);
             System.Net.ServicePointManager.SecurityProtocol =
-           System.Net.SecurityProtocolType.Ssl3 |
            System.Net.SecurityProtocolType.Tls |
            System.Net.SecurityProtocolType.Tls11 |
            System.Net.SecurityProtocolType.Tls12;
@@ -297,13 +298,14 @@ namespace RenroNo
 
 
             // Send the data.
-            System.IO.StreamReader reader = new System.IO.StreamReader(req.GetResponse().GetResponseStream());
             System.Net.WebResponse resp = req.GetResponse();
             System.IO.Stream dataStream1 = resp.GetResponseStream();
             System.Text.Encoding encode = System.Text.Encoding.GetEncoding("utf-8");
 
             System.IO.StreamReader readStream = new System.IO.StreamReader(dataStream1, encode);
             String s = readStream.ReadToEnd();
+            readStream.Close();
+            resp.Close();
 
             return s;
         }

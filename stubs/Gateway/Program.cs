@@ -85,6 +85,7 @@ class Gateway
         string prn = r["P_TransactionID"], amount = r["P_Amount"];
         bool ok = Paid(prn) && r["P_CheckSum"] == Md5(prn + "|" + amount + "|" + RppRequestKey);
         var t = Transaction(prn, amount, ok, r.GetValueOrDefault("P_UDF1"), r.GetValueOrDefault("P_UDF2"));
+        if (badChecksum.ContainsKey(prn)) t["CHECKSUM"] = "0" + new string('f', 31);
         t["MERCHANTCODE"] = form.GetValueOrDefault("MERCHANTCODE", "");
         t["SERVICEID"] = form.GetValueOrDefault("SERVICEID", "");
         t["REQTIMESTAMP"] = r.GetValueOrDefault("P_ReqTimestamp", "");

@@ -69,6 +69,12 @@ public class PaymentTests
         Assert.EndsWith("/Print_Form_PG.aspx?appid=" + Portal.B64("3002"), await PayByRpp(32));
         Assert.Equal("Payment Gateway RPP", Registration("3002")[2]);
         Assert.StartsWith("TXN", Registration("3002")[1]);
+
+        // a paid answer whose checksum does not match fails and marks nothing paid
+        await MarkPaid("RP3009");
+        await MarkPaid("RP3009", "badchecksum");
+        Assert.EndsWith("/Failed.aspx", await PayByRpp(39));
+        Assert.Equal("", Registration("3009")[1]);
     }
 
     [Fact]
@@ -117,7 +123,7 @@ public class PaymentTests
                 {
                     ["Response Code"] = code, ["Unique Ref Number"] = "U" + kind + code, ["Total Amount"] = "500", ["Transaction Amount"] = "500",
                     ["ReferenceNo"] = "R" + kind, ["Payment Mode"] = "NET_BANKING", ["mandatory fields"] = "R" + kind + "|1|500|X",
-                    ["optional fields"] = kind + "|9000000000|01-01-2026|9|ICICI||F" + kind,
+                    ["optional fields"] = kind + "|9000000000|01-01-2026|9|ICICI||F" + kind, ["RS"] = "SIG", ["TPS"] = "Y",
                 };
                 var r = await new HttpClient(new HttpClientHandler { AllowAutoRedirect = false })
                     .PostAsync(Portal.Base + "ResponseHandlingICICI.aspx", new FormUrlEncodedContent(form));
@@ -126,7 +132,8 @@ public class PaymentTests
                     Assert.Equal("http://results.campus.example/" + print + "?Reg_ID=" + Portal.B64("F" + kind) + "&TransId=" + Portal.B64("U" + kind + code), to);
                 else
                     Assert.Equal("http://results.campus.example/ReEval_Total_2020/Failed.aspx", to);
-                Assert.Equal(new[] { action, "F" + kind }, Portal.Query("SELECT Action, Form_No FROM tbl_Transaction WHERE TransactionID = 'U" + kind + code + "'")[0]);
+                Assert.Equal(new[] { action, "F" + kind, "SIG", "Y" }, Portal.Query("SELECT Action, Form_No, JSON_VALUE(Details, '$.RS'), " +
+                    "JSON_VALUE(Details, '$.TPS') FROM tbl_Transaction WHERE TransactionID = 'U" + kind + code + "'")[0]);
             }
         }
     }

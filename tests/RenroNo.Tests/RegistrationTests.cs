@@ -246,6 +246,11 @@ public class RegistrationTests
         var emitra = new Portal();
         await emitra.Get("emitra_Registration.aspx?encData=ABC");
         Assert.Equal(200, (int)(await emitra.Get("Examination_Registration_Form.aspx")).StatusCode);
+
+        // with neither, the list still shows
+        var bare = new Portal();
+        Assert.Equal(200, (int)(await bare.Get("emitra_Registration.aspx")).StatusCode);
+        Assert.Contains("B.A. PART-I (FRESH)", bare.Html);
     }
 
     [Fact]

@@ -77,10 +77,10 @@ namespace RenroNo
         protected void Page_Load(object sender, EventArgs e)
         {
             btnpayfeeicici.Visible = btnpayfees.Visible = btnemitra.Visible = ddlpayment.Visible = mode.Visible = false;
-            GetRegistration = cc.DecodeFrom64(Request.QueryString["id"].ToString());
+            GetRegistration = cc.DecodeFrom64(Request.QueryString["id"] ?? "");
             if (!IsPostBack)
             {
-                if (GetRegistration.ToString() != null)
+                if (GetRegistration != "")
                 {
                     if (Session["PaymentMode"].ToString() != "Emitra")
                     {

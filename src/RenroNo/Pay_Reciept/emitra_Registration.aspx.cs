@@ -39,18 +39,19 @@ namespace RenroNo
                         op = op + "<tr style='background-color:white;'><td style='font-size=0.9rem;'>" + (i + 1).ToString() + "</td><td><a target='_blank' href=" + ds.Tables[0].Rows[i]["Page_Name"].ToString() + ">" + ds.Tables[0].Rows[i]["OPEN_COURSE"].ToString() + "   "+ col + "</a></td><td style='white-space: nowrap;'>" + ds.Tables[0].Rows[i]["Form_Remark"].ToString().ToString() + "</td><td style='white-space: nowrap;'>" + ds.Tables[0].Rows[i]["Open_Date"].ToString().ToString() + "</td><td style='white-space: nowrap;'>" + ds.Tables[0].Rows[i]["Late_Fee_Date"].ToString() + "</td><td>" + ds.Tables[0].Rows[i]["Late_Fee"].ToString() + "</td><td style='white-space: nowrap;'>" + ds.Tables[0].Rows[i]["End_Date"].ToString() + "</td></tr>";
                     }
                     dynamic_tbody.InnerHtml = op;
-                    if (Request.QueryString["logId"].ToString() == "1")
+                    if (Request.QueryString["logId"] == "1")
                     {
                         Session["PaymentMode"] = "Paymentgateway";
                     }
                     else {
-                        Session["encData"] = Request["encData"].ToString();
+                        Session["encData"] = Request["encData"];
                         Session["PaymentMode"] = "Emitra";
                     }
                 }catch(Exception ex)
                 {
-                    Session["encData"] = Request["encData"].ToString();
-                    Session["PaymentMode"] = "Emitra";
+                    Session["encData"] = Request["encData"];
+                    Session["PaymentMode"] = Request.QueryString["logId"] == "1" ? "Paymentgateway" : "Emitra";
+                    throw;
                 }
             }
         }

@@ -58,13 +58,14 @@ namespace RenroNo
             System.IO.StreamWriter sw = new System.IO.StreamWriter(req.GetRequestStream());
             sw.Write(PostData);
             sw.Close();
-            System.IO.StreamReader sr = new System.IO.StreamReader(req.GetResponse().GetResponseStream());
             WebResponse webresponse = req.GetResponse();
             Stream filestream = webresponse.GetResponseStream();
 
             Encoding encode = Encoding.GetEncoding("utf-8");
             StreamReader readstream = new StreamReader(filestream, encode);
             string result = readstream.ReadToEnd();
+            readstream.Close();
+            webresponse.Close();
             String returnData = result;
             return returnData;
         }
@@ -91,13 +92,14 @@ namespace RenroNo
             System.IO.StreamWriter sw = new System.IO.StreamWriter(req.GetRequestStream());
             sw.Write(PostData);
             sw.Close();
-            System.IO.StreamReader sr = new System.IO.StreamReader(req.GetResponse().GetResponseStream());
             WebResponse webresponse = req.GetResponse();
             Stream filestream = webresponse.GetResponseStream();
 
             Encoding encode = Encoding.GetEncoding("utf-8");
             StreamReader readstream = new StreamReader(filestream, encode);
             string result = readstream.ReadToEnd();
+            readstream.Close();
+            webresponse.Close();
             String returnData = result;
             return returnData;
         }
@@ -174,7 +176,7 @@ namespace RenroNo
                     {
                         lblstatuss.Visible = lblmsg.Visible = true;
                         string result = GetTxnStatus_UIN(this.ViewState["BankReferenceNo"].ToString());
-                        if (result.ToString() != "No Data Found.")
+                        if (result.ToString() != "No Data Found." && result.StartsWith("{"))
                         {
                             JavaScriptSerializer jjsser = new JavaScriptSerializer();
                             cls_payment json = (cls_payment)jjsser.Deserialize(result, typeof(cls_payment));
@@ -187,8 +189,8 @@ namespace RenroNo
                             lblmode.Visible = true;
                             lblpmode.Visible = true;
                             lblpmode.Text = this.ViewState["Payment_Mode"].ToString();
-                            lblstatus.Text = json.STATUS.ToString();
-                            lblrmsg.Text = json.RESPONSEMESSAGE.ToString();
+                            lblstatus.Text = json.STATUS;
+                            lblrmsg.Text = json.RESPONSEMESSAGE;
                             txtfrmrefno.Text = txtdob.Text = "";
                         }
 
@@ -216,7 +218,7 @@ namespace RenroNo
                     {
                         lblstatuss.Visible = lblmsg.Visible = true;
                         string result = GetTxnStatus_Emitra(this.ViewState["BankReferenceNo"].ToString());
-                        if (result.ToString() != "No Data Found.")
+                        if (result.ToString() != "No Data Found." && result.StartsWith("{"))
                         {
                             JavaScriptSerializer jjsser = new JavaScriptSerializer();
                             DResponse json = (DResponse)jjsser.Deserialize(result, typeof(DResponse));
@@ -229,8 +231,8 @@ namespace RenroNo
                             lblmode.Visible = true;
                             lblpmode.Visible = true;
                             lblpmode.Text = this.ViewState["Payment_Mode"].ToString();
-                            lblstatus.Text = json.STATUS.ToString();
-                            lblrmsg.Text = json.RESPONSEMESSAGE.ToString();
+                            lblstatus.Text = json.STATUS;
+                            lblrmsg.Text = json.RESPONSEMESSAGE;
                             txtfrmrefno.Text = txtdob.Text = "";
                         }
 
@@ -258,7 +260,7 @@ namespace RenroNo
                         lblstatuss.Visible = lblmsg.Visible = true;
                         DataSet dsinsert = new DataSet();
                         string result = GetTxnStatus_ICICI(this.ViewState["BankReferenceNo"].ToString());
-                        if (result.ToString() != "No Data Found.")
+                        if (result.ToString() != "No Data Found." && result.Split('&').Length > 9)
                         {
                             string[] result_Se = result.ToString().Split('&');
                             var parts = new List<string>(result_Se.Length);
@@ -338,7 +340,7 @@ namespace RenroNo
             string PostData = "ezpaytranid=&amount=&paymentmode=&merchantid=MERCHANT_ID_PLACEHOLDER&pgreferenceno=" + prn.ToString();
 
             System.Net.WebRequest req = System.Net.WebRequest.Create(WebReq);
-            System.Net.ServicePointManager.SecurityProtocol = System.Net.SecurityProtocolType.Ssl3 | System.Net.SecurityProtocolType.Tls
+            System.Net.ServicePointManager.SecurityProtocol = System.Net.SecurityProtocolType.Tls
                  | System.Net.SecurityProtocolType.Tls11 | System.Net.SecurityProtocolType.Tls12;
             req.Method = "POST";
             req.ContentType = "application/x-www-form-urlencoded";
@@ -347,12 +349,13 @@ namespace RenroNo
             System.IO.StreamWriter sw = new System.IO.StreamWriter(req.GetRequestStream());
 			sw.Write(PostData);
 			sw.Close();
-            System.IO.StreamReader sr = new System.IO.StreamReader(req.GetResponse().GetResponseStream());
 			WebResponse webresponse = req.GetResponse();
 			Stream filestream = webresponse.GetResponseStream();
 			Encoding encode = Encoding.GetEncoding("utf-8");
 			StreamReader readstream = new StreamReader(filestream, encode);
 			string result = readstream.ReadToEnd();
+			readstream.Close();
+			webresponse.Close();
             String returnData = result;
             return returnData;
 

@@ -30,11 +30,15 @@ namespace RenroNo
         protected void Page_Load(object sender, EventArgs e)
         {
             #region HttpRequest Decript
+            if (Request.Params["ENCDATA"] == null)
+                Response.Redirect(System.Configuration.ConfigurationManager.AppSettings["PortalUrl"] + "Failed.aspx");
             String encresp = Request.Params["ENCDATA"].ToString();
             string encresp_P = encresp.Replace(' ', '+');
             EncryptDecrypt3DES util = new EncryptDecrypt3DES("DES_KEY_PLACEHOLDER");
             string strResponse = util.decrypt(encresp_P.ToString());
             cls_payment jsonload = JsonConvert.DeserializeObject<cls_payment>(strResponse);
+            if (Examination_Payment.CreateMD5(jsonload.PRN + "|" + jsonload.AMOUNT + "|" + jsonload.STATUS) != jsonload.CHECKSUM)
+                Response.Redirect(System.Configuration.ConfigurationManager.AppSettings["PortalUrl"] + "Failed.aspx");
             #endregion
 
             #region Viewstate

@@ -46,7 +46,7 @@ namespace RenroNo
                 {
                     lblstatuss.Visible = lblmsg.Visible = true;
                     var data = GetTxnStatus_UIN(ViewState["BankReferenceNo"].ToString());
-                    if (data.ToString() != "No Data Found.")
+                    if (data.ToString() != "No Data Found." && data.StartsWith("{"))
                     {
                         var resultstatus = new System.Web.Script.Serialization.JavaScriptSerializer().
                                      Deserialize<DL_RENRONO.cls_payment>(data);
@@ -54,8 +54,8 @@ namespace RenroNo
                         lblmode.Visible = true;
                         lblpmode.Visible = true;
                         lblpmode.Text = ViewState["Payment_Mode"].ToString();
-                        lblstatus.Text = resultstatus.STATUS.ToString();
-                        lblrmsg.Text = resultstatus.RESPONSEMESSAGE.ToString();
+                        lblstatus.Text = resultstatus.STATUS;
+                        lblrmsg.Text = resultstatus.RESPONSEMESSAGE;
                         txtfrmrefno.Text = "";
                     }
 
@@ -83,12 +83,13 @@ namespace RenroNo
             StreamWriter myWriter = new StreamWriter(myWebRequest.GetRequestStream());
             myWriter.Write(myParameters);
             myWriter.Close();
-            StreamReader Reader = new StreamReader(myWebRequest.GetResponse().GetResponseStream());
             var webResponse = myWebRequest.GetResponse();
             var webStream = webResponse.GetResponseStream();
             var enc = System.Text.Encoding.GetEncoding("utf-8"); // Relevant Character set received from Webservice Response eg. "utf-8," "iso-8859-1" etc
             var responseStream = new StreamReader(webStream, enc);
             var result = responseStream.ReadToEnd();
+            responseStream.Close();
+            webResponse.Close();
             var val = result;
             return val;
         }

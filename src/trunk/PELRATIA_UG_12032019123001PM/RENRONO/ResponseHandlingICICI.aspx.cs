@@ -80,7 +80,7 @@ namespace RenroNo
                     obj.RS = HttpContext.Current.Request.Form[merc_hash_vars_seq_VARIABLE];
 
                 else if ((merc_hash_vars_seq_VARIABLE.ToString()) == "TPS")
-                    obj.RS = HttpContext.Current.Request.Form[merc_hash_vars_seq_VARIABLE];
+                    obj.TPS = HttpContext.Current.Request.Form[merc_hash_vars_seq_VARIABLE];
 
                 else if ((merc_hash_vars_seq_VARIABLE.ToString()) == "mandatory fields")
                     obj.mandatoryfields = HttpContext.Current.Request.Form[merc_hash_vars_seq_VARIABLE];
