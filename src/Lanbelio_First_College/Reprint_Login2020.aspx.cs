@@ -62,13 +62,14 @@ namespace RenroNo
 
 
             // Send the data.
-            System.IO.StreamReader reader = new System.IO.StreamReader(req.GetResponse().GetResponseStream());
             System.Net.WebResponse resp = req.GetResponse();
             System.IO.Stream dataStream1 = resp.GetResponseStream();
             System.Text.Encoding encode = System.Text.Encoding.GetEncoding("utf-8");
 
             System.IO.StreamReader readStream = new System.IO.StreamReader(dataStream1, encode);
             String s = readStream.ReadToEnd();
+            readStream.Close();
+            resp.Close();
 
 
             return s;
@@ -98,13 +99,14 @@ namespace RenroNo
 
 
             // Send the data.
-            System.IO.StreamReader reader = new System.IO.StreamReader(req.GetResponse().GetResponseStream());
             System.Net.WebResponse resp = req.GetResponse();
             System.IO.Stream dataStream1 = resp.GetResponseStream();
             System.Text.Encoding encode = System.Text.Encoding.GetEncoding("utf-8");
 
             System.IO.StreamReader readStream = new System.IO.StreamReader(dataStream1, encode);
             String s = readStream.ReadToEnd();
+            readStream.Close();
+            resp.Close();
 
 
             return s;
@@ -156,7 +158,7 @@ namespace RenroNo
                     {
                         lblstatuss.Visible = lblmsg.Visible = true;
                         string response = GetTxnStatus_UIN(ViewState["BankReferenceNo"].ToString());
-                        if (response.ToString() != "No Data Found.")
+                        if (response.ToString() != "No Data Found." && response.StartsWith("{"))
                         {
                             cls_payment payment = new System.Web.Script.Serialization.JavaScriptSerializer().Deserialize<cls_payment>(response);
                             DataSet dsres_Pay = new DataSet();
@@ -164,8 +166,8 @@ namespace RenroNo
 
                             lblmode.Visible = lblpmode.Visible = true;
                             lblpmode.Text = ViewState["Payment_Mode"].ToString();
-                            lblstatus.Text = payment.STATUS.ToString();
-                            lblrmsg.Text = payment.RESPONSEMESSAGE.ToString();
+                            lblstatus.Text = payment.STATUS;
+                            lblrmsg.Text = payment.RESPONSEMESSAGE;
                             txtdob.Text = txtfrmrefno.Text = "";
                         }
                     }
@@ -190,7 +192,7 @@ namespace RenroNo
                     {
                         lblstatuss.Visible = lblmsg.Visible = true;
                         string response = GetTxnStatus_Emitra(ViewState["BankReferenceNo"].ToString());
-                        if (response.ToString() != "No Data Found.")
+                        if (response.ToString() != "No Data Found." && response.StartsWith("{"))
                         {
                             DResponse payment = new System.Web.Script.Serialization.JavaScriptSerializer().Deserialize<DResponse>(response);
                             DataSet dsres_Pay = new DataSet();
@@ -198,8 +200,8 @@ namespace RenroNo
 
                             lblmode.Visible = lblpmode.Visible = true;
                             lblpmode.Text = ViewState["Payment_Mode"].ToString();
-                            lblstatus.Text = payment.STATUS.ToString();
-                            lblrmsg.Text = payment.RESPONSEMESSAGE.ToString();
+                            lblstatus.Text = payment.STATUS;
+                            lblrmsg.Text = payment.RESPONSEMESSAGE;
                             txtdob.Text = txtfrmrefno.Text = "";
                         }
                     }
@@ -225,7 +227,7 @@ namespace RenroNo
                         lblstatuss.Visible = lblmsg.Visible = true;
                         DataSet dsres = new DataSet();
                         string response = GetTxnStatus_ICICI(ViewState["BankReferenceNo"].ToString());
-                        if (response.ToString() != "No Data Found.")
+                        if (response.ToString() != "No Data Found." && response.Split('&').Length > 9)
                         {
 
                             string[] bankresult = response.ToString().Split('&');
@@ -283,7 +285,6 @@ namespace RenroNo
 
             System.Net.WebRequest req = System.Net.WebRequest.Create(url);
             System.Net.ServicePointManager.SecurityProtocol =
-           System.Net.SecurityProtocolType.Ssl3 |
            System.Net.SecurityProtocolType.Tls |
            System.Net.SecurityProtocolType.Tls11 |
            System.Net.SecurityProtocolType.Tls12;
@@ -298,13 +299,14 @@ namespace RenroNo
 
 
             // Send the data.
-            System.IO.StreamReader reader = new System.IO.StreamReader(req.GetResponse().GetResponseStream());
             System.Net.WebResponse resp = req.GetResponse();
             System.IO.Stream dataStream1 = resp.GetResponseStream();
             System.Text.Encoding encode = System.Text.Encoding.GetEncoding("utf-8");
 
             System.IO.StreamReader readStream = new System.IO.StreamReader(dataStream1, encode);
             String s = readStream.ReadToEnd();
+            readStream.Close();
+            resp.Close();
 
             return s;
         }
