@@ -62,12 +62,14 @@ namespace RenroNo
 
 
             // Send the data.
+            System.IO.StreamReader reader = new System.IO.StreamReader(req.GetResponse().GetResponseStream());
             System.Net.WebResponse resp = req.GetResponse();
             System.IO.Stream dataStream1 = resp.GetResponseStream();
             System.Text.Encoding encode = System.Text.Encoding.GetEncoding("utf-8");
 
             System.IO.StreamReader readStream = new System.IO.StreamReader(dataStream1, encode);
             String s = readStream.ReadToEnd();
+            reader.Close();
             readStream.Close();
             resp.Close();
 
@@ -99,12 +101,14 @@ namespace RenroNo
 
 
             // Send the data.
+            System.IO.StreamReader reader = new System.IO.StreamReader(req.GetResponse().GetResponseStream());
             System.Net.WebResponse resp = req.GetResponse();
             System.IO.Stream dataStream1 = resp.GetResponseStream();
             System.Text.Encoding encode = System.Text.Encoding.GetEncoding("utf-8");
 
             System.IO.StreamReader readStream = new System.IO.StreamReader(dataStream1, encode);
             String s = readStream.ReadToEnd();
+            reader.Close();
             readStream.Close();
             resp.Close();
 
@@ -299,12 +303,14 @@ namespace RenroNo
 
 
             // Send the data.
+            System.IO.StreamReader reader = new System.IO.StreamReader(req.GetResponse().GetResponseStream());
             System.Net.WebResponse resp = req.GetResponse();
             System.IO.Stream dataStream1 = resp.GetResponseStream();
             System.Text.Encoding encode = System.Text.Encoding.GetEncoding("utf-8");
 
             System.IO.StreamReader readStream = new System.IO.StreamReader(dataStream1, encode);
             String s = readStream.ReadToEnd();
+            reader.Close();
             readStream.Close();
             resp.Close();
 

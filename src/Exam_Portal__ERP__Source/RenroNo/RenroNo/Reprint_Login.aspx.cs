@@ -59,12 +59,14 @@ namespace RenroNo
             System.IO.StreamWriter sw = new System.IO.StreamWriter(req.GetRequestStream());
             sw.Write(PostData);
             sw.Close();
+            System.IO.StreamReader sr = new System.IO.StreamReader(req.GetResponse().GetResponseStream());
             WebResponse webresponse = req.GetResponse();
             Stream filestream = webresponse.GetResponseStream();
 
             Encoding encode = Encoding.GetEncoding("utf-8");
             StreamReader readstream = new StreamReader(filestream, encode);
             string result = readstream.ReadToEnd();
+            sr.Close();
             readstream.Close();
             webresponse.Close();
             String returnData = result;
@@ -93,12 +95,14 @@ namespace RenroNo
             System.IO.StreamWriter sw = new System.IO.StreamWriter(req.GetRequestStream());
             sw.Write(PostData);
             sw.Close();
+            System.IO.StreamReader sr = new System.IO.StreamReader(req.GetResponse().GetResponseStream());
             WebResponse webresponse = req.GetResponse();
             Stream filestream = webresponse.GetResponseStream();
 
             Encoding encode = Encoding.GetEncoding("utf-8");
             StreamReader readstream = new StreamReader(filestream, encode);
             string result = readstream.ReadToEnd();
+            sr.Close();
             readstream.Close();
             webresponse.Close();
             String returnData = result;
@@ -350,11 +354,13 @@ namespace RenroNo
             System.IO.StreamWriter sw = new System.IO.StreamWriter(req.GetRequestStream());
 			sw.Write(PostData);
 			sw.Close();
+            System.IO.StreamReader sr = new System.IO.StreamReader(req.GetResponse().GetResponseStream());
 			WebResponse webresponse = req.GetResponse();
 			Stream filestream = webresponse.GetResponseStream();
 			Encoding encode = Encoding.GetEncoding("utf-8");
 			StreamReader readstream = new StreamReader(filestream, encode);
 			string result = readstream.ReadToEnd();
+			sr.Close();
 			readstream.Close();
 			webresponse.Close();
             String returnData = result;

@@ -83,11 +83,13 @@ namespace RenroNo
             StreamWriter myWriter = new StreamWriter(myWebRequest.GetRequestStream());
             myWriter.Write(myParameters);
             myWriter.Close();
+            StreamReader Reader = new StreamReader(myWebRequest.GetResponse().GetResponseStream());
             var webResponse = myWebRequest.GetResponse();
             var webStream = webResponse.GetResponseStream();
             var enc = System.Text.Encoding.GetEncoding("utf-8"); // Relevant Character set received from Webservice Response eg. "utf-8," "iso-8859-1" etc
             var responseStream = new StreamReader(webStream, enc);
             var result = responseStream.ReadToEnd();
+            Reader.Close();
             responseStream.Close();
             webResponse.Close();
             var val = result;
