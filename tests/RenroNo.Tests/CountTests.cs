@@ -5,6 +5,8 @@ using System.Text.RegularExpressions;
 namespace RenroNo.Tests;
 
 // Count reports: the counts, their Word/Excel/PDF exports and the refresh; the PDF page count.
+// Runs after the other tests, alone: one case empties tbl_Registration for its run.
+[Collection("Count reports")]
 public class CountTests
 {
     // The text a PDF draws: its Flate streams inflated.
@@ -57,6 +59,34 @@ public class CountTests
         Assert.EndsWith("/" + page, Portal.Redirect(await p.PostBack("btnstatus")));
     }
 
+    // With no registrations the grid is bound to null: each export still gives its file.
+    [Theory]
+    [InlineData("CountColYearSType.aspx")]
+    [InlineData("CountColYearSType2021.aspx")]
+    public async Task Count_page_exports_an_empty_count(string page)
+    {
+        Portal.Query("RENAME TABLE tbl_Registration TO tbl_Registration_kept; CREATE TABLE tbl_Registration LIKE tbl_Registration_kept");
+        try
+        {
+            var p = new Portal();
+            await p.Get(page);
+            Assert.DoesNotContain("GIRLS COLLEGE RENRONO", p.Html);
+            string grid = p.Html;
+            foreach (var (button, ext) in new[] { ("btnExportToWord", ".doc"), ("btnExportToExcel", ".xls"), ("btnExportToPDF", ".pdf") })
+            {
+                p.Html = grid;
+                var r = await p.PostBack(button);
+                Assert.Equal(200, (int)r.StatusCode);
+                Assert.EndsWith(ext, r.Content.Headers.ContentDisposition?.FileName ?? r.Headers.GetValues("content-disposition").Single());
+                Assert.StartsWith(ext == ".pdf" ? "%PDF" : "<div>", p.Html.Trim());
+            }
+        }
+        finally
+        {
+            Portal.Query("DROP TABLE tbl_Registration; RENAME TABLE tbl_Registration_kept TO tbl_Registration");
+        }
+    }
+
     [Fact]
     public async Task Pdf_count_shows_the_pages_of_the_file_set()
     {
@@ -65,3 +95,6 @@ public class CountTests
         Assert.Contains("value=\"3pdf\" name=\"txt_fail\"", p.Html);
     }
 }
+
+[CollectionDefinition("Count reports", DisableParallelization = true)]
+public class CountReports { }

@@ -33,7 +33,7 @@ public class SearchTests
         Assert.EndsWith("/Print_Form_UG.aspx?appid=" + Portal.B64("2001"), Portal.Redirect(await Reprint("2001")));
         Assert.EndsWith("/Print_Form_PG.aspx?appid=" + Portal.B64("4004"), Portal.Redirect(await Reprint("4004")));
         Assert.Equal(200, (int)(await Reprint("999999")).StatusCode);
-        Assert.EndsWith("/searchbyform.aspx", Portal.Redirect(await Reprint("", "btnrefresh")));
+        Assert.EndsWith("/" + page, Portal.Redirect(await Reprint("", "btnrefresh")));
     }
 
     [Fact]

@@ -43,7 +43,8 @@ namespace RenroNo
             }
             catch (Exception)
             {
-
+                ScriptManager.RegisterStartupScript(this, this.GetType(),
+                 "Message", "alert('Roll No. could not be searched, please try again');", true);
             }
         }
     }

@@ -78,7 +78,8 @@ namespace RenroNo
 
             StringWriter stringWrite = new StringWriter();
             HtmlTextWriter htmlWrite = new HtmlTextWriter(stringWrite);
-            grddata.HeaderRow.Style.Add("background-color", "#FFFFFF");
+            if (grddata.HeaderRow != null)
+                grddata.HeaderRow.Style.Add("background-color", "#FFFFFF");
             grddata.RenderControl(htmlWrite);
 
             Response.Write(stringWrite.ToString());
@@ -94,7 +95,8 @@ namespace RenroNo
 
             StringWriter stringWrite = new StringWriter();
             HtmlTextWriter htmlWrite = new HtmlTextWriter(stringWrite);
-            grddata.HeaderRow.Style.Add("background-color", "#FFFFFF");
+            if (grddata.HeaderRow != null)
+                grddata.HeaderRow.Style.Add("background-color", "#FFFFFF");
             grddata.RenderControl(htmlWrite);
 
             Response.Write(stringWrite.ToString());
@@ -114,11 +116,11 @@ namespace RenroNo
             StringReader sr = new StringReader(stringWrite.ToString());
             Document pdfDoc = new Document(iTextSharp.text.PageSize.A4, 10f, 10, 10, 0);
             HtmlWorker htmlparser = new HtmlWorker(pdfDoc);
-            PdfWriter.GetInstance(pdfDoc, Response.OutputStream);
+            PdfWriter writer = PdfWriter.GetInstance(pdfDoc, Response.OutputStream);
             pdfDoc.Open();
+            writer.PageEmpty = false;
             htmlparser.Parse(sr);
             pdfDoc.Close();
-            Response.Write(pdfDoc);
             Response.End();
             grddata.AllowPaging = true;
             grddata.DataBind();

@@ -38,6 +38,7 @@ namespace RenroNo.AdmitCard
             }
             catch (Exception)
             {
+                ClientScript.RegisterStartupScript(this.GetType(), "Message", "alert('Admit card could not be fetched, please try again');", true);
             }
         }
     }

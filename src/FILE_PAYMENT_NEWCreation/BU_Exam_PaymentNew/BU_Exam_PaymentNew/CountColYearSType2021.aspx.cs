@@ -65,7 +65,8 @@ namespace RenroNo
             Response.ContentType = "application/word";
             StringWriter stw = new StringWriter();
             System.Web.UI.HtmlTextWriter htextw = new System.Web.UI.HtmlTextWriter(stw);
-            grddata.HeaderRow.Style.Add("background-color", "#FFFFFF");
+            if (grddata.HeaderRow != null)
+                grddata.HeaderRow.Style.Add("background-color", "#FFFFFF");
             grddata.RenderControl(htextw);
             Response.Write(stw.ToString());
             Response.End();
@@ -78,7 +79,8 @@ namespace RenroNo
             StringWriter stw = new StringWriter();
             System.Web.UI.HtmlTextWriter htextw = new System.Web.UI.HtmlTextWriter(stw);
 
-            grddata.HeaderRow.Style.Add("background-color", "#FFFFFF");
+            if (grddata.HeaderRow != null)
+                grddata.HeaderRow.Style.Add("background-color", "#FFFFFF");
             grddata.RenderControl(htextw);
             Response.Write(stw.ToString());
             Response.End();
@@ -95,11 +97,11 @@ namespace RenroNo
             StringReader sr = new StringReader(stw.ToString());
             iTextSharp.text.Document pdfDoc = new iTextSharp.text.Document(iTextSharp.text.PageSize.A4, 10f, 10f, 10f, 0f);
             iTextSharp.text.html.simpleparser.HtmlWorker htmlparser = new iTextSharp.text.html.simpleparser.HtmlWorker(pdfDoc);
-            iTextSharp.text.pdf.PdfWriter.GetInstance(pdfDoc, Response.OutputStream);
+            iTextSharp.text.pdf.PdfWriter writer = iTextSharp.text.pdf.PdfWriter.GetInstance(pdfDoc, Response.OutputStream);
             pdfDoc.Open();
+            writer.PageEmpty = false;
             htmlparser.Parse(sr);
             pdfDoc.Close();
-            Response.Write(pdfDoc);
             Response.End();
 
             grddata.AllowPaging = true;

@@ -332,6 +332,16 @@ namespace RenroNo
 
             }
 
+            else
+
+            {
+
+                grdDiscrepancy.DataSource = null;
+
+                grdDiscrepancy.DataBind();
+
+            }
+
         }
 
         protected void btnSubmit_Click(object sender, EventArgs e)

@@ -52,6 +52,8 @@ namespace RenroNo
 
                 string tt = sr.ReadToEnd();
 
+                sr.Close();
+
 
 
                 Regex isPage = new Regex(@"/Type\s/Page[^s]");

@@ -78,7 +78,8 @@ namespace RenroNo
             Response.ContentType = "application/word";
             System.IO.StringWriter stringWrite = new System.IO.StringWriter();
             HtmlTextWriter htmlWrite = new HtmlTextWriter(stringWrite);
-            grddata.HeaderRow.Style.Add("background-color", "#FFFFFF");
+            if (grddata.HeaderRow != null)
+                grddata.HeaderRow.Style.Add("background-color", "#FFFFFF");
             grddata.RenderControl(htmlWrite);
             Response.Write(stringWrite.ToString());
             Response.End();
@@ -90,7 +91,8 @@ namespace RenroNo
             Response.ContentType = "application/excel";
             System.IO.StringWriter stringWrite = new System.IO.StringWriter();
             HtmlTextWriter htmlWrite = new HtmlTextWriter(stringWrite);
-            grddata.HeaderRow.Style.Add("background-color", "#FFFFFF");
+            if (grddata.HeaderRow != null)
+                grddata.HeaderRow.Style.Add("background-color", "#FFFFFF");
             grddata.RenderControl(htmlWrite);
             Response.Write(stringWrite.ToString());
             Response.End();
@@ -106,11 +108,11 @@ namespace RenroNo
             System.IO.StringReader stringRead = new System.IO.StringReader(stringWrite.ToString());
             iTextSharp.text.Document Doc = new iTextSharp.text.Document(iTextSharp.text.PageSize.A4, 10f, 10f, 10f, 0f);
             iTextSharp.text.html.simpleparser.HtmlWorker htmlparser = new iTextSharp.text.html.simpleparser.HtmlWorker(Doc);
-            iTextSharp.text.pdf.PdfWriter.GetInstance(Doc, Response.OutputStream);
+            iTextSharp.text.pdf.PdfWriter writer = iTextSharp.text.pdf.PdfWriter.GetInstance(Doc, Response.OutputStream);
             Doc.Open();
+            writer.PageEmpty = false;
             htmlparser.Parse(stringRead);
             Doc.Close();
-            Response.Write(Doc);
             Response.End();
 
 

@@ -47,7 +47,7 @@ namespace RenroNo
         }
         protected void btnrefresh_Click(object sender, EventArgs e)
         {
-            Response.Redirect("searchbyform.aspx");
+            Response.Redirect("searchbyform2020.aspx");
 
         }
     }
