@@ -17,7 +17,7 @@ namespace TordeNor
 {
     public class Examination_Registration_PG_Senior : System.Web.UI.Page
     {
-        static Cls_Variable_Registration Cls = new Cls_Variable_Registration();
+        static Cls_Variable_Registration Cls { get { return (Cls_Variable_Registration)(HttpContext.Current.Items["PG_Senior_Cls"] ?? (HttpContext.Current.Items["PG_Senior_Cls"] = new Cls_Variable_Registration())); } }
         static Common_Code cc = new Common_Code();
         static DL_Exam_Registration_PG_Senior obj_Exam_Registration = new DL_Exam_Registration_PG_Senior();
         string payment_mode = "";
@@ -376,6 +376,10 @@ namespace TordeNor
             {
                 lastError = "Subject / Paper is not proper selected!";
             }
+            else if (HttpContext.Current.Session["PaymentMode"] == null)
+            {
+                lastError = "Session expired, please open the form again!";
+            }
             else
             {
                 string[] PaperArray = SD.Paper_ID.Split(',');
@@ -452,7 +456,7 @@ namespace TordeNor
                 NewRow["PhCertificate"] = SD.PhCertificate;
 
                 tbl_Student_Details.Rows.Add(NewRow);
-                string[] QlfArray = SD.Qlf_Array.Split('^');
+                string[] QlfArray = SD.Qlf_Array.Split(new[] { '^' }, StringSplitOptions.RemoveEmptyEntries);
 
                 foreach (string Qlf in QlfArray)
                 {
@@ -483,7 +487,7 @@ namespace TordeNor
                 Cls.TT_Student_Details = tbl_Student_Details;
                 Cls.TT_PreQualification_Details = tbl_PreQualification_Details;
                 Cls.TT_Subject_Paper_Details = tbl_PaperCode_Details;
-                Cls.Last_RollNo = HttpContext.Current.Session["Roll_No"].ToString();
+                Cls.Last_RollNo = Convert.ToString(HttpContext.Current.Session["Roll_No"]);
                 Cls.marksheet1 = marksheet1;
                 Cls.marksheet2 = marksheet2;
                 Cls.marksheet3 = marksheet3;

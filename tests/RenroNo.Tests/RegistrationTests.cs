@@ -60,7 +60,7 @@ public class RegistrationTests
     }
 
     // The registration is stored with its form number, papers and qualifications.
-    static void AssertStored(JsonElement result, string name, int papers)
+    static void AssertStored(JsonElement result, string name, int papers, int qualifications = 2)
     {
         Assert.Equal("", S(result, "msg"));
         string id = System.Text.Encoding.UTF8.GetString(Convert.FromBase64String(S(result, "PK_Registration_ID")));
@@ -69,7 +69,7 @@ public class RegistrationTests
             "(SELECT COUNT(*) FROM tbl_PreQualification WHERE FK_Registration_ID = r.PK_Registration_ID) " +
             "FROM tbl_Registration r WHERE PK_Registration_ID = " + int.Parse(id)).Single();
         Assert.NotEqual("NULL", row[0]);
-        Assert.Equal(new[] { name, "Paymentgateway", papers.ToString(), "2" }, row[1..]);
+        Assert.Equal(new[] { name, "Paymentgateway", papers.ToString(), qualifications.ToString() }, row[1..]);
     }
 
     static async Task<(string colleges, JsonElement[] papers)> FreshBA(Portal p, string page, params string[] subjects)
@@ -172,6 +172,11 @@ public class RegistrationTests
         var papers = await p.Rows(page, "Get_Subject_Papers", new { College_Code = "C001", Course_ID = "2", Subject_List = list });
         var result = await Register(p, page, Student("EXAM REG STUDENT", year, "UG", "BA", "EX-STUDENT", "C001", "MALE", Papers(papers)));
         AssertStored(result, "EXAM REG STUDENT", 2);
+
+        // a student with no previous qualification sends an empty list: stored with none
+        var fresh = Student("NO QUALIFICATION STUDENT", year, "UG", "BA", "EX-STUDENT", "C001", "MALE", Papers(papers));
+        fresh["Qlf_Array"] = "";
+        AssertStored(await Register(p, page, fresh), "NO QUALIFICATION STUDENT", 2, 0);
     }
 
     [Fact]

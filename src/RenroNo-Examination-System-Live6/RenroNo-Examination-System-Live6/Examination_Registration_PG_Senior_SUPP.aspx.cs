@@ -29,7 +29,7 @@ namespace RenroNo
                 Response.Redirect("http://exam-portal-one.example/");
             }
         }
-        private static DL_RENRONO.Cls_Variable_Registration Cls = new DL_RENRONO.Cls_Variable_Registration();
+        private static DL_RENRONO.Cls_Variable_Registration Cls { get { return (DL_RENRONO.Cls_Variable_Registration)(HttpContext.Current.Items["PG_Senior_SUPP_Cls"] ?? (HttpContext.Current.Items["PG_Senior_SUPP_Cls"] = new DL_RENRONO.Cls_Variable_Registration())); } }
         private static Common_Code cc = new Common_Code();
         private static DL_RENRONO.DL_Exam_Registration_PG_Senior_SUPP obj_Exam_Registration = new DL_RENRONO.DL_Exam_Registration_PG_Senior_SUPP();
         private static String Page_Name = System.IO.Path.GetFileName(System.Web.HttpContext.Current.Request.FilePath);
@@ -347,6 +347,10 @@ namespace RenroNo
             {
                 msg = "Subject / Paper is not proper selected!";
             }
+            else if (HttpContext.Current.Session["PaymentMode"] == null)
+            {
+                msg = "Session expired, please open the form again!";
+            }
             else
             {
                 string[] paper_list1 = StudentDetail.Paper_ID.Split(',');
@@ -423,7 +427,7 @@ namespace RenroNo
                 dr["Phy_HandiPerc"] = StudentDetail.Phy_HandiPerc;
                 dr["PhCertificate"] = StudentDetail.PhCertificate;
                 tt_Student_Detail.Rows.Add(dr);
-                string[] Qualify = StudentDetail.Qlf_Array.Split('^');
+                string[] Qualify = StudentDetail.Qlf_Array.Split(new[] { '^' }, StringSplitOptions.RemoveEmptyEntries);
                 foreach (string Qualify1 in Qualify)
                 {
                     string[] Fields = Qualify1.Split(',');
@@ -452,7 +456,7 @@ namespace RenroNo
                 Cls.TT_Student_Details = tt_Student_Detail;
                 Cls.TT_PreQualification_Details = tt_PreQlification;
                 Cls.TT_Subject_Paper_Details = tt_Subject_Paper;
-                Cls.Last_RollNo = HttpContext.Current.Session["Roll_No"].ToString();
+                Cls.Last_RollNo = Convert.ToString(HttpContext.Current.Session["Roll_No"]);
 
                 Cls.marksheet1 = marksheet1;
                 Cls.marksheet2 = marksheet2;

@@ -34,7 +34,7 @@ namespace TordeNor
                 Response.Redirect("http://exam-portal.example/");
             }
         }
-        private static Cls_Variable_Registration Cls = new Cls_Variable_Registration();
+        private static Cls_Variable_Registration Cls { get { return (Cls_Variable_Registration)(HttpContext.Current.Items["Registration_Form_Cls"] ?? (HttpContext.Current.Items["Registration_Form_Cls"] = new Cls_Variable_Registration())); } }
         private static Common_Code cc = new Common_Code();
         private static DL_Examination_Registration_Form obj_Exam_Registration = new DL_Examination_Registration_Form();
         private static string Page_Name = Path.GetFileName(HttpContext.Current.Request.FilePath);
@@ -421,6 +421,10 @@ namespace TordeNor
             {
                 msg = "Subject / Paper is not proper selected!";
             }
+            else if (HttpContext.Current.Session["PaymentMode"] == null)
+            {
+                msg = "Session expired, please open the form again!";
+            }
             else
             {
                 string[] Paper_Id = obj_Student.Paper_ID.Split(',');
@@ -501,7 +505,7 @@ namespace TordeNor
 
                 dt_1.Rows.Add(row);
 
-                string[] Subjects = obj_Student.Qlf_Array.Split('^');
+                string[] Subjects = obj_Student.Qlf_Array.Split(new[] { '^' }, StringSplitOptions.RemoveEmptyEntries);
               
                 foreach (string item_Subjects in Subjects)
                 {

@@ -16,7 +16,7 @@ namespace TordeNor
     public partial class Examination_Registration_Fresh : System.Web.UI.Page
     {
         #region ==================================== Close Title ==============================
-        static DL_RENRONO.Cls_Variable_Registration Cls = new DL_RENRONO.Cls_Variable_Registration();
+        static DL_RENRONO.Cls_Variable_Registration Cls { get { return (DL_RENRONO.Cls_Variable_Registration)(HttpContext.Current.Items["Fresh_Cls"] ?? (HttpContext.Current.Items["Fresh_Cls"] = new DL_RENRONO.Cls_Variable_Registration())); } }
         static Common_Code cc = new Common_Code();
         static DL_RENRONO.DL_Examination_Registration_Fresh obj_Exam_Registration = new DL_RENRONO.DL_Examination_Registration_Fresh();
         #endregion
@@ -393,6 +393,8 @@ namespace TordeNor
 
             if (Collect_Data.Paper_ID == "")
             { msg = "Subject / Paper is not proper selected!"; }
+            else if (HttpContext.Current.Session["PaymentMode"] == null)
+            { msg = "Session expired, please open the form again!"; }
             else
             {
                 string[] SUBJECT_QP_SP = Collect_Data.Paper_ID.Split(new char[] { ',' });
@@ -468,7 +470,7 @@ namespace TordeNor
 
                 TT_Student_Details.Rows.Add(DataRow_Student_Details);
 
-                string[] PreQualification_Details = Collect_Data.Qlf_Array.Split(new char[] { '^' });
+                string[] PreQualification_Details = Collect_Data.Qlf_Array.Split(new char[] { '^' }, StringSplitOptions.RemoveEmptyEntries);
                 foreach (string stPreQual in PreQualification_Details)
                 {
                     string[] stPreQual_Sp = stPreQual.Split(new char[] { ',' });

@@ -16,7 +16,7 @@ namespace TordeNor
     public partial class Examination_Registration_Senior : System.Web.UI.Page
     {
         string payment_mode = "";
-        static DL_RENRONO.Cls_Variable_Registration Cls = new DL_RENRONO.Cls_Variable_Registration();
+        static DL_RENRONO.Cls_Variable_Registration Cls { get { return (DL_RENRONO.Cls_Variable_Registration)(HttpContext.Current.Items["Senior_Cls"] ?? (HttpContext.Current.Items["Senior_Cls"] = new DL_RENRONO.Cls_Variable_Registration())); } }
         static Common_Code cc = new Common_Code();
         static DL_RENRONO.DL_Examination_Registration_Senior obj_Exam_Registration = new DL_RENRONO.DL_Examination_Registration_Senior();
         static string Page_Name = Path.GetFileName(HttpContext.Current.Request.FilePath);
@@ -363,6 +363,10 @@ namespace TordeNor
             {
                 msg = "Subject / Paper is not proper selected!";
             }
+            else if (HttpContext.Current.Session["PaymentMode"] == null)
+            {
+                msg = "Session expired, please open the form again!";
+            }
             else
             {
                 string[] Paper_List = Student_Details_Array.Paper_ID.Split(',');
@@ -439,7 +443,7 @@ namespace TordeNor
                 dt.Rows.Add(dr);
 
 
-                string[] str_array = Student_Details_Array.Qlf_Array.Split('^');
+                string[] str_array = Student_Details_Array.Qlf_Array.Split(new[] { '^' }, StringSplitOptions.RemoveEmptyEntries);
                 foreach (string str in str_array)
                 {
                     // Use Split method to partition the string

@@ -63,7 +63,7 @@ namespace TordeNor
             public string Pre_Result_Status { get; set; }
         }
 
-        private static DL_RENRONO.Cls_Variable_Registration Cls = new DL_RENRONO.Cls_Variable_Registration();
+        private static DL_RENRONO.Cls_Variable_Registration Cls { get { return (DL_RENRONO.Cls_Variable_Registration)(HttpContext.Current.Items["Examination_Registration_Cls"] ?? (HttpContext.Current.Items["Examination_Registration_Cls"] = new DL_RENRONO.Cls_Variable_Registration())); } }
         private static Common_Code cc = new Common_Code();
         private static DL_RENRONO.DL_Examination_Registration obj_Exam_Registration = new DL_RENRONO.DL_Examination_Registration();
         private string payment_mode = "";
@@ -269,6 +269,10 @@ namespace TordeNor
             {
                 Result_Str = "Subject / Paper is not proper selected!";
             }
+            else if (HttpContext.Current.Session["PaymentMode"] == null)
+            {
+                Result_Str = "Session expired, please open the form again!";
+            }
             else
             {
                 string[] data_Paper_Array = Details.Paper_ID.Split(',');
@@ -347,7 +351,7 @@ namespace TordeNor
 
                 TT_Student_Details.Rows.Add(Dr1);
 
-                string[] data_Qlf_Array = Details.Qlf_Array.Split('^');
+                string[] data_Qlf_Array = Details.Qlf_Array.Split(new[] { '^' }, StringSplitOptions.RemoveEmptyEntries);
 
                 foreach (string data in data_Qlf_Array)
                 {
