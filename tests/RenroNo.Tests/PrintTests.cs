@@ -83,6 +83,9 @@ public class PrintTests
 
     [Theory]
     [InlineData("Print_Form_UG.aspx?appid=")]
+    [InlineData("Print_Form_UG_2020.aspx?appid=")]
+    [InlineData("Print_FormBABSC.aspx?appid=")]
+    [InlineData("Print_FormBALLB_V.aspx?appid=")]
     [InlineData("Print_Form_PG.aspx?appid=")]
     [InlineData("Detail.aspx?Form_No=")]
     public async Task Another_students_form_sends_back_to_the_reprint_login(string page)
