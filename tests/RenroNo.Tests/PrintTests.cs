@@ -5,12 +5,18 @@ namespace RenroNo.Tests;
 // The printed forms of paid sample registrations: the student's details, papers and fees in each copy.
 public class PrintTests
 {
-    // Reprint by form number first: a print page shows only the form its session was handed.
-    static async Task<string> Print(string page, string formNo)
+    // Reprint by form number: the session is handed that form, the one a print page shows.
+    internal static async Task<Portal> Reprinted(string formNo)
     {
         var p = new Portal();
         await p.Get("searchbyform.aspx");
         await p.PostBack("btnreprint", new() { ["txtfrmrefno"] = formNo });
+        return p;
+    }
+
+    static async Task<string> Print(string page, string formNo)
+    {
+        var p = await Reprinted(formNo);
         var r = await p.Get(page + (page == "Detail.aspx" ? "?Form_No=" + formNo : "?appid=" + Portal.B64(formNo)));
         Assert.Equal(200, (int)r.StatusCode);
         return p.Html;
@@ -90,9 +96,7 @@ public class PrintTests
     [InlineData("Detail.aspx?Form_No=")]
     public async Task Another_students_form_sends_back_to_the_reprint_login(string page)
     {
-        var p = new Portal();
-        await p.Get("searchbyform.aspx");
-        await p.PostBack("btnreprint", new() { ["txtfrmrefno"] = "2001" });
+        var p = await Reprinted("2001");
         var r = await p.Get(page + (page.StartsWith("Detail") ? "4001" : Portal.B64("4001")));
         Assert.EndsWith("/Reprint_Login.aspx", Portal.Redirect(r));
     }

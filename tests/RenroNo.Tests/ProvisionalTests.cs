@@ -43,9 +43,7 @@ public class ProvisionalTests
     [Fact]
     public async Task Only_the_form_number_given_at_login_opens_and_one_without_a_certificate_shows_empty()
     {
-        var p = new Portal();
-        await p.Get("searchbyform.aspx");
-        await p.PostBack("btnreprint", new() { ["txtfrmrefno"] = "2003" });
+        var p = await PrintTests.Reprinted("2003");
         Assert.EndsWith("/ProvisionalLogin.aspx", Portal.Redirect(await p.Get("Provisional.aspx?formno=" + Portal.B64("2001"))));
         var r = await p.Get("Provisional.aspx?formno=" + Portal.B64("2003"));
         Assert.Equal(200, (int)r.StatusCode);
