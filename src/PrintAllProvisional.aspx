@@ -1,4 +1,4 @@
-<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="RenroNo_1/CentralDB/CentralDB/PrintAllProvisional.aspx.cs" Inherits="RenroNo.PrintAllProvisional" %>
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="PrintAllProvisional.aspx.cs" Inherits="RenroNo.PrintAllProvisional" %>
 <!DOCTYPE html>
 <html>
 <head runat="server"><meta charset="utf-8" /><title>Provisional Certificates</title></head>

@@ -1,4 +1,4 @@
-<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="Solmeren/Degree_Controls/Print_FormBABSC.aspx.cs" Inherits="RenroNo.Print_FormBABSC" %>
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="Print_FormBABSC.aspx.cs" Inherits="RenroNo.Print_FormBABSC" %>
 <!DOCTYPE html>
 <html>
 <head runat="server"><meta charset="utf-8" /><title>Examination Form</title></head>

@@ -1,4 +1,4 @@
-<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="Lanbelio_LMSTest/Student/Print_Form_PG.aspx.cs" Inherits="RenroNo.Print_Form_PG" %>
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="Print_Form_PG.aspx.cs" Inherits="RenroNo.Print_Form_PG" %>
 <!DOCTYPE html>
 <html>
 <head runat="server"><meta charset="utf-8" /><title>Examination Form</title></head>

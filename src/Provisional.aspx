@@ -1,4 +1,4 @@
-<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="Lanbelio_First_College/Provisional.aspx.cs" Inherits="RenroNo.Provisional" %>
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="Provisional.aspx.cs" Inherits="RenroNo.Provisional" %>
 <!DOCTYPE html>
 <html>
 <head runat="server"><meta charset="utf-8" /><title>Provisional Certificate</title></head>
