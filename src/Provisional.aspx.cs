@@ -41,8 +41,8 @@ namespace RenroNo
         public void bindData()
         {
             DataSet ds = new DataSet();
-            string fkregistrationid = GetRegistration.ToString();
-            ds = obj_Examination_Registration.ViewProvisionalDetail(fkregistrationid);
+            string formNo = GetRegistration.ToString();
+            ds = obj_Examination_Registration.ViewProvisionalDetail(formNo);
             Session["ds"] = ds;
             if (ds.Tables.Count > 0 && ds.Tables[0].Rows.Count > 0)
             {

@@ -22,12 +22,12 @@ namespace RenroNo
         }
         protected void btnreprint_Click(object sender, EventArgs e)
         {
-            string registrationid = txtfrmrefno.Text;            
-            dsresult = obj_Exam_Registration.getprovisionaldata(registrationid);
+            string formNo = txtfrmrefno.Text;            
+            dsresult = obj_Exam_Registration.getprovisionaldata(formNo);
             if (dsresult.Tables[0].Rows.Count>0)
             {
-                Session["Form_No"] = registrationid = dsresult.Tables[0].Rows[0]["Form_No"].ToString();
-                Response.Redirect("Provisional.aspx?formno=" + cc.EncodeTo64(registrationid.ToString()));                
+                Session["Form_No"] = formNo = dsresult.Tables[0].Rows[0]["Form_No"].ToString();
+                Response.Redirect("Provisional.aspx?formno=" + cc.EncodeTo64(formNo.ToString()));                
             }
             else
             { }

@@ -46,8 +46,8 @@ namespace RenroNo
         public void bindData( )
         {
             DataSet ds = new DataSet();
-            string registration_id = GetRegistration.ToString();
-            Session["ds"] = ds = obj_Examination_Registration.Get_Student_Data_APPID_UG(registration_id);
+            string formNo = GetRegistration.ToString();
+            Session["ds"] = ds = obj_Examination_Registration.Get_Student_Data_APPID_UG(formNo);
             if (ds.Tables.Count > 0 && ds.Tables[0].Rows.Count > 0)
             {
                 if (ds.Tables[7].Rows[0]["Year_Part_No"].ToString() == "1" || ds.Tables[7].Rows[0]["Year_Part_No"].ToString() == "2" || ds.Tables[7].Rows[0]["Year_Part_No"].ToString() == "3")

@@ -44,9 +44,9 @@ namespace RenroNo
         public void bindData()
         {
             DataSet ds = new DataSet();
-            string ColRegisNo = GetRegistration.ToString();
+            string formNo = GetRegistration.ToString();
 
-            Session["ds"] = ds = obj_Examination_Registration.Get_Student_Data_APPID_UG_2020(ColRegisNo);
+            Session["ds"] = ds = obj_Examination_Registration.Get_Student_Data_APPID_UG_2020(formNo);
             if (ds.Tables.Count > 0 && ds.Tables[0].Rows.Count > 0)
             {
                 if (ds.Tables[7].Rows[0]["Year_Part_No"].ToString() == "1")
