@@ -29,7 +29,7 @@ namespace RenroNo
             }
             if (!IsPostBack)
             {
-                if (GetRegistration.ToString()!=null)
+                if (GetRegistration!=null)
                 {
                     bindData();
 
@@ -46,7 +46,7 @@ namespace RenroNo
         {
             DataSet ds = new DataSet();
 
-            String ApplicationID = GetRegistration.ToString();
+            String ApplicationID = GetRegistration;
 
             ds = obj_Examination_Registration.Get_Student_Data_APPID_UG(ApplicationID);
             Session["ds"] = ds;

@@ -177,7 +177,7 @@ namespace RenroNo
             }
             if (!IsPostBack)
             {
-                if (GetRegistration.ToString() != null)
+                if (GetRegistration != null)
                 {
                     bindData();
                 }
@@ -195,7 +195,7 @@ namespace RenroNo
         public void bindData()
         {
             DataSet ds = new DataSet();
-            string aplid = GetRegistration.ToString();
+            string aplid = GetRegistration;
             Session["ds"] = ds =  obj_Examination_Registration.Get_Student_Data_APPID_PG(aplid);
             if (ds.Tables.Count > 0 && ds.Tables[0].Rows.Count > 0)
             {

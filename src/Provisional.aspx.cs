@@ -26,7 +26,7 @@ namespace RenroNo
             }
             if (!IsPostBack)
             {
-                if (GetRegistration.ToString() != null)
+                if (GetRegistration != null)
                 {
                     bindData();
                 }
@@ -41,7 +41,7 @@ namespace RenroNo
         public void bindData()
         {
             DataSet ds = new DataSet();
-            string formNo = GetRegistration.ToString();
+            string formNo = GetRegistration;
             ds = obj_Examination_Registration.ViewProvisionalDetail(formNo);
             Session["ds"] = ds;
             if (ds.Tables.Count > 0 && ds.Tables[0].Rows.Count > 0)

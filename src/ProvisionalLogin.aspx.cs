@@ -27,7 +27,7 @@ namespace RenroNo
             if (dsresult.Tables[0].Rows.Count>0)
             {
                 Session["Form_No"] = formNo = dsresult.Tables[0].Rows[0]["Form_No"].ToString();
-                Response.Redirect("Provisional.aspx?formno=" + cc.EncodeTo64(formNo.ToString()));                
+                Response.Redirect("Provisional.aspx?formno=" + cc.EncodeTo64(formNo));                
             }
             else
             { }

@@ -32,7 +32,7 @@ namespace RenroNo
             }
             if (!IsPostBack)
             {
-                if (GetRegistration.ToString() != null)
+                if (GetRegistration != null)
                 {
                     bindData();
                 }
@@ -46,7 +46,7 @@ namespace RenroNo
         public void bindData( )
         {
             DataSet ds = new DataSet();
-            string formNo = GetRegistration.ToString();
+            string formNo = GetRegistration;
             Session["ds"] = ds = obj_Examination_Registration.Get_Student_Data_APPID_UG(formNo);
             if (ds.Tables.Count > 0 && ds.Tables[0].Rows.Count > 0)
             {

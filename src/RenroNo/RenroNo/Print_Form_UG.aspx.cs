@@ -28,7 +28,7 @@ namespace RenroNo
             }
             if (!IsPostBack)
             {
-                if (GetRegistration.ToString() != null)
+                if (GetRegistration != null)
                 {
                     bindData();
                 }
@@ -45,7 +45,7 @@ namespace RenroNo
         public void bindData()
         {
             DataSet dss = new DataSet();
-            var AppId = GetRegistration.ToString();
+            var AppId = GetRegistration;
             Session["ds"] = dss = obj_Examination_Registration.Get_Student_Data_APPID_UG(AppId);
             if (dss.Tables.Count > 0 && dss.Tables[0].Rows.Count > 0)
             {
