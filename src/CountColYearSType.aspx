@@ -1,4 +1,4 @@
-<%@ Page Language="C#" MasterPageFile="~/Master_Registration.Master" AutoEventWireup="true" CodeBehind="trunk/PELRATIA_UG_12032019123001PM/RENRONO/CountColYearSType.aspx.cs" Inherits="RenroNo.CountColYearSType" %>
+<%@ Page Language="C#" MasterPageFile="~/Master_Registration.Master" AutoEventWireup="true" CodeBehind="CountColYearSType.aspx.cs" Inherits="RenroNo.CountColYearSType" %>
 <asp:Content ID="Content2" ContentPlaceHolderID="ContentPlaceHolder1" runat="server">
     <h2><asp:Label ID="Label1" runat="server" Text="Registrations by College, Year / Part and Student Type"></asp:Label></h2>
     <asp:Button ID="btnstatus" runat="server" Text="Refresh" OnClick="btnstatus_Click" />

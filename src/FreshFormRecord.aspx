@@ -1,4 +1,4 @@
-<%@ Page Language="C#" MasterPageFile="~/Master_Registration.Master" AutoEventWireup="true" CodeBehind="RenroNo-Examination-System-Live6/RenroNo-Examination-System-Live6/FreshFormRecord.aspx.cs" Inherits="RenroNo.FreshFormRecord" %>
+<%@ Page Language="C#" MasterPageFile="~/Master_Registration.Master" AutoEventWireup="true" CodeBehind="FreshFormRecord.aspx.cs" Inherits="RenroNo.FreshFormRecord" %>
 <asp:Content ID="Content2" ContentPlaceHolderID="ContentPlaceHolder1" runat="server">
     <asp:ScriptManager ID="ScriptManager1" runat="server"></asp:ScriptManager>
     <h2>Fresh Form Record</h2>

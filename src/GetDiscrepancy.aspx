@@ -1,4 +1,4 @@
-<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="RenroNo_1/CentralDB/CentralDB/GetDiscrepancy.aspx.cs" Inherits="RenroNo.GetDiscrepancy" %>
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="GetDiscrepancy.aspx.cs" Inherits="RenroNo.GetDiscrepancy" %>
 <!DOCTYPE html>
 <html>
 <head runat="server"><meta charset="utf-8" /><title>Subject Discrepancy</title></head>

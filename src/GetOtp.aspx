@@ -1,4 +1,4 @@
-<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="RenroNo_1/CentralDB/CentralDB/GetOtp.aspx.cs" Inherits="RenroNo.GetOtp" %>
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="GetOtp.aspx.cs" Inherits="RenroNo.GetOtp" %>
 <!DOCTYPE html>
 <html>
 <head runat="server"><meta charset="utf-8" /><title>OTP</title></head>

@@ -1,4 +1,4 @@
-<%@ Page Language="C#" MasterPageFile="~/Master_Registration.Master" AutoEventWireup="true" CodeBehind="RenroNo_1/CentralDB/CentralDB/MsPaper_Discrepancy.aspx.cs" Inherits="RenroNo.MainPaper_Discrepancy" %>
+<%@ Page Language="C#" MasterPageFile="~/Master_Registration.Master" AutoEventWireup="true" CodeBehind="MsPaper_Discrepancy.aspx.cs" Inherits="RenroNo.MainPaper_Discrepancy" %>
 <asp:Content ID="Content2" ContentPlaceHolderID="ContentPlaceHolder1" runat="server">
     <h2>Main Paper Discrepancy</h2>
     Year / Part <asp:DropDownList ID="ddlCourse" runat="server"></asp:DropDownList>

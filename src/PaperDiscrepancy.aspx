@@ -1,4 +1,4 @@
-<%@ Page Language="C#" MasterPageFile="~/Master_Registration.Master" AutoEventWireup="true" CodeBehind="RenroNo_1/CentralDB/CentralDB/PaperDiscrepancy.aspx.cs" Inherits="RenroNo.PaperDiscrepancy" %>
+<%@ Page Language="C#" MasterPageFile="~/Master_Registration.Master" AutoEventWireup="true" CodeBehind="PaperDiscrepancy.aspx.cs" Inherits="RenroNo.PaperDiscrepancy" %>
 <asp:Content ID="Content2" ContentPlaceHolderID="ContentPlaceHolder1" runat="server">
     <h2>Paper Discrepancy</h2>
     Course Type <asp:DropDownList ID="ddlCourseType" runat="server"><asp:ListItem>UG</asp:ListItem><asp:ListItem>PG</asp:ListItem></asp:DropDownList>

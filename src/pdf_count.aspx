@@ -1,4 +1,4 @@
-<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="RenroNo_1/CentralDB/CentralDB/pdf_count.aspx.cs" Inherits="RenroNo.pdf_count" %>
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="pdf_count.aspx.cs" Inherits="RenroNo.pdf_count" %>
 <!DOCTYPE html>
 <html>
 <head runat="server"><meta charset="utf-8" /><title>PDF Page Count</title></head>
