@@ -1,4 +1,4 @@
-<%@ Page Language="C#" MasterPageFile="~/Master_Registration.Master" AutoEventWireup="true" CodeBehind="WebApplication1/AdmitCard/Print_Admit_Card_UG_Part_I.aspx.cs" Inherits="RenroNo.AdmitCard.Print_Admit_Card_UG_Part_I" %>
+<%@ Page Language="C#" MasterPageFile="~/Master_Registration.Master" AutoEventWireup="true" CodeBehind="AdmitCard/Print_Admit_Card_UG_Part_I.aspx.cs" Inherits="RenroNo.AdmitCard.Print_Admit_Card_UG_Part_I" %>
 <asp:Content ID="Content2" ContentPlaceHolderID="ContentPlaceHolder1" runat="server">
     <h2>Admit Card (Part I)</h2>
     <% if (dsAdCrd.Tables.Count > 0) { %>

@@ -1,4 +1,4 @@
-<%@ Page Language="C#" MasterPageFile="~/Master_Registration.Master" AutoEventWireup="true" CodeBehind="WebApplication1/AdmitCard/SEM_ADMIT_CARD.aspx.cs" Inherits="RenroNo.AdmitCard.SEM_ADMIT_CARD" %>
+<%@ Page Language="C#" MasterPageFile="~/Master_Registration.Master" AutoEventWireup="true" CodeBehind="AdmitCard/SEM_ADMIT_CARD.aspx.cs" Inherits="RenroNo.AdmitCard.SEM_ADMIT_CARD" %>
 <asp:Content ID="Content2" ContentPlaceHolderID="ContentPlaceHolder1" runat="server">
     <h2>Semester Admit Card</h2>
     Form No. <asp:TextBox ID="txtfromNo" runat="server"></asp:TextBox>

@@ -1,4 +1,4 @@
-<%@ Page Language="C#" MasterPageFile="~/Master_Registration.Master" AutoEventWireup="true" CodeBehind="WebApplication1/AdmitCard/UG_Admitcard_Part_I.aspx.cs" Inherits="RenroNo.AdmitCard.UG_ADMIT_CARD_Part_I" %>
+<%@ Page Language="C#" MasterPageFile="~/Master_Registration.Master" AutoEventWireup="true" CodeBehind="AdmitCard/UG_Admitcard_Part_I.aspx.cs" Inherits="RenroNo.AdmitCard.UG_ADMIT_CARD_Part_I" %>
 <asp:Content ID="Content2" ContentPlaceHolderID="ContentPlaceHolder1" runat="server">
     <asp:ScriptManager ID="ScriptManager1" runat="server"></asp:ScriptManager>
     <h2>UG Part I Admit Card</h2>

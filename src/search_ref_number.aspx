@@ -1,4 +1,4 @@
-<%@ Page Language="C#" MasterPageFile="~/Master_Registration.Master" AutoEventWireup="true" CodeBehind="trunk/PELRATIA_UG_12032019123001PM/RENRONO/search_ref_number.aspx.cs" Inherits="RenroNo.search_ref_number" %>
+<%@ Page Language="C#" MasterPageFile="~/Master_Registration.Master" AutoEventWireup="true" CodeBehind="search_ref_number.aspx.cs" Inherits="RenroNo.search_ref_number" %>
 <asp:Content ID="Content2" ContentPlaceHolderID="ContentPlaceHolder1" runat="server">
     <h2>Find your Form Number</h2>
     <asp:Label ID="Label1" runat="server" Text="Student's Name"></asp:Label> <asp:TextBox ID="txtname" runat="server"></asp:TextBox>

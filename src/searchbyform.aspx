@@ -1,4 +1,4 @@
-<%@ Page Language="C#" MasterPageFile="~/Master_Registration.Master" AutoEventWireup="true" CodeBehind="trunk/PELRATIA_UG_12032019123001PM/RENRONO/searchbyform.aspx.cs" Inherits="RenroNo.searchbyform" %>
+<%@ Page Language="C#" MasterPageFile="~/Master_Registration.Master" AutoEventWireup="true" CodeBehind="searchbyform.aspx.cs" Inherits="RenroNo.searchbyform" %>
 <asp:Content ID="Content2" ContentPlaceHolderID="ContentPlaceHolder1" runat="server">
     <h2>Reprint Form</h2>
     <asp:Label ID="Label1" runat="server" Text="Form No."></asp:Label>

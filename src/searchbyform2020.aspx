@@ -1,4 +1,4 @@
-<%@ Page Language="C#" MasterPageFile="~/Master_Registration.Master" AutoEventWireup="true" CodeBehind="trunk/PELRATIA_UG_12032019123001PM/RENRONO/searchbyform2020.aspx.cs" Inherits="RenroNo.searchbyform2020" %>
+<%@ Page Language="C#" MasterPageFile="~/Master_Registration.Master" AutoEventWireup="true" CodeBehind="searchbyform2020.aspx.cs" Inherits="RenroNo.searchbyform2020" %>
 <asp:Content ID="Content2" ContentPlaceHolderID="ContentPlaceHolder1" runat="server">
     <h2>Reprint Form</h2>
     <asp:Label ID="Label1" runat="server" Text="Form No."></asp:Label>
