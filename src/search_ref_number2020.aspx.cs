@@ -33,12 +33,12 @@ namespace RenroNo
         protected void btnstatus_Click(object sender, EventArgs e)
         {
 
-            String Emp_Code, FName, Mobile, DOB = "";
-            Emp_Code = txtname.Text;
+            String Name, FName, Mobile, DOB = "";
+            Name = txtname.Text;
             FName = txtfname.Text;
             Mobile = txtmob.Text;
             DOB = txtdob.Text;
-            dsresult = obj_Exam_Registration.Search_Ref_Number2020(Emp_Code, FName, Mobile, DOB);
+            dsresult = obj_Exam_Registration.Search_Ref_Number2020(Name, FName, Mobile, DOB);
             if (dsresult.Tables[0].Rows.Count > 0)
             {
                 grddata.DataSource = dsresult.Tables[0];
