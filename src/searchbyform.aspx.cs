@@ -41,7 +41,7 @@ namespace RenroNo
 
                 String domain_add = this.ViewState["RPAGE"].ToString() + "?appid=" + cc.EncodeTo64(this.ViewState["Form_No"].ToString());
 
-                Response.Redirect(domain_add.ToString());
+                Response.Redirect(domain_add);
 
             }
             else
