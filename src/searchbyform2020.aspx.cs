@@ -10,7 +10,7 @@ using DL_RENRONO;
 
 namespace RenroNo
 {
-    public partial class searchbyform : System.Web.UI.Page
+    public partial class searchbyform2020 : System.Web.UI.Page
     {
         TordeNor.Common_Code cc = new TordeNor.Common_Code();
         DataSet dsresult = new DataSet();
@@ -29,7 +29,7 @@ namespace RenroNo
 
             String msbuid = txtfrmrefno.Text;
 
-            dsresult = obj_Exam_Registration.searchbyform(msbuid);
+            dsresult = obj_Exam_Registration.searchbyform2020(msbuid);
             if (dsresult.Tables[0].Rows.Count > 0)
             {
 
@@ -41,17 +41,13 @@ namespace RenroNo
 
                 String domain_add = this.ViewState["RPAGE"].ToString() + "?appid=" + cc.EncodeTo64(this.ViewState["Form_No"].ToString());
 
-                Response.Redirect(domain_add.ToString());
-
-            }
-            else
-            {
+                Response.Redirect(domain_add);
 
             }
         }
         protected void btnrefresh_Click(object sender, EventArgs e)
         {
-            Response.Redirect("searchbyform.aspx");
+            Response.Redirect("searchbyform2020.aspx");
 
         }
     }

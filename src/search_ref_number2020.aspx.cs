@@ -10,7 +10,7 @@ using DL_RENRONO;
 
 namespace RenroNo
 {
-    public partial class search_ref_number : System.Web.UI.Page
+    public partial class search_ref_number_2020 : System.Web.UI.Page
     {
         TordeNor.Common_Code cc = new TordeNor.Common_Code();
         DataSet dsresult = new DataSet();
@@ -33,12 +33,12 @@ namespace RenroNo
         protected void btnstatus_Click(object sender, EventArgs e)
         {
 
-            String Emp_Code, FName, Mobile, DOB = "";
-            Emp_Code = txtname.Text;
+            String Name, FName, Mobile, DOB = "";
+            Name = txtname.Text;
             FName = txtfname.Text;
             Mobile = txtmob.Text;
             DOB = txtdob.Text;
-            dsresult = obj_Exam_Registration.Search_Ref_Number(Emp_Code, FName, Mobile, DOB);
+            dsresult = obj_Exam_Registration.Search_Ref_Number2020(Name, FName, Mobile, DOB);
             if (dsresult.Tables[0].Rows.Count > 0)
             {
                 grddata.DataSource = dsresult.Tables[0];
@@ -50,12 +50,12 @@ namespace RenroNo
 
                 grddata.DataSource = null;
                 grddata.DataBind();
-           
+
 
 
             }
         }
 
-  }
-   
+    }
+
 }
