@@ -1,4 +1,4 @@
-<%@ Page Language="C#" MasterPageFile="~/Master_Registration.Master" AutoEventWireup="true" CodeBehind="SyneRio/TordeNor/Examination_Registration_Form.aspx.cs" Inherits="TordeNor.Examination_Registration_Form" %>
+<%@ Page Language="C#" MasterPageFile="~/Master_Registration.Master" AutoEventWireup="true" CodeBehind="TordeNor/Examination_Registration_Form.aspx.cs" Inherits="TordeNor.Examination_Registration_Form" %>
 <%@ Register Src="~/RegistrationForm.ascx" TagPrefix="rn" TagName="RegistrationForm" %>
 <asp:Content ID="Content2" ContentPlaceHolderID="ContentPlaceHolder1" runat="server">
     <h2>Examination Form</h2>

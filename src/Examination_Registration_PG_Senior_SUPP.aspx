@@ -1,4 +1,4 @@
-<%@ Page Language="C#" MasterPageFile="~/Master_Registration.Master" AutoEventWireup="true" CodeBehind="RenroNo-Examination-System-Live6/RenroNo-Examination-System-Live6/Examination_Registration_PG_Senior_SUPP.aspx.cs" Inherits="RenroNo.Examination_Registration_PG_Senior_SUPP" %>
+<%@ Page Language="C#" MasterPageFile="~/Master_Registration.Master" AutoEventWireup="true" CodeBehind="Examination_Registration_PG_Senior_SUPP.aspx.cs" Inherits="RenroNo.Examination_Registration_PG_Senior_SUPP" %>
 <%@ Register Src="~/RegistrationForm.ascx" TagPrefix="rn" TagName="RegistrationForm" %>
 <asp:Content ID="Content2" ContentPlaceHolderID="ContentPlaceHolder1" runat="server">
     <h2>Examination Form (PG Supplementary)</h2>
