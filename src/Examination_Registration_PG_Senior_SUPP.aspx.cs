@@ -39,7 +39,7 @@ namespace RenroNo
         public static string Get_Course_Type()
         {
             Cls.Action = "get_course_type";
-            Cls.Page_Name = Examination_Registration_PG_Senior_SUPP.Page_Name;
+            Cls.Page_Name = Page_Name;
             return JsonConvert.SerializeObject(obj_Exam_Registration.Get_Master_Tbl_Details(Cls));
         }
         [WebMethod]
@@ -47,7 +47,7 @@ namespace RenroNo
         {
             Cls.Action = "get_course_name";
             Cls.Course_Type = Course_Type;
-            Cls.Page_Name = Examination_Registration_PG_Senior_SUPP.Page_Name;
+            Cls.Page_Name = Page_Name;
             return JsonConvert.SerializeObject(obj_Exam_Registration.Get_Master_Tbl_Details(Cls));
         }
         [WebMethod]
@@ -55,7 +55,7 @@ namespace RenroNo
         {
             Cls.Action = "get_student_type";
             Cls.Course_ID = Course_ID;
-            Cls.Page_Name = Examination_Registration_PG_Senior_SUPP.Page_Name;
+            Cls.Page_Name = Page_Name;
             return JsonConvert.SerializeObject(obj_Exam_Registration.Get_Master_Tbl_Details(Cls));
         }
 
@@ -65,7 +65,7 @@ namespace RenroNo
             Cls.Action = "get_year_part";
             Cls.Course_Code = Course_Code;
             Cls.Course_Type = Course_Type;
-            Cls.Page_Name = Examination_Registration_PG_Senior_SUPP.Page_Name;
+            Cls.Page_Name = Page_Name;
             return JsonConvert.SerializeObject(obj_Exam_Registration.Get_Master_Tbl_Details(Cls));
         }
 
