@@ -122,18 +122,18 @@ namespace RenroNo
             dt.Columns.Add("Subject_Code_Deny", typeof(string));
             //data to datatable
             string[] subject_list = Subject_List.Split('$');
-            foreach (string subject_list1 in subject_list)
+            foreach (string subject in subject_list)
             {
-                if (subject_list1 != "")
+                if (subject != "")
                 {
-                    string[] Sub_Cod_Txt = subject_list1.Split('#');
+                    string[] Sub_Cod_Txt = subject.Split('#');
                     dt.Rows.Add(Sub_Cod_Txt[0], Sub_Cod_Txt[1], Sub_Cod_Txt[2], Sub_Cod_Txt[3], Sub_Cod_Txt[4], Sub_Cod_Txt[5]);
                 }
             }
             for (int i = 0; i < dt.Rows.Count; i++)
             {
-                string col = "(Subject_Code_Deny Like '%[[]" + dt.Rows[i]["Subject_Code"].ToString() + "[]]%')";
-                DataRow[] result = dt.Select(col);
+                string findExpr = "(Subject_Code_Deny Like '%[[]" + dt.Rows[i]["Subject_Code"].ToString() + "[]]%')";
+                DataRow[] result = dt.Select(findExpr);
                 if (result.Length > 0)
                 {
                     denied_subject = "Subject: " + dt.Rows[i]["Subject"].ToString() + " is not allowed with " + result[0].ItemArray[1].ToString();
@@ -153,11 +153,11 @@ namespace RenroNo
             {
                 List<string> subj_code = new List<string>();
                 string[] subject_list1 = Subject_List.Split('$');
-                foreach (string subject_list11 in subject_list1)
+                foreach (string subject in subject_list1)
                 {
-                    if (subject_list11 != "")
+                    if (subject != "")
                     {
-                        string[] Sub_Cod_Txt = subject_list11.Split('#');
+                        string[] Sub_Cod_Txt = subject.Split('#');
                         subj_code.Add(Sub_Cod_Txt[2]);
                     }
                 }
@@ -187,18 +187,18 @@ namespace RenroNo
             dt.Columns.Add("Subject_Code_Deny", typeof(string));
             //data to datatable
             string[] subject_list = Subject_List.Split('$');
-            foreach (string subject_list1 in subject_list)
+            foreach (string subject in subject_list)
             {
-                if (subject_list1 != "")
+                if (subject != "")
                 {
-                    string[] Sub_Cod_Txt = subject_list1.Split('#');
+                    string[] Sub_Cod_Txt = subject.Split('#');
                     dt.Rows.Add(Sub_Cod_Txt[0], Sub_Cod_Txt[1], Sub_Cod_Txt[2], Sub_Cod_Txt[3], Sub_Cod_Txt[4], Sub_Cod_Txt[5]);
                 }
             }
             for (int i = 0; i < dt.Rows.Count; i++)
             {
-                string col = "(Subject_Code_Deny Like '%[[]" + dt.Rows[i]["Subject_Code"].ToString() + "[]]%')";
-                DataRow[] result = dt.Select(col);
+                string findExpr = "(Subject_Code_Deny Like '%[[]" + dt.Rows[i]["Subject_Code"].ToString() + "[]]%')";
+                DataRow[] result = dt.Select(findExpr);
                 if (result.Length > 0)
                 {
                     denied_subject = "Subject: " + dt.Rows[i]["Subject"].ToString() + " is not allowed with " + result[0].ItemArray[1].ToString();
@@ -218,11 +218,11 @@ namespace RenroNo
             {
                 List<string> subj_code = new List<string>();
                 string[] subject_list1 = Subject_List.Split('$');
-                foreach (string subject_list11 in subject_list1)
+                foreach (string subject in subject_list1)
                 {
-                    if (subject_list11 != "")
+                    if (subject != "")
                     {
-                        string[] Sub_Cod_Txt = subject_list11.Split('#');
+                        string[] Sub_Cod_Txt = subject.Split('#');
                         subj_code.Add(Sub_Cod_Txt[2]);
                     }
                 }
@@ -281,7 +281,7 @@ namespace RenroNo
             String msg = "";
             StudentDetail.Created_IP_Details = cc.Get_IP();
             DataTable tt_Student_Detail = new DataTable();
-            DataTable tt_PreQlification = new DataTable();
+            DataTable tt_PreQualification = new DataTable();
             DataTable tt_Subject_Paper = new DataTable();
             tt_Student_Detail.Columns.Add("Enrollment_No", typeof(string));
             tt_Student_Detail.Columns.Add("Course_Type", typeof(string));
@@ -328,15 +328,15 @@ namespace RenroNo
             tt_Student_Detail.Columns.Add("SPORT_FEE", typeof(string));
             tt_Student_Detail.Columns.Add("DEVP_FEE", typeof(string));
             tt_Student_Detail.Columns.Add("PH", typeof(string));
-            tt_PreQlification.Columns.Add("Exam_Name", typeof(string));
-            tt_PreQlification.Columns.Add("Board_Name", typeof(string));
-            tt_PreQlification.Columns.Add("PassingYear", typeof(string));
-            tt_PreQlification.Columns.Add("Subject", typeof(string));
-            tt_PreQlification.Columns.Add("ObtMarks", typeof(string));
-            tt_PreQlification.Columns.Add("MaxMarks", typeof(string));
-            tt_PreQlification.Columns.Add("Rollno", typeof(string));
-            tt_PreQlification.Columns.Add("SubjectName", typeof(string));
-            tt_PreQlification.Columns.Add("Result_Status", typeof(string));
+            tt_PreQualification.Columns.Add("Exam_Name", typeof(string));
+            tt_PreQualification.Columns.Add("Board_Name", typeof(string));
+            tt_PreQualification.Columns.Add("PassingYear", typeof(string));
+            tt_PreQualification.Columns.Add("Subject", typeof(string));
+            tt_PreQualification.Columns.Add("ObtMarks", typeof(string));
+            tt_PreQualification.Columns.Add("MaxMarks", typeof(string));
+            tt_PreQualification.Columns.Add("Rollno", typeof(string));
+            tt_PreQualification.Columns.Add("SubjectName", typeof(string));
+            tt_PreQualification.Columns.Add("Result_Status", typeof(string));
             tt_Subject_Paper.Columns.Add("P_Type", typeof(string));
             tt_Subject_Paper.Columns.Add("FK_Paper_ID", typeof(string));
             tt_Subject_Paper.Columns.Add("Created_IP_Details", typeof(string));
@@ -354,12 +354,12 @@ namespace RenroNo
             else
             {
                 string[] paper_list1 = StudentDetail.Paper_ID.Split(',');
-                foreach (var paper_list11 in paper_list1)
+                foreach (var paper in paper_list1)
                 {
-                    if (paper_list11 != "")
+                    if (paper != "")
                     {
                         DataRow dw = tt_Subject_Paper.NewRow();
-                        string[] p_list = paper_list11.Split('#');
+                        string[] p_list = paper.Split('#');
                         dw["P_Type"] = p_list[1];
                         dw["FK_Paper_ID"] = p_list[0];
                         dw["Created_IP_Details"] = StudentDetail.Created_IP_Details;
@@ -431,7 +431,7 @@ namespace RenroNo
                 foreach (string Qualify1 in Qualify)
                 {
                     string[] Fields = Qualify1.Split(',');
-                    DataRow dr1 = tt_PreQlification.NewRow();
+                    DataRow dr1 = tt_PreQualification.NewRow();
                     dr1["Exam_Name"] = Fields[0];
                     dr1["Board_Name"] = Fields[1];
                     dr1["PassingYear"] = Fields[2];
@@ -441,7 +441,7 @@ namespace RenroNo
                     dr1["Rollno"] = Fields[6];
                     dr1["SubjectName"] = Fields[7];
                     dr1["Result_Status"] = Fields[8];
-                    tt_PreQlification.Rows.Add(dr1);
+                    tt_PreQualification.Rows.Add(dr1);
                 }
             }
             if (msg != "")
@@ -454,7 +454,7 @@ namespace RenroNo
             {
                 Cls.Action = "student_registration";
                 Cls.TT_Student_Details = tt_Student_Detail;
-                Cls.TT_PreQualification_Details = tt_PreQlification;
+                Cls.TT_PreQualification_Details = tt_PreQualification;
                 Cls.TT_Subject_Paper_Details = tt_Subject_Paper;
                 Cls.Last_RollNo = Convert.ToString(HttpContext.Current.Session["Roll_No"]);
 
