@@ -284,14 +284,14 @@ namespace TordeNor
         [WebMethod]
         public static string Student_Registration(string Student_Details, string Comp_Mark_1, string Comp_Mark_2, string Comp_Mark_3, string Ordnance_Type, string Exam_Type, string marksheet1, string marksheet2, string marksheet3, string marksheet4, string last_RollNo)
         {
-            Student_Details Student_Details_Array = JsonConvert.DeserializeObject<Student_Details>(Student_Details);
+            Student_Details obj_Student = JsonConvert.DeserializeObject<Student_Details>(Student_Details);
             DataSet ds = new DataSet();
             DataTable dtable = new DataTable();
             dtable.TableName = "Table";
             dtable.Columns.Add("msg", typeof(string));
             string msg = "";
 
-            Student_Details_Array.Created_IP_Details = cc.Get_IP();
+            obj_Student.Created_IP_Details = cc.Get_IP();
 
             DataTable dt = new DataTable();
             DataTable dt1 = new DataTable();
@@ -359,7 +359,7 @@ namespace TordeNor
             dt.Columns.Add("Phy_HandiPerc", typeof(string));
             dt.Columns.Add("PhCertificate", typeof(string));
 
-            if (Student_Details_Array.Paper_ID == "")
+            if (obj_Student.Paper_ID == "")
             {
                 msg = "Subject / Paper is not proper selected!";
             }
@@ -369,7 +369,7 @@ namespace TordeNor
             }
             else
             {
-                string[] Paper_List = Student_Details_Array.Paper_ID.Split(',');
+                string[] Paper_List = obj_Student.Paper_ID.Split(',');
                 foreach (string Sub_List in Paper_List)
                 {
                     if (Sub_List != "")
@@ -378,72 +378,72 @@ namespace TordeNor
                         string[] values = Sub_List.Split('#');
                         dr2["P_Type"] = values[1];
                         dr2["FK_Paper_ID"] = values[0];
-                        dr2["Created_IP_Details"] = Student_Details_Array.Created_IP_Details;
+                        dr2["Created_IP_Details"] = obj_Student.Created_IP_Details;
                         dt2.Rows.Add(dr2);
                     }
                 }
 
                 DataRow dr = dt.NewRow();
-                dr["Enrollment_No"] = Student_Details_Array.Enrollment_No;
-                dr["Course_Type"] = Student_Details_Array.Course_Type;
-                dr["FK_Course_ID"] = Student_Details_Array.Course_ID;
-                dr["Course_Code"] = Student_Details_Array.Course_Code;
-                dr["Course_Name"] = Student_Details_Array.Course_Name;
-                dr["Year_Part"] = Student_Details_Array.Year_Part;
-                dr["Student_Type"] = Student_Details_Array.Student_Type;
-                dr["Student_Name_English"] = Student_Details_Array.Student_Name_English;
-                dr["Student_Name_Hindi"] = Student_Details_Array.Student_Name_Hindi;
-                dr["Father_Name_English"] = Student_Details_Array.Father_Name_English;
-                dr["Father_Name_Hindi"] = Student_Details_Array.Father_Name_Hindi;
-                dr["Mother_Name_English"] = Student_Details_Array.Mother_Name_English;
-                dr["Mother_Name_Hindi"] = Student_Details_Array.Mother_Name_Hindi;
-                dr["College_Code"] = Student_Details_Array.College_Code;
-                dr["College_Name"] = Student_Details_Array.College_Name;
-                dr["DOB"] = Student_Details_Array.DOB;
-                dr["Gender"] = Student_Details_Array.Gender;
-                dr["Category"] = Student_Details_Array.Category;
-                dr["Mobile_No"] = Student_Details_Array.Mobile_No;
-                dr["Email_ID"] = Student_Details_Array.Email_ID;
-                dr["Medium"] = Student_Details_Array.Medium;
-                dr["House_No"] = Student_Details_Array.House_No;
-                dr["Street_Village"] = Student_Details_Array.Street_Village;
-                dr["Post_Office"] = Student_Details_Array.Post_Office;
-                dr["District_City"] = Student_Details_Array.District_City;
-                dr["State"] = Student_Details_Array.State;
-                dr["PinCode"] = Student_Details_Array.PinCode;
-                dr["Student_Photo"] = Student_Details_Array.Student_Photo;
-                dr["Student_Signature"] = Student_Details_Array.Student_Signature;
-                if (Student_Details_Array.Practical_Carry == "no") { Student_Details_Array.Practical_Carry = "true"; } else { Student_Details_Array.Practical_Carry = "false"; }
-                dr["Practical_Carry"] = Student_Details_Array.Practical_Carry;
-                dr["Religion"] = Student_Details_Array.Religion;
-                dr["Sub_Category"] = Student_Details_Array.Sub_Category;
-                dr["Aadhar_No"] = Student_Details_Array.Aadhar_No;
-                dr["Tehsil_Code"] = Student_Details_Array.Tehsil_Code;
-                dr["Tehsil"] = Student_Details_Array.Tehsil;
-                dr["Created_IP_Details"] = Student_Details_Array.Created_IP_Details;
-                dr["EXAM_FEE"] = Student_Details_Array.EXAM_FEE;
-                dr["P_DUE_FEE"] = Student_Details_Array.P_DUE_FEE;
-                dr["PRAC_FEE"] = Student_Details_Array.PRAC_FEE;
-                dr["P_PRAC_TR_FEE"] = Student_Details_Array.P_PRAC_TR_FEE;
-                dr["ENROLL_FEE"] = Student_Details_Array.ENROLL_FEE;
-                dr["ELIG_FEE"] = Student_Details_Array.ELIG_FEE;
-                dr["SPORT_FEE"] = Student_Details_Array.SPORT_FEE;
-                dr["DEVP_FEE"] = Student_Details_Array.DEVP_FEE;
-                dr["PH"] = Student_Details_Array.PH;
-                dr["District_City"] = Student_Details_Array.District_City;
-                dr["State"] = Student_Details_Array.State;
-                dr["PinCode"] = Student_Details_Array.PinCode;
-                dr["Student_Photo"] = Student_Details_Array.Student_Photo;
-                dr["Student_Signature"] = Student_Details_Array.Student_Signature;
-                dr["Tehsil"] = Student_Details_Array.Tehsil;
-                dr["Created_IP_Details"] = Student_Details_Array.Created_IP_Details;
+                dr["Enrollment_No"] = obj_Student.Enrollment_No;
+                dr["Course_Type"] = obj_Student.Course_Type;
+                dr["FK_Course_ID"] = obj_Student.Course_ID;
+                dr["Course_Code"] = obj_Student.Course_Code;
+                dr["Course_Name"] = obj_Student.Course_Name;
+                dr["Year_Part"] = obj_Student.Year_Part;
+                dr["Student_Type"] = obj_Student.Student_Type;
+                dr["Student_Name_English"] = obj_Student.Student_Name_English;
+                dr["Student_Name_Hindi"] = obj_Student.Student_Name_Hindi;
+                dr["Father_Name_English"] = obj_Student.Father_Name_English;
+                dr["Father_Name_Hindi"] = obj_Student.Father_Name_Hindi;
+                dr["Mother_Name_English"] = obj_Student.Mother_Name_English;
+                dr["Mother_Name_Hindi"] = obj_Student.Mother_Name_Hindi;
+                dr["College_Code"] = obj_Student.College_Code;
+                dr["College_Name"] = obj_Student.College_Name;
+                dr["DOB"] = obj_Student.DOB;
+                dr["Gender"] = obj_Student.Gender;
+                dr["Category"] = obj_Student.Category;
+                dr["Mobile_No"] = obj_Student.Mobile_No;
+                dr["Email_ID"] = obj_Student.Email_ID;
+                dr["Medium"] = obj_Student.Medium;
+                dr["House_No"] = obj_Student.House_No;
+                dr["Street_Village"] = obj_Student.Street_Village;
+                dr["Post_Office"] = obj_Student.Post_Office;
+                dr["District_City"] = obj_Student.District_City;
+                dr["State"] = obj_Student.State;
+                dr["PinCode"] = obj_Student.PinCode;
+                dr["Student_Photo"] = obj_Student.Student_Photo;
+                dr["Student_Signature"] = obj_Student.Student_Signature;
+                if (obj_Student.Practical_Carry == "no") { obj_Student.Practical_Carry = "true"; } else { obj_Student.Practical_Carry = "false"; }
+                dr["Practical_Carry"] = obj_Student.Practical_Carry;
+                dr["Religion"] = obj_Student.Religion;
+                dr["Sub_Category"] = obj_Student.Sub_Category;
+                dr["Aadhar_No"] = obj_Student.Aadhar_No;
+                dr["Tehsil_Code"] = obj_Student.Tehsil_Code;
+                dr["Tehsil"] = obj_Student.Tehsil;
+                dr["Created_IP_Details"] = obj_Student.Created_IP_Details;
+                dr["EXAM_FEE"] = obj_Student.EXAM_FEE;
+                dr["P_DUE_FEE"] = obj_Student.P_DUE_FEE;
+                dr["PRAC_FEE"] = obj_Student.PRAC_FEE;
+                dr["P_PRAC_TR_FEE"] = obj_Student.P_PRAC_TR_FEE;
+                dr["ENROLL_FEE"] = obj_Student.ENROLL_FEE;
+                dr["ELIG_FEE"] = obj_Student.ELIG_FEE;
+                dr["SPORT_FEE"] = obj_Student.SPORT_FEE;
+                dr["DEVP_FEE"] = obj_Student.DEVP_FEE;
+                dr["PH"] = obj_Student.PH;
+                dr["District_City"] = obj_Student.District_City;
+                dr["State"] = obj_Student.State;
+                dr["PinCode"] = obj_Student.PinCode;
+                dr["Student_Photo"] = obj_Student.Student_Photo;
+                dr["Student_Signature"] = obj_Student.Student_Signature;
+                dr["Tehsil"] = obj_Student.Tehsil;
+                dr["Created_IP_Details"] = obj_Student.Created_IP_Details;
                 dr["payment_mode"] = HttpContext.Current.Session["PaymentMode"].ToString();
-                dr["Phy_HandiPerc"] = Student_Details_Array.Phy_HandiPerc;
-                dr["PhCertificate"] = Student_Details_Array.PhCertificate;
+                dr["Phy_HandiPerc"] = obj_Student.Phy_HandiPerc;
+                dr["PhCertificate"] = obj_Student.PhCertificate;
                 dt.Rows.Add(dr);
 
 
-                string[] str_array = Student_Details_Array.Qlf_Array.Split(new[] { '^' }, StringSplitOptions.RemoveEmptyEntries);
+                string[] str_array = obj_Student.Qlf_Array.Split(new[] { '^' }, StringSplitOptions.RemoveEmptyEntries);
                 foreach (string str in str_array)
                 {
                     // Use Split method to partition the string
