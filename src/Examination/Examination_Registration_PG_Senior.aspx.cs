@@ -297,10 +297,10 @@ namespace TordeNor
         public static string Student_Registration(String Student_Details, String marksheet1, String marksheet2, String marksheet3)
         {
             Student_Details SD = JsonConvert.DeserializeObject<Student_Details>(Student_Details);
-            DataSet dtr = new DataSet();
-            DataTable Msg = new DataTable();
-            Msg.TableName = "Table";
-            Msg.Columns.Add("msg", typeof(string));
+            DataSet ds = new DataSet();
+            DataTable dtMsg = new DataTable();
+            dtMsg.TableName = "Table";
+            dtMsg.Columns.Add("msg", typeof(string));
 
             string lastError = "";
             SD.Created_IP_Details = cc.Get_IP();
@@ -477,9 +477,9 @@ namespace TordeNor
 
             if (lastError != "")
             {
-                dtr.Tables.Clear();
-                Msg.Rows.Add(lastError);
-                dtr.Tables.Add(Msg);
+                ds.Tables.Clear();
+                dtMsg.Rows.Add(lastError);
+                ds.Tables.Add(dtMsg);
             }
             else
             {
@@ -491,22 +491,22 @@ namespace TordeNor
                 Cls.marksheet1 = marksheet1;
                 Cls.marksheet2 = marksheet2;
                 Cls.marksheet3 = marksheet3;
-                dtr = obj_Exam_Registration.Get_Set_Student_Details(Cls);
-                if (dtr.Tables[0].Rows.Count > 0)
+                ds = obj_Exam_Registration.Get_Set_Student_Details(Cls);
+                if (ds.Tables[0].Rows.Count > 0)
                 {
-                    if (dtr.Tables[0].Rows[0]["msg"].ToString() == "")
+                    if (ds.Tables[0].Rows[0]["msg"].ToString() == "")
                     {
 
-                        if (dtr.Tables[0].Rows[0]["PK_Registration_ID"].ToString() != "")
+                        if (ds.Tables[0].Rows[0]["PK_Registration_ID"].ToString() != "")
                         {
-                            dtr.Tables[0].Rows[0]["PK_Registration_ID"] = cc.EncodeTo64(dtr.Tables[0].Rows[0]["PK_Registration_ID"].ToString());
-                            dtr.Tables[0].AcceptChanges();
-                            return JsonConvert.SerializeObject(dtr);
+                            ds.Tables[0].Rows[0]["PK_Registration_ID"] = cc.EncodeTo64(ds.Tables[0].Rows[0]["PK_Registration_ID"].ToString());
+                            ds.Tables[0].AcceptChanges();
+                            return JsonConvert.SerializeObject(ds);
                         }
                     }
                 }
             }
-            return JsonConvert.SerializeObject(dtr);
+            return JsonConvert.SerializeObject(ds);
         }
 
         public class Student_Details
