@@ -390,8 +390,8 @@ namespace TordeNor
 
                         DataRow dr = tbl_PaperCode_Details.NewRow();
                         string[] paperDetail = Paper.Split('#');
-                        dr["P_Type"] = paperDetail[1].ToString();
-                        dr["FK_Paper_ID"] = paperDetail[0].ToString();
+                        dr["P_Type"] = paperDetail[1];
+                        dr["FK_Paper_ID"] = paperDetail[0];
                         dr["Created_IP_Details"] = SD.Created_IP_Details;
                         tbl_PaperCode_Details.Rows.Add(dr);
                     }
