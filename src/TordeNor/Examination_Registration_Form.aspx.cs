@@ -48,9 +48,7 @@ namespace TordeNor
             Cls.Action = "get_course_type";
             Cls.Page_Name = Page_Name;
             DataSet ds = obj_Exam_Registration.Get_Master_Tbl_Details(Cls);
-            string JSONString = string.Empty;
-            JSONString = Newtonsoft.Json.JsonConvert.SerializeObject(ds);
-            return JSONString;
+            return Newtonsoft.Json.JsonConvert.SerializeObject(ds);
         }
         #endregion
 
@@ -63,9 +61,7 @@ namespace TordeNor
             Cls.Page_Name = Page_Name;
             DataSet ds = obj_Exam_Registration.Get_Master_Tbl_Details(Cls);
 
-            string JSONString = string.Empty;
-            JSONString = Newtonsoft.Json.JsonConvert.SerializeObject(ds);
-            return JSONString;
+            return Newtonsoft.Json.JsonConvert.SerializeObject(ds);
         }
         #endregion
 
@@ -78,9 +74,7 @@ namespace TordeNor
             Cls.Page_Name = Page_Name;
             DataSet ds = obj_Exam_Registration.Get_Master_Tbl_Details(Cls);
 
-            string JSONString = string.Empty;
-            JSONString = Newtonsoft.Json.JsonConvert.SerializeObject(ds);
-            return JSONString;
+            return Newtonsoft.Json.JsonConvert.SerializeObject(ds);
         }
 
         #endregion
@@ -95,9 +89,7 @@ namespace TordeNor
             Cls.Page_Name = Page_Name;
             DataSet ds = obj_Exam_Registration.Get_Master_Tbl_Details(Cls);
 
-            string JSONString = string.Empty;
-            JSONString = Newtonsoft.Json.JsonConvert.SerializeObject(ds);
-            return JSONString;
+            return Newtonsoft.Json.JsonConvert.SerializeObject(ds);
         }
 
         #endregion
@@ -125,9 +117,7 @@ namespace TordeNor
             Cls.Student_Type = Student_Type.ToUpper();
             DataSet ds = obj_Exam_Registration.Get_Master_Tbl_Details(Cls);
 
-            string JSONString = string.Empty;
-            JSONString = Newtonsoft.Json.JsonConvert.SerializeObject(ds);
-            return JSONString;
+            return Newtonsoft.Json.JsonConvert.SerializeObject(ds);
         }
 
         #endregion
@@ -143,9 +133,7 @@ namespace TordeNor
             Cls.Gender = Gender;
             DataSet ds = obj_Exam_Registration.Get_Master_Tbl_Details(Cls);
 
-            string JSONString = string.Empty;
-            JSONString = Newtonsoft.Json.JsonConvert.SerializeObject(ds);
-            return JSONString;
+            return Newtonsoft.Json.JsonConvert.SerializeObject(ds);
         }
 
         #endregion
@@ -214,9 +202,7 @@ namespace TordeNor
                 Cls.Student_Type = Student_Type;
                 ds = obj_Exam_Registration.Get_Master_Tbl_Details(Cls);
             }
-            string JSONString = string.Empty;
-            JSONString = Newtonsoft.Json.JsonConvert.SerializeObject(ds);
-            return JSONString;
+            return Newtonsoft.Json.JsonConvert.SerializeObject(ds);
         }
 
         #endregion
@@ -228,9 +214,7 @@ namespace TordeNor
             Cls.Action = "get_state";
             DataSet ds = obj_Exam_Registration.Get_Master_Tbl_Details(Cls);
 
-            string JSONString = string.Empty;
-            JSONString = Newtonsoft.Json.JsonConvert.SerializeObject(ds);
-            return JSONString;
+            return Newtonsoft.Json.JsonConvert.SerializeObject(ds);
         }
 
         #endregion
@@ -242,9 +226,7 @@ namespace TordeNor
             Cls.Action = "get_tehsil";
             DataSet ds = obj_Exam_Registration.Get_Master_Tbl_Details(Cls);
 
-            string JSONString = string.Empty;
-            JSONString = Newtonsoft.Json.JsonConvert.SerializeObject(ds);
-            return JSONString;
+            return Newtonsoft.Json.JsonConvert.SerializeObject(ds);
         }
 
         #endregion
@@ -259,9 +241,7 @@ namespace TordeNor
             Cls.Roll_No = Roll_No;
             DataSet ds = obj_Exam_Registration.Get_Master_Tbl_Details(Cls);
 
-            string JSONString = string.Empty;
-            JSONString = Newtonsoft.Json.JsonConvert.SerializeObject(ds);
-            return JSONString;
+            return Newtonsoft.Json.JsonConvert.SerializeObject(ds);
         }
 
         #endregion
@@ -274,9 +254,7 @@ namespace TordeNor
             Cls.State_Name = State_Name;
             DataSet ds = obj_Exam_Registration.Get_Master_Tbl_Details(Cls);
 
-            string JSONString = string.Empty;
-            JSONString = Newtonsoft.Json.JsonConvert.SerializeObject(ds);
-            return JSONString;
+            return Newtonsoft.Json.JsonConvert.SerializeObject(ds);
         }
 
         #endregion
@@ -551,17 +529,13 @@ namespace TordeNor
                         {
                             ds.Tables[0].Rows[0]["PK_Registration_ID"] = cc.EncodeTo64(ds.Tables[0].Rows[0]["PK_Registration_ID"].ToString());
                             ds.Tables[0].AcceptChanges();
-                            string JSONString = string.Empty;
-                            JSONString = Newtonsoft.Json.JsonConvert.SerializeObject(ds);
-                            return JSONString;
+                            return Newtonsoft.Json.JsonConvert.SerializeObject(ds);
                         }
                     }
                 }
                
             }
-            string JSONString_1 = string.Empty;
-            JSONString_1 = Newtonsoft.Json.JsonConvert.SerializeObject(ds);
-            return JSONString_1;
+            return Newtonsoft.Json.JsonConvert.SerializeObject(ds);
         }
 
 
