@@ -487,17 +487,17 @@ namespace TordeNor
               
                 foreach (string item_Subjects in Subjects)
                 {
-                    string[] item_Subjects_date = item_Subjects.Split(',');
+                    string[] item_Subjects_data = item_Subjects.Split(',');
                     DataRow row2 = dt_2.NewRow();
-                    row2["Exam_Name"] = item_Subjects_date[0];
-                    row2["Board_Name"] = item_Subjects_date[1];
-                    row2["PassingYear"] = item_Subjects_date[2];
-                    row2["Subject"] = item_Subjects_date[3];
-                    row2["ObtMarks"] = item_Subjects_date[4];
-                    row2["MaxMarks"] = item_Subjects_date[5];
-                    row2["Rollno"] = item_Subjects_date[6];
-                    row2["SubjectName"] = item_Subjects_date[7];
-                    row2["Result_Status"] = item_Subjects_date[8];
+                    row2["Exam_Name"] = item_Subjects_data[0];
+                    row2["Board_Name"] = item_Subjects_data[1];
+                    row2["PassingYear"] = item_Subjects_data[2];
+                    row2["Subject"] = item_Subjects_data[3];
+                    row2["ObtMarks"] = item_Subjects_data[4];
+                    row2["MaxMarks"] = item_Subjects_data[5];
+                    row2["Rollno"] = item_Subjects_data[6];
+                    row2["SubjectName"] = item_Subjects_data[7];
+                    row2["Result_Status"] = item_Subjects_data[8];
                     dt_2.Rows.Add(row2);
                 }
             }
