@@ -48,9 +48,7 @@ namespace TordeNor
             Cls.Action = "get_course_type";
             Cls.Page_Name = Page_Name;
             DataSet ds = obj_Exam_Registration.Get_Master_Tbl_Details(Cls);
-            string JSONString = string.Empty;
-            JSONString = Newtonsoft.Json.JsonConvert.SerializeObject(ds);
-            return JSONString;
+            return Newtonsoft.Json.JsonConvert.SerializeObject(ds);
         }
         #endregion
 
@@ -63,9 +61,7 @@ namespace TordeNor
             Cls.Page_Name = Page_Name;
             DataSet ds = obj_Exam_Registration.Get_Master_Tbl_Details(Cls);
 
-            string JSONString = string.Empty;
-            JSONString = Newtonsoft.Json.JsonConvert.SerializeObject(ds);
-            return JSONString;
+            return Newtonsoft.Json.JsonConvert.SerializeObject(ds);
         }
         #endregion
 
@@ -78,9 +74,7 @@ namespace TordeNor
             Cls.Page_Name = Page_Name;
             DataSet ds = obj_Exam_Registration.Get_Master_Tbl_Details(Cls);
 
-            string JSONString = string.Empty;
-            JSONString = Newtonsoft.Json.JsonConvert.SerializeObject(ds);
-            return JSONString;
+            return Newtonsoft.Json.JsonConvert.SerializeObject(ds);
         }
 
         #endregion
@@ -95,9 +89,7 @@ namespace TordeNor
             Cls.Page_Name = Page_Name;
             DataSet ds = obj_Exam_Registration.Get_Master_Tbl_Details(Cls);
 
-            string JSONString = string.Empty;
-            JSONString = Newtonsoft.Json.JsonConvert.SerializeObject(ds);
-            return JSONString;
+            return Newtonsoft.Json.JsonConvert.SerializeObject(ds);
         }
 
         #endregion
@@ -125,9 +117,7 @@ namespace TordeNor
             Cls.Student_Type = Student_Type.ToUpper();
             DataSet ds = obj_Exam_Registration.Get_Master_Tbl_Details(Cls);
 
-            string JSONString = string.Empty;
-            JSONString = Newtonsoft.Json.JsonConvert.SerializeObject(ds);
-            return JSONString;
+            return Newtonsoft.Json.JsonConvert.SerializeObject(ds);
         }
 
         #endregion
@@ -143,9 +133,7 @@ namespace TordeNor
             Cls.Gender = Gender;
             DataSet ds = obj_Exam_Registration.Get_Master_Tbl_Details(Cls);
 
-            string JSONString = string.Empty;
-            JSONString = Newtonsoft.Json.JsonConvert.SerializeObject(ds);
-            return JSONString;
+            return Newtonsoft.Json.JsonConvert.SerializeObject(ds);
         }
 
         #endregion
@@ -214,9 +202,7 @@ namespace TordeNor
                 Cls.Student_Type = Student_Type;
                 ds = obj_Exam_Registration.Get_Master_Tbl_Details(Cls);
             }
-            string JSONString = string.Empty;
-            JSONString = Newtonsoft.Json.JsonConvert.SerializeObject(ds);
-            return JSONString;
+            return Newtonsoft.Json.JsonConvert.SerializeObject(ds);
         }
 
         #endregion
@@ -228,9 +214,7 @@ namespace TordeNor
             Cls.Action = "get_state";
             DataSet ds = obj_Exam_Registration.Get_Master_Tbl_Details(Cls);
 
-            string JSONString = string.Empty;
-            JSONString = Newtonsoft.Json.JsonConvert.SerializeObject(ds);
-            return JSONString;
+            return Newtonsoft.Json.JsonConvert.SerializeObject(ds);
         }
 
         #endregion
@@ -242,9 +226,7 @@ namespace TordeNor
             Cls.Action = "get_tehsil";
             DataSet ds = obj_Exam_Registration.Get_Master_Tbl_Details(Cls);
 
-            string JSONString = string.Empty;
-            JSONString = Newtonsoft.Json.JsonConvert.SerializeObject(ds);
-            return JSONString;
+            return Newtonsoft.Json.JsonConvert.SerializeObject(ds);
         }
 
         #endregion
@@ -259,9 +241,7 @@ namespace TordeNor
             Cls.Roll_No = Roll_No;
             DataSet ds = obj_Exam_Registration.Get_Master_Tbl_Details(Cls);
 
-            string JSONString = string.Empty;
-            JSONString = Newtonsoft.Json.JsonConvert.SerializeObject(ds);
-            return JSONString;
+            return Newtonsoft.Json.JsonConvert.SerializeObject(ds);
         }
 
         #endregion
@@ -274,9 +254,7 @@ namespace TordeNor
             Cls.State_Name = State_Name;
             DataSet ds = obj_Exam_Registration.Get_Master_Tbl_Details(Cls);
 
-            string JSONString = string.Empty;
-            JSONString = Newtonsoft.Json.JsonConvert.SerializeObject(ds);
-            return JSONString;
+            return Newtonsoft.Json.JsonConvert.SerializeObject(ds);
         }
 
         #endregion
@@ -509,17 +487,17 @@ namespace TordeNor
               
                 foreach (string item_Subjects in Subjects)
                 {
-                    string[] item_Subjects_date = item_Subjects.Split(',');
+                    string[] item_Subjects_data = item_Subjects.Split(',');
                     DataRow row2 = dt_2.NewRow();
-                    row2["Exam_Name"] = item_Subjects_date[0];
-                    row2["Board_Name"] = item_Subjects_date[1];
-                    row2["PassingYear"] = item_Subjects_date[2];
-                    row2["Subject"] = item_Subjects_date[3];
-                    row2["ObtMarks"] = item_Subjects_date[4];
-                    row2["MaxMarks"] = item_Subjects_date[5];
-                    row2["Rollno"] = item_Subjects_date[6];
-                    row2["SubjectName"] = item_Subjects_date[7];
-                    row2["Result_Status"] = item_Subjects_date[8];
+                    row2["Exam_Name"] = item_Subjects_data[0];
+                    row2["Board_Name"] = item_Subjects_data[1];
+                    row2["PassingYear"] = item_Subjects_data[2];
+                    row2["Subject"] = item_Subjects_data[3];
+                    row2["ObtMarks"] = item_Subjects_data[4];
+                    row2["MaxMarks"] = item_Subjects_data[5];
+                    row2["Rollno"] = item_Subjects_data[6];
+                    row2["SubjectName"] = item_Subjects_data[7];
+                    row2["Result_Status"] = item_Subjects_data[8];
                     dt_2.Rows.Add(row2);
                 }
             }
@@ -551,17 +529,13 @@ namespace TordeNor
                         {
                             ds.Tables[0].Rows[0]["PK_Registration_ID"] = cc.EncodeTo64(ds.Tables[0].Rows[0]["PK_Registration_ID"].ToString());
                             ds.Tables[0].AcceptChanges();
-                            string JSONString = string.Empty;
-                            JSONString = Newtonsoft.Json.JsonConvert.SerializeObject(ds);
-                            return JSONString;
+                            return Newtonsoft.Json.JsonConvert.SerializeObject(ds);
                         }
                     }
                 }
                
             }
-            string JSONString_1 = string.Empty;
-            JSONString_1 = Newtonsoft.Json.JsonConvert.SerializeObject(ds);
-            return JSONString_1;
+            return Newtonsoft.Json.JsonConvert.SerializeObject(ds);
         }
 
 
