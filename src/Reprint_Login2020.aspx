@@ -1,4 +1,4 @@
-<%@ Page Language="C#" MasterPageFile="~/Master_Registration.Master" AutoEventWireup="true" CodeBehind="Lanbelio_First_College/Reprint_Login2020.aspx.cs" Inherits="RenroNo.Reprint_Login2020" %>
+<%@ Page Language="C#" MasterPageFile="~/Master_Registration.Master" AutoEventWireup="true" CodeBehind="Reprint_Login2020.aspx.cs" Inherits="RenroNo.Reprint_Login2020" %>
 <asp:Content ID="Content2" ContentPlaceHolderID="ContentPlaceHolder1" runat="server">
     <h2>Reprint Examination Form</h2>
     <asp:Label ID="Label1" runat="server" Text="Form No."></asp:Label>
