@@ -168,34 +168,34 @@ namespace RenroNo
         }
         protected void btnpayfeeicici_Click(object sender, EventArgs e)
         {
-            string utr1 = "Payment Gateway ICICI";
+            string paymentMode = "Payment Gateway ICICI";
             int paymentno = GEN_PRN();
             string URLpath = "";
             string link = "";
-            string icionic = "ICICI_KEY_PLACEHOLDER";
+            string iciciKey = "ICICI_KEY_PLACEHOLDER";
 
 
-            string futr, fappln, fsname, ftxamt2, fformno, ffname, fstype, fform_refno, fexamt;
+            string futr, fappln, fsname, ftxamt2, fmobileno, ffname, fstype, fform_refno, fcategory;
 
             DateTime dtm = System.DateTime.Now;
             string utr = "";
             DataSet ds = new DataSet();
-            ds = obj_Examination_Registration.UpdateBankRefNo(lblformno.Text, utr.ToString(), utr1.ToString());
+            ds = obj_Examination_Registration.UpdateBankRefNo(lblformno.Text, utr.ToString(), paymentMode.ToString());
             utr = ds.Tables[0].Rows[0]["BankReferenceNo"].ToString();
             futr = paymentno.ToString();
             ffname = lblfname.Text;
-            fexamt = lblcategpry.Text;
+            fcategory = lblcategpry.Text;
             fform_refno = lblformrefno.Text;
             fsname = lblname.Text;
             fappln = lblyearpart.Text; ;
             fstype = this.ViewState["Student_Types"].ToString();
-            fformno = lblmobile.Text;
+            fmobileno = lblmobile.Text;
             ftxamt2 = lbltotalfee.Text;
 
             URLpath += "https://eazypay.icicibank.com/EazyPG?";
             URLpath += "merchantid=ICICI_MERCHANT_ID";
             URLpath += "&mandatory fields=" + utr + "|" + futr + "|" + ftxamt2 + "|" + fsname;
-            URLpath += "&optional fields=" + fstype + "|" + fformno + "|" + this.ViewState["date"].ToString() + "|9|ICICI" + "|" + fexamt + "|" + fform_refno;
+            URLpath += "&optional fields=" + fstype + "|" + fmobileno + "|" + this.ViewState["date"].ToString() + "|9|ICICI" + "|" + fcategory + "|" + fform_refno;
             URLpath += "&returnurl=http://exam-portal.example/ResponseHandlingICICI.aspx";
             URLpath += "&Reference No=" + utr;
             URLpath += "&submerchantid=" + futr;
@@ -204,13 +204,13 @@ namespace RenroNo
 
             link += System.Configuration.ConfigurationManager.AppSettings["EazypayUrl"] + "EazyPG?";
             link += "merchantid=ICICI_MERCHANT_ID";
-            link += "&mandatory fields=" + encryptFile(utr + "|" + futr + "|" + ftxamt2 + "|" + fsname, icionic);
-            link += "&optional fields=" + encryptFile(fstype + "|" + fformno + "|" + this.ViewState["date"].ToString() + "|9|ICICI" + "|" + fexamt + "|" + fform_refno, icionic);
-            link += "&returnurl=" + encryptFile(System.Configuration.ConfigurationManager.AppSettings["PortalUrl"] + "ResponseHandlingICICI.aspx", icionic);
-            link += "&Reference No=" + encryptFile(utr, icionic);
-            link += "&submerchantid=" + encryptFile(futr, icionic);
-            link += "&transaction amount=" + encryptFile(ftxamt2, icionic);
-            link += "&paymode=" + encryptFile("9", icionic);
+            link += "&mandatory fields=" + encryptFile(utr + "|" + futr + "|" + ftxamt2 + "|" + fsname, iciciKey);
+            link += "&optional fields=" + encryptFile(fstype + "|" + fmobileno + "|" + this.ViewState["date"].ToString() + "|9|ICICI" + "|" + fcategory + "|" + fform_refno, iciciKey);
+            link += "&returnurl=" + encryptFile(System.Configuration.ConfigurationManager.AppSettings["PortalUrl"] + "ResponseHandlingICICI.aspx", iciciKey);
+            link += "&Reference No=" + encryptFile(utr, iciciKey);
+            link += "&submerchantid=" + encryptFile(futr, iciciKey);
+            link += "&transaction amount=" + encryptFile(ftxamt2, iciciKey);
+            link += "&paymode=" + encryptFile("9", iciciKey);
 
             Response.Redirect(link);
 
@@ -255,10 +255,10 @@ namespace RenroNo
 
         public void FillDetail()
         {
-            string utr1 = "Payment Gateway RPP";
+            string paymentMode = "Payment Gateway RPP";
             string utr = "";
             DataSet ds = new DataSet();
-            ds = obj_Examination_Registration.UpdateBankRefNo(lblformno.Text, utr.ToString(), utr1.ToString());
+            ds = obj_Examination_Registration.UpdateBankRefNo(lblformno.Text, utr.ToString(), paymentMode.ToString());
             utr = ds.Tables[0].Rows[0]["BankReferenceNo"].ToString();
             string checkSum = utr.ToString() + '|' + lbltotalfee.Text + '|' + "CHECKSUM_KEY_PLACEHOLDER";
             string MerchantCode = "EMITRA_MERCHANT_CODE";
@@ -341,10 +341,10 @@ namespace RenroNo
 
         protected void btnemitra_Click(object sender, EventArgs e)
         {
-            string utr1 = "Emitra";
+            string paymentMode = "Emitra";
             string utr = "";
             DataSet ds = new DataSet();
-            ds = obj_Examination_Registration.UpdateBankRefNo(lblformno.Text, utr.ToString(), utr1.ToString());
+            ds = obj_Examination_Registration.UpdateBankRefNo(lblformno.Text, utr.ToString(), paymentMode.ToString());
             utr = ds.Tables[0].Rows[0]["BankReferenceNo"].ToString();
             if (Session["encData"] != null)
             {
@@ -421,22 +421,22 @@ namespace RenroNo
               else
              {
 
-                    DataSet dsssssss = new DataSet();
+                    DataSet dsinsert = new DataSet();
 
-                    dsssssss = obj_Examination_Registration.insert_Transaction_Emitra("insert_Transaction", obj1.TRANSACTIONID, obj1.TRANSAMT, obj1.REQUESTID, obj1.TRANSACTIONSTATUSCODE, obj1.RECEIPTNO, obj1.REMAININGWALLET, obj1.TRANSAMT, obj1.EMITRATIMESTAMP, obj1.TRANSACTIONSTATUS, obj1.MSG, obj1.SSOTOKEN, obj1.CHECKSUM, Request.UserHostAddress.ToString(), Label1.Text, Label2.Text, Label3.Text);
+                    dsinsert = obj_Examination_Registration.insert_Transaction_Emitra("insert_Transaction", obj1.TRANSACTIONID, obj1.TRANSAMT, obj1.REQUESTID, obj1.TRANSACTIONSTATUSCODE, obj1.RECEIPTNO, obj1.REMAININGWALLET, obj1.TRANSAMT, obj1.EMITRATIMESTAMP, obj1.TRANSACTIONSTATUS, obj1.MSG, obj1.SSOTOKEN, obj1.CHECKSUM, Request.UserHostAddress.ToString(), Label1.Text, Label2.Text, Label3.Text);
 
                     if (obj1.TRANSACTIONSTATUS == "SUCCESS")
                     {
-                        if (dsssssss.Tables[0].Rows.Count != 0 && obj1.TRANSACTIONID != "0")
+                        if (dsinsert.Tables[0].Rows.Count != 0 && obj1.TRANSACTIONID != "0")
                         {
-                            if (dsssssss.Tables[0].Rows[0][0].ToString() == "1")
+                            if (dsinsert.Tables[0].Rows[0][0].ToString() == "1")
                             {
                                 hndTid.Value = "done";
-                                Session["Form_No"] = ViewState["Form_No"] = dsssssss.Tables[0].Rows[0]["Form_No"].ToString();
-                                if (dsssssss.Tables[1].Rows.Count != 0)
+                                Session["Form_No"] = ViewState["Form_No"] = dsinsert.Tables[0].Rows[0]["Form_No"].ToString();
+                                if (dsinsert.Tables[1].Rows.Count != 0)
                                 {
-                                    string fat = dsssssss.Tables[1].Rows[0]["RPAGE"].ToString() + "?appid=" + cc.EncodeTo64(dsssssss.Tables[0].Rows[0]["Form_No"].ToString());
-                                    Response.Redirect(fat.ToString());
+                                    string page = dsinsert.Tables[1].Rows[0]["RPAGE"].ToString() + "?appid=" + cc.EncodeTo64(dsinsert.Tables[0].Rows[0]["Form_No"].ToString());
+                                    Response.Redirect(page.ToString());
                                 }
                             }
                             else
@@ -550,8 +550,8 @@ namespace RenroNo
             aes.Key = keyBytes;
             aes.IV = keyBytes;
             ICryptoTransform transform = aes.CreateEncryptor();
-            byte[] secrectData = System.Text.Encoding.UTF8.GetBytes(textToEncrypt);
-            return Convert.ToBase64String(transform.TransformFinalBlock(secrectData, 0, secrectData.Length));
+            byte[] secretData = System.Text.Encoding.UTF8.GetBytes(textToEncrypt);
+            return Convert.ToBase64String(transform.TransformFinalBlock(secretData, 0, secretData.Length));
         }
 
         protected void ddlpayment_SelectedIndexChanged(object sender, EventArgs e)
