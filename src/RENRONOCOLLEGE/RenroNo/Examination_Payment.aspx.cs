@@ -54,12 +54,11 @@ namespace RenroNo
 
         public void message(string str)
         {
-            string msg = str;
             StringBuilder sb = new StringBuilder();
             sb.Append("<script type = 'text/javascript'>");
             sb.Append("window.onload=function(){");
             sb.Append("alert('");
-            sb.Append(msg);
+            sb.Append(str);
             sb.Append("')};");
             sb.Append("</script>");
             ClientScript.RegisterClientScriptBlock(this.GetType(), "alert", sb.ToString());
@@ -126,11 +125,8 @@ namespace RenroNo
         {
 
 
-            string strEncryptedQueryString = GetRegistration.ToString();
-
-
             DataSet ds = new DataSet();
-            ds = obj_Examination_Registration.Get_Student_Data_ID(strEncryptedQueryString);
+            ds = obj_Examination_Registration.Get_Student_Data_ID(GetRegistration);
 
             if (ds.Tables[0].Rows.Count > 0)
             {
@@ -513,8 +509,7 @@ namespace RenroNo
                 WebResponse response = req.GetResponse();
                 Stream stream = response.GetResponseStream();
                 StreamReader sr = new StreamReader(stream);
-                String responce1 = sr.ReadToEnd();
-                return responce1;
+                return sr.ReadToEnd();
             }
             catch (Exception ex)
             {

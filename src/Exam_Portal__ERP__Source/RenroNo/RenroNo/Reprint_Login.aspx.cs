@@ -69,8 +69,7 @@ namespace RenroNo
             sr.Close();
             readstream.Close();
             webresponse.Close();
-            String returnData = result;
-            return returnData;
+            return result;
         }
         
         private string GetTxnStatus_Emitra(string form)
@@ -105,8 +104,7 @@ namespace RenroNo
             sr.Close();
             readstream.Close();
             webresponse.Close();
-            String returnData = result;
-            return returnData;
+            return result;
         }
 
         public class cls_payment
@@ -363,8 +361,7 @@ namespace RenroNo
 			sr.Close();
 			readstream.Close();
 			webresponse.Close();
-            String returnData = result;
-            return returnData;
+            return result;
 
         }
         protected void Button1_Click(object sender, EventArgs e)

@@ -92,8 +92,7 @@ namespace RenroNo
             Reader.Close();
             responseStream.Close();
             webResponse.Close();
-            var val = result;
-            return val;
+            return result;
         }
     }
 }
