@@ -269,17 +269,17 @@ namespace RenroNo
                             var parts = new List<string>(result_Se.Length);
 
 
-                            var TRXID = result_Se[0];
-                            obj.ResponseCode = TRXID.Substring(TRXID.IndexOf('=') + 1);
+                            var responsecode = result_Se[0];
+                            obj.ResponseCode = responsecode.Substring(responsecode.IndexOf('=') + 1);
 
-                            var amt = result_Se[1];
-                            obj.UniqueRefNumber = amt.Substring(amt.IndexOf('=') + 1);
+                            var uniqueRefNumber = result_Se[1];
+                            obj.UniqueRefNumber = uniqueRefNumber.Substring(uniqueRefNumber.IndexOf('=') + 1);
 
-                            var response = result_Se[2];
-                            obj.TransactionAmount = response.Substring(response.IndexOf('=') + 1);
+                            var TransactionAmount = result_Se[2];
+                            obj.TransactionAmount = TransactionAmount.Substring(TransactionAmount.IndexOf('=') + 1);
 
-                            var authstatus = result_Se[3];
-                            obj.TransactionDate = authstatus.Substring(authstatus.IndexOf('=') + 1);
+                            var TransactionDate = result_Se[3];
+                            obj.TransactionDate = TransactionDate.Substring(TransactionDate.IndexOf('=') + 1);
 
                             var PGReferenceNum = result_Se[4];
                             obj.ReferenceNo = PGReferenceNum.Substring(PGReferenceNum.IndexOf('=') + 1);
@@ -301,8 +301,8 @@ namespace RenroNo
                             obj.ServiceTaxAmount = ServiceTaxAmount.Substring(ServiceTaxAmount.IndexOf('=') + 1);
 
 
-                            var PaymentModean = result_Se[9];
-                            obj.PaymentMode = PaymentModean.Substring(PaymentModean.IndexOf('=') + 1);
+                            var PaymentMode = result_Se[9];
+                            obj.PaymentMode = PaymentMode.Substring(PaymentMode.IndexOf('=') + 1);
 
 
 
