@@ -117,11 +117,11 @@ namespace RenroNo
         }
 
         // Calling the popup function
-        void ShowMessageBox(string Message, string Vaule)
+        void ShowMessageBox(string Message, string Value)
         {
             Label lbl = new Label();
             lbl.Text = "<script language='javascript'>" + System.Environment.NewLine +
-            "window.alert('" + Message + "');window.location = 'Print_Form.aspx?appid=" + cc.EncodeTo64(Vaule.ToString()) + "';</script>";
+            "window.alert('" + Message + "');window.location = 'Print_Form.aspx?appid=" + cc.EncodeTo64(Value.ToString()) + "';</script>";
             Page.Controls.Add(lbl);
         }
 

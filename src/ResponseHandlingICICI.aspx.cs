@@ -387,22 +387,22 @@ namespace RenroNo
             }
         }
 
-        private void ShowMessageBox_UG(String Message, String Vaule)
+        private void ShowMessageBox_UG(String Message, String Value)
         {
 
 
             Label msg = new Label();
-            msg.Text = "<script language='javascript'>" + Environment.NewLine + "window.alert('" + Message + "');window.location = 'Print_Form_UG.aspx?appid=" + ObjCommon.EncodeTo64(Vaule.ToString()) + "';</script>";
+            msg.Text = "<script language='javascript'>" + Environment.NewLine + "window.alert('" + Message + "');window.location = 'Print_Form_UG.aspx?appid=" + ObjCommon.EncodeTo64(Value.ToString()) + "';</script>";
             Page.Controls.Add(msg);
 
         }
 
-        private void ShowMessageBox_NC(String Message, String Vaule)
+        private void ShowMessageBox_NC(String Message, String Value)
         {
 
 
             Label msg = new Label();
-            msg.Text = "<script language='javascript'>" + Environment.NewLine + "window.alert('" + Message + "');window.location = 'Print_Form_NC.aspx?appid=" + ObjCommon.EncodeTo64(Vaule.ToString()) + "';</script>";
+            msg.Text = "<script language='javascript'>" + Environment.NewLine + "window.alert('" + Message + "');window.location = 'Print_Form_NC.aspx?appid=" + ObjCommon.EncodeTo64(Value.ToString()) + "';</script>";
             Page.Controls.Add(msg);
 
         }
@@ -420,19 +420,19 @@ namespace RenroNo
         }
 
 
-        private void ShowMessageBox(String Message, String Vaule)
+        private void ShowMessageBox(String Message, String Value)
         {
 
 
             Label msg = new Label();
-            msg.Text = "<script language='javascript'>" + Environment.NewLine + "window.alert('" + Message + "');window.location = 'Print_Form.aspx?appid=" + ObjCommon.EncodeTo64(Vaule.ToString()) + "';</script>";
+            msg.Text = "<script language='javascript'>" + Environment.NewLine + "window.alert('" + Message + "');window.location = 'Print_Form.aspx?appid=" + ObjCommon.EncodeTo64(Value.ToString()) + "';</script>";
             Page.Controls.Add(msg);
 
         }
 
 
 
-        private void ShowMessageBox11(String Vaule)
+        private void ShowMessageBox11(String Value)
         {
             Label msg = new Label();
             msg.Text = "<script language='javascript'>" + Environment.NewLine + "window.location = 'http://campus.example/';</script>";

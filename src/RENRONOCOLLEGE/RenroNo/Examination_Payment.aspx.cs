@@ -445,28 +445,28 @@ namespace RenroNo
              }
         }
 
-        private void ShowMessageBox(string Message, string Vaule)
+        private void ShowMessageBox(string Message, string Value)
         {
             Label t = new Label();
             t.Text = "<script language='javascript'>" + Environment.NewLine + "window.alert('"
-            + Message + "');window.location = 'Print_Form.aspx?appid=" + cc.EncodeTo64(Vaule.ToString()) + "';</script>";
+            + Message + "');window.location = 'Print_Form.aspx?appid=" + cc.EncodeTo64(Value.ToString()) + "';</script>";
             this.Page.Controls.Add(t);
         }
-        private void ShowMessageBox_UG(string Message, string Vaule)
+        private void ShowMessageBox_UG(string Message, string Value)
         {
             Label t = new Label();
             t.Text = "<script language='javascript'>" + Environment.NewLine + "window.alert('"
-            + Message + "');window.location = 'Print_Form_UG.aspx?appid=" + cc.EncodeTo64(Vaule.ToString()) + "';</script>";
+            + Message + "');window.location = 'Print_Form_UG.aspx?appid=" + cc.EncodeTo64(Value.ToString()) + "';</script>";
             this.Page.Controls.Add(t);
         }
-        private void ShowMessageBox_NC(string Message, string Vaule)
+        private void ShowMessageBox_NC(string Message, string Value)
         {
             Label t = new Label();
             t.Text = "<script language='javascript'>" + Environment.NewLine + "window.alert('"
-            + Message + "');window.location = 'Print_Form_NC.aspx?appid=" + cc.EncodeTo64(Vaule.ToString()) + "';</script>";
+            + Message + "');window.location = 'Print_Form_NC.aspx?appid=" + cc.EncodeTo64(Value.ToString()) + "';</script>";
             this.Page.Controls.Add(t);
         }
-        private void ShowMessageBox11(string Vaule)
+        private void ShowMessageBox11(string Value)
         {
             Label t = new Label();
             t.Text = "<script language='javascript'>" + Environment.NewLine

@@ -129,12 +129,12 @@ namespace RenroNo
             public string CHECKSUM { get; set; }
 
         }
-        private void ShowMessageBox(string Message, string Vaule)
+        private void ShowMessageBox(string Message, string Value)
         {
             Label lbl = new Label();
             lbl.Text = "<script language='javascript'>" + Environment.NewLine + "window.alert('"
              + Message + "');window.location = 'Print_Form.aspx?appid="
-            + cc.EncodeTo64(Vaule.ToString()) + "';</script>";
+            + cc.EncodeTo64(Value.ToString()) + "';</script>";
 
             Page.Controls.Add(lbl);
 

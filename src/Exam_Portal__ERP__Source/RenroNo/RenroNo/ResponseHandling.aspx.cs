@@ -84,32 +84,32 @@ namespace RenroNo
                 Response.Redirect(System.Configuration.ConfigurationManager.AppSettings["PortalUrl"] + "Failed.aspx");
             }
         }
-        private void ShowMessageBox_UG(string Message, string Vaule)
+        private void ShowMessageBox_UG(string Message, string Value)
         {
             Label lbl = new Label();
             lbl.Text = "<script language='javascript'>" + Environment.NewLine + "window.alert('"
              + Message + "');window.location = 'Print_Form_UG.aspx?appid="
-            + objcmn.EncodeTo64(Vaule.ToString()) + "';</script>";
+            + objcmn.EncodeTo64(Value.ToString()) + "';</script>";
 
             Page.Controls.Add(lbl);
 
         }
-        private void ShowMessageBox_NC(string Message, string Vaule)
+        private void ShowMessageBox_NC(string Message, string Value)
         {
             Label lbl = new Label();
             lbl.Text = "<script language='javascript'>" + Environment.NewLine + "window.alert('"
              + Message + "');window.location = 'Print_Form_NC.aspx?appid="
-            + objcmn.EncodeTo64(Vaule.ToString()) + "';</script>";
+            + objcmn.EncodeTo64(Value.ToString()) + "';</script>";
 
             Page.Controls.Add(lbl);
 
         }
-        private void ShowMessageBox(string Message, string Vaule)
+        private void ShowMessageBox(string Message, string Value)
         {
             Label lbl = new Label();
             lbl.Text = "<script language='javascript'>" + Environment.NewLine + "window.alert('"
              + Message + "');window.location = 'Print_Form.aspx?appid="
-            + objcmn.EncodeTo64(Vaule.ToString()) + "';</script>";
+            + objcmn.EncodeTo64(Value.ToString()) + "';</script>";
 
             Page.Controls.Add(lbl);
 
