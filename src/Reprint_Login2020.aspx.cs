@@ -38,13 +38,13 @@ namespace RenroNo
             Response.Redirect(url.ToString());            
         }
 
-        private string GetTxnStatus_UIN(string form)
+        private string GetTxnStatus_UIN(string bankReferenceNo)
         {
             string url = System.Configuration.ConfigurationManager.AppSettings["EmitraUrl"] + "webServicesRepository/newCommonTransVerify?";
             string merchantcode = "MERCHANT_CODE";
             string serviceid = "SERVICE_ID";
-            string regno = form.ToString().Trim();
-            string parameters = "MERCHANTCODE=" + merchantcode.ToString() + "&SERVICEID=" + serviceid.ToString() + "&PRN=" + regno.ToString();
+            string prn = bankReferenceNo.ToString().Trim();
+            string parameters = "MERCHANTCODE=" + merchantcode.ToString() + "&SERVICEID=" + serviceid.ToString() + "&PRN=" + prn.ToString();
 
             System.Net.WebRequest req = System.Net.WebRequest.Create(url);
             System.Net.ServicePointManager.SecurityProtocol =
@@ -77,13 +77,13 @@ namespace RenroNo
             return s;
         }
 
-        private string GetTxnStatus_Emitra(string form)
+        private string GetTxnStatus_Emitra(string bankReferenceNo)
         {
             string url = System.Configuration.ConfigurationManager.AppSettings["EmitraUrl"] + "webServicesRepository/newCommonTransVerify?";
             string merchantcode = "MERCHANT_CODE";
             string serviceid = "SERVICE_ID";
-            string regno = form.ToString().Trim();
-            string parameters = "MERCHANTCODE=" + merchantcode.ToString() + "&SERVICEID=" + serviceid.ToString() + "&PRN=" + regno.ToString();
+            string prn = bankReferenceNo.ToString().Trim();
+            string parameters = "MERCHANTCODE=" + merchantcode.ToString() + "&SERVICEID=" + serviceid.ToString() + "&PRN=" + prn.ToString();
 
             System.Net.WebRequest req = System.Net.WebRequest.Create(url);
             System.Net.ServicePointManager.SecurityProtocol =
@@ -281,11 +281,11 @@ namespace RenroNo
             
         }
 
-        private string GetTxnStatus_ICICI(string form)
+        private string GetTxnStatus_ICICI(string bankReferenceNo)
         {
             string url = System.Configuration.ConfigurationManager.AppSettings["EazypayUrl"] + "EazyPGVerify?";
-            string regno = form.ToString().Trim();
-            string parameters = "ezpaytranid=&amount=&paymentmode=&merchantid=MERCHANT_ID&pgreferenceno=" + regno.ToString();
+            string prn = bankReferenceNo.ToString().Trim();
+            string parameters = "ezpaytranid=&amount=&paymentmode=&merchantid=MERCHANT_ID&pgreferenceno=" + prn.ToString();
 
             System.Net.WebRequest req = System.Net.WebRequest.Create(url);
             System.Net.ServicePointManager.SecurityProtocol =

@@ -37,14 +37,14 @@ namespace RenroNo
             string page = this.ViewState["RPAGE"].ToString() + "?appid=" + cc.EncodeTo64(this.ViewState["Form_No"].ToString());
             Response.Redirect(page.ToString());
         }
-        private string GetTxnStatus_UIN(string form)
+        private string GetTxnStatus_UIN(string bankReferenceNo)
         {
             // Create a request for the URL.        
             string WebReq = System.Configuration.ConfigurationManager.AppSettings["EmitraUrl"] + "webServicesRepository/newCommonTransVerify?";
 
             string MID = "MERCHANT_CODE_PLACEHOLDER";
             string ServiceId = "SERVICE_ID_PLACEHOLDER";
-            string prn = form.ToString().Trim();
+            string prn = bankReferenceNo.ToString().Trim();
 
             string PostData = "MERCHANTCODE=" + MID.ToString() + "&SERVICEID=" + ServiceId.ToString() + "&PRN=" + prn.ToString();
 
@@ -72,14 +72,14 @@ namespace RenroNo
             return result;
         }
         
-        private string GetTxnStatus_Emitra(string form)
+        private string GetTxnStatus_Emitra(string bankReferenceNo)
         {
             // Create a request for the URL.        
             string WebReq = System.Configuration.ConfigurationManager.AppSettings["EmitraUrl"] + "webServicesRepository/newCommonTransVerify?";
 
             string MID = "MERCHANT_CODE_PLACEHOLDER";
             string ServiceId = "SERVICE_ID_PLACEHOLDER";
-            string prn = form.ToString().Trim();
+            string prn = bankReferenceNo.ToString().Trim();
 
             string PostData = "MERCHANTCODE=" + MID.ToString() + "&SERVICEID=" + ServiceId.ToString() + "&PRN=" + prn.ToString();
 
@@ -335,11 +335,11 @@ namespace RenroNo
                 Response.Write("<script>alert('No record found');</script>");
             }
         }
-        private string GetTxnStatus_ICICI(string form)
+        private string GetTxnStatus_ICICI(string bankReferenceNo)
         {
             // Create a request for the URL.        
             string WebReq = System.Configuration.ConfigurationManager.AppSettings["EazypayUrl"] + "EazyPGVerify?";
-            string prn = form.ToString().Trim();
+            string prn = bankReferenceNo.ToString().Trim();
             string PostData = "ezpaytranid=&amount=&paymentmode=&merchantid=MERCHANT_ID_PLACEHOLDER&pgreferenceno=" + prn.ToString();
 
             System.Net.WebRequest req = System.Net.WebRequest.Create(WebReq);

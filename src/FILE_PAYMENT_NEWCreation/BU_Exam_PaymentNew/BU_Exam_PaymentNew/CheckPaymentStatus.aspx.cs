@@ -68,12 +68,12 @@ namespace RenroNo
 
 
         }
-        private string GetTxnStatus_UIN(string form)
+        private string GetTxnStatus_UIN(string bankReferenceNo)
         {
             string URI = System.Configuration.ConfigurationManager.AppSettings["EmitraUrl"] + "webServicesRepository/newCommonTransVerify?";
             string myMerchantCode = "YOUR_MERCHANT_CODE";
             string myServiceId = "YOUR_SERVICE_ID";
-            string myPrn = form.ToString().Trim();
+            string myPrn = bankReferenceNo.ToString().Trim();
             string myParameters = "MERCHANTCODE=" + myMerchantCode.ToString() + "&SERVICEID=" + myServiceId.ToString() + "&PRN=" + myPrn.ToString() + "";
             WebRequest myWebRequest = WebRequest.Create(URI);
             ServicePointManager.SecurityProtocol = SecurityProtocolType.Tls | SecurityProtocolType.Tls11 | SecurityProtocolType.Tls12;
