@@ -10,9 +10,6 @@ using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using System.IO;
 using System.Text;
-using System.Data.SqlClient;
-using System.Web;
-using System.Web.Security;
 using System.Web.Services;
 using DL_RENRONO;
 using TordeNor;
@@ -22,7 +19,6 @@ using System.Net;
 using Newtonsoft.Json;
 using System.Xml.Serialization;
 using System.Security.Cryptography;
-using System.Text;
 
 
 namespace RenroNo
