@@ -127,7 +127,7 @@ namespace RenroNo
         {
             string[] TransactionNode = (from sValue in strEncRequest.Split('|') select sValue.Trim()).ToArray();
 
-            string[] free = (from sValue in TransactionNode[0].Replace('<', ' ').Replace("/>", "").Replace("='", "$").Replace("'", "~").Split('~') select sValue.Trim()).ToArray();
+            string[] attributes = (from sValue in TransactionNode[0].Replace('<', ' ').Replace("/>", "").Replace("='", "$").Replace("'", "~").Split('~') select sValue.Trim()).ToArray();
 
             string MERCHANTCODE = "";
             string REQTIMESTAMP = "";
@@ -148,9 +148,9 @@ namespace RenroNo
             string UDF2 = "";
             string CHECKSUM = "";
 
-            for (int counter = 0; counter < free.Count(); counter++)
+            for (int counter = 0; counter < attributes.Count(); counter++)
             {
-                string[] MInner = (from sValue in free[counter].Split('$') select sValue.Trim()).ToArray();
+                string[] MInner = (from sValue in attributes[counter].Split('$') select sValue.Trim()).ToArray();
 
                 for (int j = 0; j < MInner.Count(); j++)
                 {
