@@ -37,14 +37,14 @@ namespace RenroNo
             string page = this.ViewState["RPAGE"].ToString() + "?appid=" + cc.EncodeTo64(this.ViewState["Form_No"].ToString());
             Response.Redirect(page.ToString());
         }
-        private string GetTxnStatus_UIN(string form)
+        private string GetTxnStatus_UIN(string bankReferenceNo)
         {
             // Create a request for the URL.        
             string WebReq = System.Configuration.ConfigurationManager.AppSettings["EmitraUrl"] + "webServicesRepository/newCommonTransVerify?";
 
             string MID = "MERCHANT_CODE_PLACEHOLDER";
             string ServiceId = "SERVICE_ID_PLACEHOLDER";
-            string prn = form.ToString().Trim();
+            string prn = bankReferenceNo.ToString().Trim();
 
             string PostData = "MERCHANTCODE=" + MID.ToString() + "&SERVICEID=" + ServiceId.ToString() + "&PRN=" + prn.ToString();
 
@@ -69,18 +69,17 @@ namespace RenroNo
             sr.Close();
             readstream.Close();
             webresponse.Close();
-            String returnData = result;
-            return returnData;
+            return result;
         }
         
-        private string GetTxnStatus_Emitra(string form)
+        private string GetTxnStatus_Emitra(string bankReferenceNo)
         {
             // Create a request for the URL.        
             string WebReq = System.Configuration.ConfigurationManager.AppSettings["EmitraUrl"] + "webServicesRepository/newCommonTransVerify?";
 
             string MID = "MERCHANT_CODE_PLACEHOLDER";
             string ServiceId = "SERVICE_ID_PLACEHOLDER";
-            string prn = form.ToString().Trim();
+            string prn = bankReferenceNo.ToString().Trim();
 
             string PostData = "MERCHANTCODE=" + MID.ToString() + "&SERVICEID=" + ServiceId.ToString() + "&PRN=" + prn.ToString();
 
@@ -105,8 +104,7 @@ namespace RenroNo
             sr.Close();
             readstream.Close();
             webresponse.Close();
-            String returnData = result;
-            return returnData;
+            return result;
         }
 
         public class cls_payment
@@ -131,12 +129,12 @@ namespace RenroNo
             public string CHECKSUM { get; set; }
 
         }
-        private void ShowMessageBox(string Message, string Vaule)
+        private void ShowMessageBox(string Message, string Value)
         {
             Label lbl = new Label();
             lbl.Text = "<script language='javascript'>" + Environment.NewLine + "window.alert('"
              + Message + "');window.location = 'Print_Form.aspx?appid="
-            + cc.EncodeTo64(Vaule.ToString()) + "';</script>";
+            + cc.EncodeTo64(Value.ToString()) + "';</script>";
 
             Page.Controls.Add(lbl);
 
@@ -271,17 +269,17 @@ namespace RenroNo
                             var parts = new List<string>(result_Se.Length);
 
 
-                            var TRXID = result_Se[0];
-                            obj.ResponseCode = TRXID.Substring(TRXID.IndexOf('=') + 1);
+                            var responsecode = result_Se[0];
+                            obj.ResponseCode = responsecode.Substring(responsecode.IndexOf('=') + 1);
 
-                            var amt = result_Se[1];
-                            obj.UniqueRefNumber = amt.Substring(amt.IndexOf('=') + 1);
+                            var uniqueRefNumber = result_Se[1];
+                            obj.UniqueRefNumber = uniqueRefNumber.Substring(uniqueRefNumber.IndexOf('=') + 1);
 
-                            var response = result_Se[2];
-                            obj.TransactionAmount = response.Substring(response.IndexOf('=') + 1);
+                            var TransactionAmount = result_Se[2];
+                            obj.TransactionAmount = TransactionAmount.Substring(TransactionAmount.IndexOf('=') + 1);
 
-                            var authstatus = result_Se[3];
-                            obj.TransactionDate = authstatus.Substring(authstatus.IndexOf('=') + 1);
+                            var TransactionDate = result_Se[3];
+                            obj.TransactionDate = TransactionDate.Substring(TransactionDate.IndexOf('=') + 1);
 
                             var PGReferenceNum = result_Se[4];
                             obj.ReferenceNo = PGReferenceNum.Substring(PGReferenceNum.IndexOf('=') + 1);
@@ -303,8 +301,8 @@ namespace RenroNo
                             obj.ServiceTaxAmount = ServiceTaxAmount.Substring(ServiceTaxAmount.IndexOf('=') + 1);
 
 
-                            var PaymentModean = result_Se[9];
-                            obj.PaymentMode = PaymentModean.Substring(PaymentModean.IndexOf('=') + 1);
+                            var PaymentMode = result_Se[9];
+                            obj.PaymentMode = PaymentMode.Substring(PaymentMode.IndexOf('=') + 1);
 
 
 
@@ -337,11 +335,11 @@ namespace RenroNo
                 Response.Write("<script>alert('No record found');</script>");
             }
         }
-        private string GetTxnStatus_ICICI(string form)
+        private string GetTxnStatus_ICICI(string bankReferenceNo)
         {
             // Create a request for the URL.        
             string WebReq = System.Configuration.ConfigurationManager.AppSettings["EazypayUrl"] + "EazyPGVerify?";
-            string prn = form.ToString().Trim();
+            string prn = bankReferenceNo.ToString().Trim();
             string PostData = "ezpaytranid=&amount=&paymentmode=&merchantid=MERCHANT_ID_PLACEHOLDER&pgreferenceno=" + prn.ToString();
 
             System.Net.WebRequest req = System.Net.WebRequest.Create(WebReq);
@@ -363,8 +361,7 @@ namespace RenroNo
 			sr.Close();
 			readstream.Close();
 			webresponse.Close();
-            String returnData = result;
-            return returnData;
+            return result;
 
         }
         protected void Button1_Click(object sender, EventArgs e)

@@ -84,32 +84,32 @@ namespace RenroNo
                 Response.Redirect(System.Configuration.ConfigurationManager.AppSettings["PortalUrl"] + "Failed.aspx");
             }
         }
-        private void ShowMessageBox_UG(string Message, string Vaule)
+        private void ShowMessageBox_UG(string Message, string Value)
         {
             Label lbl = new Label();
             lbl.Text = "<script language='javascript'>" + Environment.NewLine + "window.alert('"
              + Message + "');window.location = 'Print_Form_UG.aspx?appid="
-            + objcmn.EncodeTo64(Vaule.ToString()) + "';</script>";
+            + objcmn.EncodeTo64(Value.ToString()) + "';</script>";
 
             Page.Controls.Add(lbl);
 
         }
-        private void ShowMessageBox_NC(string Message, string Vaule)
+        private void ShowMessageBox_NC(string Message, string Value)
         {
             Label lbl = new Label();
             lbl.Text = "<script language='javascript'>" + Environment.NewLine + "window.alert('"
              + Message + "');window.location = 'Print_Form_NC.aspx?appid="
-            + objcmn.EncodeTo64(Vaule.ToString()) + "';</script>";
+            + objcmn.EncodeTo64(Value.ToString()) + "';</script>";
 
             Page.Controls.Add(lbl);
 
         }
-        private void ShowMessageBox(string Message, string Vaule)
+        private void ShowMessageBox(string Message, string Value)
         {
             Label lbl = new Label();
             lbl.Text = "<script language='javascript'>" + Environment.NewLine + "window.alert('"
              + Message + "');window.location = 'Print_Form.aspx?appid="
-            + objcmn.EncodeTo64(Vaule.ToString()) + "';</script>";
+            + objcmn.EncodeTo64(Value.ToString()) + "';</script>";
 
             Page.Controls.Add(lbl);
 
@@ -127,7 +127,7 @@ namespace RenroNo
         {
             string[] TransactionNode = (from sValue in strEncRequest.Split('|') select sValue.Trim()).ToArray();
 
-            string[] free = (from sValue in TransactionNode[0].Replace('<', ' ').Replace("/>", "").Replace("='", "$").Replace("'", "~").Split('~') select sValue.Trim()).ToArray();
+            string[] attributes = (from sValue in TransactionNode[0].Replace('<', ' ').Replace("/>", "").Replace("='", "$").Replace("'", "~").Split('~') select sValue.Trim()).ToArray();
 
             string MERCHANTCODE = "";
             string REQTIMESTAMP = "";
@@ -148,9 +148,9 @@ namespace RenroNo
             string UDF2 = "";
             string CHECKSUM = "";
 
-            for (int counter = 0; counter < free.Count(); counter++)
+            for (int counter = 0; counter < attributes.Count(); counter++)
             {
-                string[] MInner = (from sValue in free[counter].Split('$') select sValue.Trim()).ToArray();
+                string[] MInner = (from sValue in attributes[counter].Split('$') select sValue.Trim()).ToArray();
 
                 for (int j = 0; j < MInner.Count(); j++)
                 {
