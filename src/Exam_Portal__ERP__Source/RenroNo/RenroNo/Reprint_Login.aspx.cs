@@ -181,8 +181,8 @@ namespace RenroNo
                         string result = GetTxnStatus_UIN(this.ViewState["BankReferenceNo"].ToString());
                         if (result.ToString() != "No Data Found." && result.StartsWith("{"))
                         {
-                            JavaScriptSerializer jjsser = new JavaScriptSerializer();
-                            cls_payment json = (cls_payment)jjsser.Deserialize(result, typeof(cls_payment));
+                            JavaScriptSerializer serializer = new JavaScriptSerializer();
+                            cls_payment json = (cls_payment)serializer.Deserialize(result, typeof(cls_payment));
 
                             DataSet dsinsert = new DataSet();
 
@@ -223,8 +223,8 @@ namespace RenroNo
                         string result = GetTxnStatus_Emitra(this.ViewState["BankReferenceNo"].ToString());
                         if (result.ToString() != "No Data Found." && result.StartsWith("{"))
                         {
-                            JavaScriptSerializer jjsser = new JavaScriptSerializer();
-                            DResponse json = (DResponse)jjsser.Deserialize(result, typeof(DResponse));
+                            JavaScriptSerializer serializer = new JavaScriptSerializer();
+                            DResponse json = (DResponse)serializer.Deserialize(result, typeof(DResponse));
 
                             DataSet dsinsert = new DataSet();
 
