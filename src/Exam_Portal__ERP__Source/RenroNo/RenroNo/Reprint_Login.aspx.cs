@@ -269,11 +269,11 @@ namespace RenroNo
                             var parts = new List<string>(result_Se.Length);
 
 
-                            var responsecode = result_Se[0];
-                            obj.ResponseCode = responsecode.Substring(responsecode.IndexOf('=') + 1);
+                            var ResponseCode = result_Se[0];
+                            obj.ResponseCode = ResponseCode.Substring(ResponseCode.IndexOf('=') + 1);
 
-                            var uniqueRefNumber = result_Se[1];
-                            obj.UniqueRefNumber = uniqueRefNumber.Substring(uniqueRefNumber.IndexOf('=') + 1);
+                            var UniqueRefNumber = result_Se[1];
+                            obj.UniqueRefNumber = UniqueRefNumber.Substring(UniqueRefNumber.IndexOf('=') + 1);
 
                             var TransactionAmount = result_Se[2];
                             obj.TransactionAmount = TransactionAmount.Substring(TransactionAmount.IndexOf('=') + 1);
